@@ -1,0 +1,9 @@
+namespace ManagedSYMbol.Types
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    class SYMbolTypeFactory
+    {
+    }
+}

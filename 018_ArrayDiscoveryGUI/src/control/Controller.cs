@@ -1,0 +1,9 @@
+namespace ArrayDiscoveryGUI.control
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    class Controller
+    {
+    }
+}
