@@ -25,7 +25,7 @@ namespace Utilities.Database
             string keys = string.Join(Constants.FIELD_JOIN_STRING, keyList.ToArray());
             string values = string.Join(Constants.FIELD_JOIN_STRING, valueList.ToArray());
 
-            return string.Format(Storage.Terms.Resources.DatabaseStrings.INSERT_VALUES_TO_A_TABLE, tableName, keys, values);
+            return string.Format(Storage.Terms.Resources.DatabaseStrings.INSERT_VALUES_TO_A_TABLE, tableName + " (" + keys + ")", values);
         }
 
         public static string UpdateTableQuery(string tableName, IList<KeyValuePair<string, string>> items, string whereKey,

@@ -36,5 +36,14 @@ namespace Logger
         /// </summary>
         public const long MAX_LOG_SIZE = 10240;
 
+        /// <summary>
+        /// Column headers of the CSV log, in the order DelimitedListTraceListener writes its fields.
+        /// </summary>
+        public static readonly string[] CSV_FIELDS =
+        {
+            "Source", "EventType", "ID", "Message", "Data", "ProcessId",
+            "LogicalOperationStack", "ThreadId", "DateTime", "Timestamp", "Callstack"
+        };
+
     }
 }

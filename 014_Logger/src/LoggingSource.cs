@@ -8,6 +8,7 @@ namespace Logger
         UNKNOWN = 0,
         DEFAULT,
         SERVER,
-        CLIENT
+        CLIENT,
+        SERVICE
     }
 }

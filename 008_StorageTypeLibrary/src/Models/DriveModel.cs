@@ -1,10 +1,10 @@
+using System.Linq;
 using StorageTypeLibrary.Type;
 using StorageTypeLibrary.Resources;
 using StorageTypeLibrary.Units;
 using System.Collections.Generic;
 using Storage.Terms.Properties;
 using StorageTypeLibrary.Utility.Attributes;
-using StorageTypeLibrary.Utility.Logging;
 
 namespace StorageTypeLibrary.Models
 {

@@ -4,7 +4,6 @@ using StorageTypeLibrary.Type;
 using StorageTypeLibrary.Units;
 using StorageTypeLibrary.Utility;
 using StorageTypeLibrary.Utility.Attributes;
-using StorageTypeLibrary.Utility.Logging;
 using System;
 using System.Linq;
 using Utility;

@@ -1,6 +1,5 @@
 using System;
 using Storage.Terms.Properties;
-using StorageTypeLibrary.Literal;
 using StorageTypeLibrary.Type;
 using StorageTypeLibrary.Units;
 using StorageTypeLibrary.Utility.Attributes;

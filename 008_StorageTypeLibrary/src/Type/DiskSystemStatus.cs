@@ -11,6 +11,11 @@ namespace StorageTypeLibrary.Type
         OPTIMAL = 1,
         NEEDS_ATTENTION = 2,
         REPAIRING = 3,
-        UNREACHABLE = 4
+        UNREACHABLE = 4,
+        Unknown = 0,
+        Idle = OPTIMAL,
+        NEEDSATTENTION = NEEDS_ATTENTION,
+        NeedsAttention = NEEDS_ATTENTION,
+        FIXING = REPAIRING
     }
 }

@@ -9,7 +9,7 @@ namespace StorageTypeLibrary.Type
     /// Per-volume counters of host reads and writes split by cache hits, plus stripe and segment
     /// totals. Counts, byte sizes and wait times all cover the period since the last start.
     /// </summary>
-    public interface IVolumePerformanceStatistics : Units.IReadWriteStatistics
+    public interface IVolumePerformanceStatistics : IReadWriteStatistics
     {
         /// <summary>
         /// The number of read operations that incurred a read-cache hit.

@@ -5,6 +5,8 @@ using Storage.Terms.Properties;
 
 namespace StorageTypeLibrary.Type
 {
+    using Resources = Storage.Terms.Properties.Resources;
+
     public class StorageSystemStatus : IStatus
     {
         /// <summary>

@@ -3,6 +3,8 @@ using Storage.Terms.Properties;
 
 namespace StorageTypeLibrary.Type
 {
+    using Resources = Storage.Terms.Properties.Resources;
+
     [Obsolete("Use StorageSystemStatus instead")]
     public class SystemStatusUtil
     {

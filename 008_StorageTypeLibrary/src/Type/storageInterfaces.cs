@@ -10,7 +10,7 @@ namespace StorageTypeLibrary.Type
     /// counts. The two interfaces do not inherit from each other, so an implementer must satisfy
     /// each one separately.
     /// </summary>
-    public interface IVolumeStatistics : StorageTypeLibrary.Units.IReadWriteStatistics
+    public interface IVolumeStatistics : StorageTypeLibrary.Type.IReadWriteStatistics
     {
         TimeSpan IdleTime { get; }
         ulong ReadCacheHitOperations { get; }
@@ -29,13 +29,18 @@ namespace StorageTypeLibrary.Type
         /// <summary>
         /// NONE is -1, so NORMAL is 0 and the default value of the enum is NORMAL, not NONE.
         /// </summary>
-        NONE = -1, NORMAL, DYNAMIC_DISK_POOL
+        NONE = -1, NORMAL, DYNAMIC_DISK_POOL,
+        REGULAR = NORMAL, TraditionalPool = NORMAL, DiskPool = DYNAMIC_DISK_POOL, THINPROVISION = DYNAMIC_DISK_POOL
     };
 
     /// <summary>
     /// As with StoragePoolType, NONE is -1 and default(VolumeType) is NORMAL.
     /// </summary>
-    public enum VolumeType { NONE = -1, NORMAL, THIN };
+    public enum VolumeType
+    {
+        NONE = -1, NORMAL, THIN, Snapshot,
+        Standard = NORMAL, STANDARD = NORMAL, CONFIGURED = NORMAL, Thin = THIN, ThinProvisioned = THIN
+    };
     /// <summary>
     /// UNKNOWN is 0, so an unset policy reads as UNKNOWN rather than MANUAL.
     /// </summary>

@@ -24,7 +24,10 @@ namespace StorageTypeLibrary.Units
             /// <summary>
             /// The only negative value, marking a level that could not be identified.
             /// </summary>
-            RAID_UNKNOWN = -1
+            RAID_UNKNOWN = -1,
+            RAID_0 = RAID0, RAID_1 = RAID1, RAID_3 = RAID3, RAID_5 = RAID5, RAID_6 = RAID6, RAID_10 = RAID10,
+            ADAPT = RAID_DISKPOOL, DiskPool2 = RAID_DISKPOOL, ConventionalDDP = RAID_DISKPOOL,
+            INVALID = RAID_UNKNOWN
         }
 
         private RAIDLevelType _RawRaidLevel = RAIDLevelType.RAID_UNKNOWN;

@@ -42,6 +42,8 @@ namespace StorageTypeLibrary.Units
     /// </summary>
     public enum DataRecordGroupID
     {
-        SMIS, AGGREGATION, APOLLO, APP_AWARE, GROUP_ID_INTERNAL
+        SMIS, AGGREGATION, APOLLO, APP_AWARE, GROUP_ID_INTERNAL,
+        PASSWORD, CONFIG_DATABASE, GENERIC_DATA, SEGIDMGMTLICENSE, WINCLIENTS,
+        Id_Storage_Management = GENERIC_DATA
     }
 }

@@ -11,6 +11,8 @@ namespace StorageTypeLibrary.Utility
 
         public static string REG_PATH = Storage.Terms.Properties.Resources.REGISTRY_PATH_ROOT;
 
+        public static string EXT = ".cxn";
+
         public static string GetConnectionDirectory(string key, string valueName, String defaultReturn)
         {
             // GetValue returns defaultReturn when the value is missing and null when the key is

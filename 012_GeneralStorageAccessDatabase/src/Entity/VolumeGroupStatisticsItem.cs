@@ -146,5 +146,18 @@ namespace GeneralStorageAccess.Database.Entity
 				return TABLE_NAME;
 			}
 		}
+
+		/// <summary>
+		/// The collection jobs write these rows; this entity only reads them.
+		/// </summary>
+		protected override void CreateImpl( SqlConnection sqlConnection )
+		{
+			throw new System.NotSupportedException( TableName );
+		}
+
+		protected override void UpdateImpl( SqlConnection sqlConnection )
+		{
+			throw new System.NotSupportedException( TableName );
+		}
 	}
 }

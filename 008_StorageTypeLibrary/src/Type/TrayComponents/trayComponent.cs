@@ -5,6 +5,21 @@ using StorageTypeLibrary.Units;
 namespace StorageTypeLibrary.Type.TrayComponents
 {
     /// <summary>
+    /// A part that sits in a tray slot.
+    /// </summary>
+    public interface ITrayComponent : ILocatable
+    {
+    }
+
+    public interface IThermalSensorStatus : IStatus, IRemovableStatus { }
+    public interface IPowerSupplyStatus : IStatus, IRemovableStatus { }
+    public interface ISfpStatus : IStatus, IRemovableStatus { }
+    public interface IFanStatus : IStatus, IRemovableStatus { }
+    public interface IBatteryStatus : IStatus, IRemovableStatus { }
+    public interface IAlarmStatus : IStatus, IRemovableStatus { }
+    public interface IESMCardStatus : IStatus, IRemovableStatus { }
+
+    /// <summary>
     /// Each tray component below adds only a Status of its own type. Status lives here and not on
     /// ITrayComponent because some components have no status.
     /// </summary>
