@@ -89,7 +89,7 @@ namespace devmgr.versioned.jrpc
           }
         }
 
-        internal virtual void setAuthGenerator(RPCAuthGenerator authGenerator)
+        public virtual void setAuthGenerator(RPCAuthGenerator authGenerator)
         {
           lock (this)
           {

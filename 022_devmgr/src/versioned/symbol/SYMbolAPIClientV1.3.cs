@@ -1,3 +1,4 @@
+using SYMbolAPIConstants_Fields = devmgr.versioned.symbol.SYMbolAPIClientV1;
 using System;
 using devmgr.versioned.jrpc;
 namespace devmgr.versioned.symbol

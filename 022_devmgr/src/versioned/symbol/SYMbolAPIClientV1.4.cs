@@ -24,7 +24,7 @@ namespace devmgr.versioned.symbol
 			ReturnCode result = new ReturnCode();
 			// Only the PROC_ constant picks the remote procedure. A method copied from a neighbour
 			// must get its own constant, or it will silently run the neighbour's procedure.
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_setSimplexMode, crm, result);
+			call(PROC_setSimplexMode, crm, result);
 			// The instance returned is the same one passed to call, not a copy made here.
 			return result;
 		}
@@ -36,7 +36,7 @@ namespace devmgr.versioned.symbol
 			// The reply type here is PRegistrationList. It does not follow the Returned naming of
 			// the other getters, and it is still filled through the same call path.
 			PRegistrationList result = new PRegistrationList();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_getPRegistrationsForVolume, avr, result);
+			call(PROC_getPRegistrationsForVolume, avr, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -45,7 +45,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode requestRemoval(RTRUpdateDescription rtrud)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_requestRemoval, rtrud, result);
+			call(PROC_requestRemoval, rtrud, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -56,7 +56,7 @@ namespace devmgr.versioned.symbol
 			// SOC error statistics need a SocCommandDescriptor. getSasErrorStatistics sends only
 			// XDRvoid.
 			SocStatisticsReturned result = new SocStatisticsReturned();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_getSocErrorStatistics, scd, result);
+			call(PROC_getSocErrorStatistics, scd, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -67,7 +67,7 @@ namespace devmgr.versioned.symbol
 			// clearSocErrorStatistics is addressed with a ControllerRef, while
 			// clearSasErrorStatistics takes no argument at all.
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_clearSocErrorStatistics, cr, result);
+			call(PROC_clearSocErrorStatistics, cr, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -78,7 +78,7 @@ namespace devmgr.versioned.symbol
 			// getDdcLog takes a DdcExtent, and clearDdcNeedsAttention takes a DdcTag. The two DDC
 			// calls use different argument types.
 			DdcLogDataReturned result = new DdcLogDataReturned();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_getDdcLog, de, result);
+			call(PROC_getDdcLog, de, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -87,7 +87,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode clearDdcNeedsAttention(DdcTag dt)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_clearDdcNeedsAttention, dt, result);
+			call(PROC_clearDdcNeedsAttention, dt, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -99,7 +99,7 @@ namespace devmgr.versioned.symbol
 			// empty XDRvoid in that slot instead of passing nothing.
 			XDRvoid xvoid = new XDRvoid();
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_powerDownArray, xvoid, result);
+			call(PROC_powerDownArray, xvoid, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -108,7 +108,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode loadEsmFirmwareOnMismatch(ESMFirmwareUpdateDescriptor esmfud)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_loadEsmFirmwareOnMismatch, esmfud, result);
+			call(PROC_loadEsmFirmwareOnMismatch, esmfud, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -120,7 +120,7 @@ namespace devmgr.versioned.symbol
 			// PROC_ constant tells the two requests apart, so swapping the constants would swap
 			// the operations without any type error.
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_addPendingHost, ph, result);
+			call(PROC_addPendingHost, ph, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -129,7 +129,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode configurePendingHost(PendingHost ph)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_configurePendingHost, ph, result);
+			call(PROC_configurePendingHost, ph, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -141,7 +141,7 @@ namespace devmgr.versioned.symbol
 			// The pending-host calls that send a PendingHost return only a ReturnCode.
 			XDRvoid xvoid = new XDRvoid();
 			CheckedPendingHostListReturned result = new CheckedPendingHostListReturned();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_getPendingHosts, xvoid, result);
+			call(PROC_getPendingHosts, xvoid, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -150,7 +150,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode setTrayAttributes(TrayAttributeUpdateDescriptor taud)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_setTrayAttributes, taud, result);
+			call(PROC_setTrayAttributes, taud, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -161,7 +161,7 @@ namespace devmgr.versioned.symbol
 			// Env card log data is requested by ComponentRef. The SOC and SAS statistics calls use
 			// other argument types.
 			EnvCardLogDataReturned result = new EnvCardLogDataReturned();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_getEnvCardLogData, cr, result);
+			call(PROC_getEnvCardLogData, cr, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -171,7 +171,7 @@ namespace devmgr.versioned.symbol
 		{
 			XDRvoid xvoid = new XDRvoid();
 			SasStatisticsReturned result = new SasStatisticsReturned();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_getSasErrorStatistics, xvoid, result);
+			call(PROC_getSasErrorStatistics, xvoid, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -181,7 +181,7 @@ namespace devmgr.versioned.symbol
 		{
 			XDRvoid xvoid = new XDRvoid();
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_clearSasErrorStatistics, xvoid, result);
+			call(PROC_clearSasErrorStatistics, xvoid, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -190,7 +190,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode applyBundleKey(BundleKey bk)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_applyBundleKey, bk, result);
+			call(PROC_applyBundleKey, bk, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -201,7 +201,7 @@ namespace devmgr.versioned.symbol
 			// removeBundleKeys sends nothing. applyBundleKey is the call that carries a BundleKey.
 			XDRvoid xvoid = new XDRvoid();
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_removeBundleKeys, xvoid, result);
+			call(PROC_removeBundleKeys, xvoid, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -212,7 +212,7 @@ namespace devmgr.versioned.symbol
 			// createInitiator replies with an InstanceReturned, while deleteInitiator takes a
 			// ScsiNodeRef. The creation reply is not the type the delete call accepts.
 			InstanceReturned result = new InstanceReturned();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_createInitiator, icd, result);
+			call(PROC_createInitiator, icd, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -221,7 +221,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode deleteInitiator(ScsiNodeRef snr)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_deleteInitiator, snr, result);
+			call(PROC_deleteInitiator, snr, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -230,7 +230,7 @@ namespace devmgr.versioned.symbol
 		public virtual IscsiSessionsReturned getIscsiSessions(GetIscsiSessionsFilter gisf)
 		{
 			IscsiSessionsReturned result = new IscsiSessionsReturned();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_getIscsiSessions, gisf, result);
+			call(PROC_getIscsiSessions, gisf, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -242,7 +242,7 @@ namespace devmgr.versioned.symbol
 			// differ only in procedure identifier and reply type.
 			XDRvoid xvoid = new XDRvoid();
 			IscsiNegotiationDefaultsReturned result = new IscsiNegotiationDefaultsReturned();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_getIscsiNegotiationDefaults, xvoid, result);
+			call(PROC_getIscsiNegotiationDefaults, xvoid, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -252,7 +252,7 @@ namespace devmgr.versioned.symbol
 		{
 			XDRvoid xvoid = new XDRvoid();
 			UnconfiguredInitiatorsReturned result = new UnconfiguredInitiatorsReturned();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_getUnconfiguredInitiators, xvoid, result);
+			call(PROC_getUnconfiguredInitiators, xvoid, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -261,7 +261,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode setHostProperties(HostPropertiesUpdateDescriptor hpud)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_setHostProperties, hpud, result);
+			call(PROC_setHostProperties, hpud, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -270,7 +270,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode setInitiatorProperties(InitiatorPropertiesUpdateDescriptor ipud)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_setInitiatorProperties, ipud, result);
+			call(PROC_setInitiatorProperties, ipud, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -279,7 +279,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode setIscsiEntityProperties(IscsiEntityPropertiesUpdateDescriptor iepud)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_setIscsiEntityProperties, iepud, result);
+			call(PROC_setIscsiEntityProperties, iepud, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -288,7 +288,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode setIscsiInterfaceProperties(IscsiInterfacePropertiesUpdateDescriptor iipud)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_setIscsiInterfaceProperties, iipud, result);
+			call(PROC_setIscsiInterfaceProperties, iipud, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -297,7 +297,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode setTargetProperties(TargetPropertiesUpdateDescriptor tpud)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_setTargetProperties, tpud, result);
+			call(PROC_setTargetProperties, tpud, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -308,7 +308,7 @@ namespace devmgr.versioned.symbol
 			// The session to stop is named by a TargetSessionIdentifyingHandle. getIscsiSessions
 			// instead takes a GetIscsiSessionsFilter.
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_stopIscsiSession, tsih, result);
+			call(PROC_stopIscsiSession, tsih, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -317,7 +317,7 @@ namespace devmgr.versioned.symbol
 		public virtual IscsiStatisticsReturned getIscsiStatistics(IscsiStatisticsReportType isrt)
 		{
 			IscsiStatisticsReturned result = new IscsiStatisticsReturned();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_getIscsiStatistics, isrt, result);
+			call(PROC_getIscsiStatistics, isrt, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -329,7 +329,7 @@ namespace devmgr.versioned.symbol
 			// that takes an IscsiStatisticsReportType.
 			XDRvoid xvoid = new XDRvoid();
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_setIscsiStatisticsBaseline, xvoid, result);
+			call(PROC_setIscsiStatisticsBaseline, xvoid, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -338,7 +338,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode setStorageArrayProperties(StorageArrayPropertiesUpdateDescriptor sapud)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_setStorageArrayProperties, sapud, result);
+			call(PROC_setStorageArrayProperties, sapud, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -350,7 +350,7 @@ namespace devmgr.versioned.symbol
 			// argument of this procedure.
 			XDRvoid xvoid = new XDRvoid();
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_validatePassword, xvoid, result);
+			call(PROC_validatePassword, xvoid, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -361,7 +361,7 @@ namespace devmgr.versioned.symbol
 			// refreshIscsiDhcpParameters is addressed with an InterfaceRef.
 			// refreshIsnsServerLocation sends only XDRvoid.
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_refreshIscsiDhcpParameters, ir, result);
+			call(PROC_refreshIscsiDhcpParameters, ir, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -371,7 +371,7 @@ namespace devmgr.versioned.symbol
 		{
 			XDRvoid xvoid = new XDRvoid();
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_refreshIsnsServerLocation, xvoid, result);
+			call(PROC_refreshIsnsServerLocation, xvoid, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -383,7 +383,7 @@ namespace devmgr.versioned.symbol
 			// SnapshotRefList. As with the pending-host pair, only the procedure identifier
 			// separates them.
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_disableSnapshotCollection, srl, result);
+			call(PROC_disableSnapshotCollection, srl, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -392,7 +392,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode recreateSnapshotCollection(SnapshotRefList srl)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_recreateSnapshotCollection, srl, result);
+			call(PROC_recreateSnapshotCollection, srl, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -401,7 +401,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode createVolumeGroup(VolumeGroupCreationDescriptor vgcd)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_createVolumeGroup, vgcd, result);
+			call(PROC_createVolumeGroup, vgcd, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -413,7 +413,7 @@ namespace devmgr.versioned.symbol
 			// getVolumeGroupExpansionCandidates all take the same VolumeGroupRef. The compiler
 			// cannot catch a wrong constant among these five.
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_deleteVolumeGroup, vgr, result);
+			call(PROC_deleteVolumeGroup, vgr, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -423,7 +423,7 @@ namespace devmgr.versioned.symbol
 		{
 			// The only input to resetSAConfiguration is the ResetConfigType value.
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_resetSAConfiguration, rct, result);
+			call(PROC_resetSAConfiguration, rct, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -432,7 +432,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode setVolumeGroupUserLabel(VolumeGroupLabelUpdateDescriptor vglud)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_setVolumeGroupUserLabel, vglud, result);
+			call(PROC_setVolumeGroupUserLabel, vglud, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -441,7 +441,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode replaceDrive(DriveReplacementDescriptor drd)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_replaceDrive, drd, result);
+			call(PROC_replaceDrive, drd, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -450,7 +450,7 @@ namespace devmgr.versioned.symbol
 		public virtual ExpansionCandidatesReturned getVolumeGroupExpansionCandidates(VolumeGroupRef vgr)
 		{
 			ExpansionCandidatesReturned result = new ExpansionCandidatesReturned();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_getVolumeGroupExpansionCandidates, vgr, result);
+			call(PROC_getVolumeGroupExpansionCandidates, vgr, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -459,7 +459,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode exportVolumeGroup(VolumeGroupRef vgr)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_exportVolumeGroup, vgr, result);
+			call(PROC_exportVolumeGroup, vgr, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -468,7 +468,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode forceVolumeGroup(VolumeGroupRef vgr)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_forceVolumeGroup, vgr, result);
+			call(PROC_forceVolumeGroup, vgr, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -477,7 +477,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode importVolumeGroup(VolumeGroupRef vgr)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_importVolumeGroup, vgr, result);
+			call(PROC_importVolumeGroup, vgr, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -489,7 +489,7 @@ namespace devmgr.versioned.symbol
 			// deactivateDiscreteTimeSeries, resetDiscreteTimeSeries, getDiscreteTimeSeriesBundle
 			// and getHistogramBundle each take the StatStreamId type.
 			StatStreamIdReturned result = new StatStreamIdReturned();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_activateDiscreteTimeSeries, dtsd, result);
+			call(PROC_activateDiscreteTimeSeries, dtsd, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -498,7 +498,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode deactivateDiscreteTimeSeries(StatStreamId ssi)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_deactivateDiscreteTimeSeries, ssi, result);
+			call(PROC_deactivateDiscreteTimeSeries, ssi, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -510,7 +510,7 @@ namespace devmgr.versioned.symbol
 			// StatStreamId type but decodes into a HistogramBundleReturned, so the two getters
 			// cannot share a reply object.
 			DiscreteTimeSeriesBundleReturned result = new DiscreteTimeSeriesBundleReturned();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_getDiscreteTimeSeriesBundle, ssi, result);
+			call(PROC_getDiscreteTimeSeriesBundle, ssi, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -519,7 +519,7 @@ namespace devmgr.versioned.symbol
 		public virtual ReturnCode resetDiscreteTimeSeries(StatStreamId ssi)
 		{
 			ReturnCode result = new ReturnCode();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_resetDiscreteTimeSeries, ssi, result);
+			call(PROC_resetDiscreteTimeSeries, ssi, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -528,7 +528,7 @@ namespace devmgr.versioned.symbol
 		public virtual HistogramBundleReturned getHistogramBundle(StatStreamId ssi)
 		{
 			HistogramBundleReturned result = new HistogramBundleReturned();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_getHistogramBundle, ssi, result);
+			call(PROC_getHistogramBundle, ssi, result);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining), Throws(new string[]{
@@ -540,7 +540,7 @@ namespace devmgr.versioned.symbol
 			// activateDiscreteTimeSeries. Only the descriptor type and the PROC_ identifier
 			// differ.
 			StatStreamIdReturned result = new StatStreamIdReturned();
-			call(devmgr.versioned.symbol.SYMbolAPIConstants_Fields.PROC_activateHistogram, hd, result);
+			call(PROC_activateHistogram, hd, result);
 			return result;
 		}
 	}

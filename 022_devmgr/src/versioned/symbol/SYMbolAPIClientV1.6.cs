@@ -29,7 +29,7 @@ namespace devmgr.versioned.symbol
             // If the call fails, the RPCError or IOException declared in the Throws attribute
             // propagates, and no reply is returned. If this line completes, the method returns the
             // object built just above, so the result is never null.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_cancelHostCardDiagnostic, _in, _out);
+            this.call(PROC_cancelHostCardDiagnostic, _in, _out);
             return _out;
         }
 
@@ -42,7 +42,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
             // This method neither checks nor copies fdd; it is passed to call as given. The same
             // holds for every method below that takes a parameter.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_startBaseControllerDiagnostic, fdd, _out);
+            this.call(PROC_startBaseControllerDiagnostic, fdd, _out);
             return _out;
         }
 
@@ -56,7 +56,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.FruDiagReturn _out = new devmgr.versioned.symbol.FruDiagReturn();
             // Status is read with an empty request, so this call does not say which diagnostic it
             // refers to. It returns the same FruDiagReturn type as the two cancel calls.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_getBaseControllerDiagnosticStatus, _in, _out);
+            this.call(PROC_getBaseControllerDiagnosticStatus, _in, _out);
             return _out;
         }
 
@@ -70,7 +70,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.FruDiagReturn _out = new devmgr.versioned.symbol.FruDiagReturn();
             // This returns a FruDiagReturn, while startBaseControllerDiagnostic returns a plain
             // ReturnCode for the same family of operations.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_cancelBaseControllerDiagnostic, _in, _out);
+            this.call(PROC_cancelBaseControllerDiagnostic, _in, _out);
             return _out;
         }
 
@@ -81,7 +81,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.ReturnCode loadControllerFirmwareNoPassword(devmgr.versioned.symbol.FirmwareUpdateDescriptor fud)
         {
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_loadControllerFirmwareNoPassword, fud, _out);
+            this.call(PROC_loadControllerFirmwareNoPassword, fud, _out);
             return _out;
         }
 
@@ -92,7 +92,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.ReturnCode enableFeatureEvaluation(devmgr.versioned.symbol.Capability c)
         {
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_enableFeatureEvaluation, c, _out);
+            this.call(PROC_enableFeatureEvaluation, c, _out);
             return _out;
         }
 
@@ -105,7 +105,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.WrappedLockKeyReturn _out = new devmgr.versioned.symbol.WrappedLockKeyReturn();
             // The reply is a WrappedLockKeyReturn rather than a ReturnCode. wpp is passed through
             // without being read or changed here.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_externalKMSReKey, wpp, _out);
+            this.call(PROC_externalKMSReKey, wpp, _out);
             return _out;
         }
 
@@ -118,7 +118,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
             // The LockKeyBlob is sent unchanged. This method does not inspect it or keep any
             // reference to it after the call.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_validateLockKey, lkb, _out);
+            this.call(PROC_validateLockKey, lkb, _out);
             return _out;
         }
 
@@ -131,7 +131,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.VolumeListReturned _out = new devmgr.versioned.symbol.VolumeListReturned();
             // The request is an AbstractVolRefList, so several volumes go out in one request. The
             // reply is a VolumeListReturned, not a plain ReturnCode.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_setVolumeListOnline, avrl, _out);
+            this.call(PROC_setVolumeListOnline, avrl, _out);
             return _out;
         }
 
@@ -145,7 +145,7 @@ namespace devmgr.versioned.symbol
             // The start of a retrieve returns RawDataRetrieveStartResult, which is a different
             // type from the reply of continueRawDataRetrieve. The request types differ as well:
             // start takes RawDataRetrieveStartDesc and continue takes RawDataRetrieveContinueDesc.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_startRawDataRetrieve, rdrsd, _out);
+            this.call(PROC_startRawDataRetrieve, rdrsd, _out);
             return _out;
         }
 
@@ -156,7 +156,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.RawDataRetrieveResult continueRawDataRetrieve(devmgr.versioned.symbol.RawDataRetrieveContinueDesc rdrcd)
         {
             devmgr.versioned.symbol.RawDataRetrieveResult _out = new devmgr.versioned.symbol.RawDataRetrieveResult();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_continueRawDataRetrieve, rdrcd, _out);
+            this.call(PROC_continueRawDataRetrieve, rdrcd, _out);
             return _out;
         }
 
@@ -170,7 +170,7 @@ namespace devmgr.versioned.symbol
             // This shares its request type with cancelRawDataRestore. The procedure constant alone
             // routes it to the retrieve side, so keep the two constants matched to their method
             // names.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_cancelRawDataRetrieve, rdtcd, _out);
+            this.call(PROC_cancelRawDataRetrieve, rdtcd, _out);
             return _out;
         }
 
@@ -184,7 +184,7 @@ namespace devmgr.versioned.symbol
             // Both start and continue of a restore return RawDataRestoreResult. Retrieve is
             // different: its start call returns RawDataRetrieveStartResult and its continue call
             // returns RawDataRetrieveResult.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_startRawDataRestore, rdrsd, _out);
+            this.call(PROC_startRawDataRestore, rdrsd, _out);
             return _out;
         }
 
@@ -195,7 +195,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.RawDataRestoreResult continueRawDataRestore(devmgr.versioned.symbol.RawDataRestoreContinueDesc rdrcd)
         {
             devmgr.versioned.symbol.RawDataRestoreResult _out = new devmgr.versioned.symbol.RawDataRestoreResult();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_continueRawDataRestore, rdrcd, _out);
+            this.call(PROC_continueRawDataRestore, rdrcd, _out);
             return _out;
         }
 
@@ -210,7 +210,7 @@ namespace devmgr.versioned.symbol
             // two constants would still encode without complaint but would reach the other
             // procedure.
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_cancelRawDataRestore, rdtcd, _out);
+            this.call(PROC_cancelRawDataRestore, rdtcd, _out);
             return _out;
         }
 
@@ -221,7 +221,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.ReturnCode setRemoteTargetProperties(devmgr.versioned.symbol.InitiatorTargetPropertiesUpdateDescriptor itpud)
         {
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_setRemoteTargetProperties, itpud, _out);
+            this.call(PROC_setRemoteTargetProperties, itpud, _out);
             return _out;
         }
 
@@ -232,7 +232,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.ReturnCode writeClientMgmtRecordsNoPassword(devmgr.versioned.symbol.MgmtClientRecordWriteDescriptor mcrwd)
         {
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_writeClientMgmtRecordsNoPassword, mcrwd, _out);
+            this.call(PROC_writeClientMgmtRecordsNoPassword, mcrwd, _out);
             return _out;
         }
 
@@ -243,7 +243,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.ReturnCode deleteClientMgmtRecordsNoPassword(devmgr.versioned.symbol.MgmtClientRecordDeleteDescriptor mcrdd)
         {
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_deleteClientMgmtRecordsNoPassword, mcrdd, _out);
+            this.call(PROC_deleteClientMgmtRecordsNoPassword, mcrdd, _out);
             return _out;
         }
 
@@ -257,7 +257,7 @@ namespace devmgr.versioned.symbol
             // This parameter has the same name, fdd, as the one in startBaseControllerDiagnostic,
             // but here it is a FactoryDefaultsDescriptor. The two are different types and are not
             // interchangeable.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_loadFactoryDefaults, fdd, _out);
+            this.call(PROC_loadFactoryDefaults, fdd, _out);
             return _out;
         }
 
@@ -270,7 +270,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.ReturnCodeWithOpaqueData _out = new devmgr.versioned.symbol.ReturnCodeWithOpaqueData();
             // The reply is a ReturnCodeWithOpaqueData. This method passes it back without reading
             // or interpreting its contents.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_getEnclosureStateCaptureData, tr, _out);
+            this.call(PROC_getEnclosureStateCaptureData, tr, _out);
             return _out;
         }
 
@@ -283,7 +283,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.MelEntryList _out = new devmgr.versioned.symbol.MelEntryList();
             // The MelExtent is sent as given. Nothing here limits the range it asks for, and the
             // MelEntryList reply is returned as received.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_getAlertableMelEntries, me, _out);
+            this.call(PROC_getAlertableMelEntries, me, _out);
             return _out;
         }
 
@@ -297,7 +297,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.LongLivedOpsProgressReturn _out = new devmgr.versioned.symbol.LongLivedOpsProgressReturn();
             // This is another procedure with no input. The reply type, LongLivedOpsProgressReturn,
             // is the only thing that differs from the other no-input methods.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_getLongLivedOpsProgress, _in, _out);
+            this.call(PROC_getLongLivedOpsProgress, _in, _out);
             return _out;
         }
 
@@ -310,7 +310,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
             // Rollback starts from a SnapshotRefList, so several snapshots go out in one request.
             // cancelSnapshotRollback and resumeSnapshotRollback each take a single SnapshotRef.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_startSnapshotRollback, srl, _out);
+            this.call(PROC_startSnapshotRollback, srl, _out);
             return _out;
         }
 
@@ -321,7 +321,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.ReturnCode cancelSnapshotRollback(devmgr.versioned.symbol.SnapshotRef sr)
         {
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_cancelSnapshotRollback, sr, _out);
+            this.call(PROC_cancelSnapshotRollback, sr, _out);
             return _out;
         }
 
@@ -332,7 +332,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.ReturnCode resumeSnapshotRollback(devmgr.versioned.symbol.SnapshotRef sr)
         {
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_resumeSnapshotRollback, sr, _out);
+            this.call(PROC_resumeSnapshotRollback, sr, _out);
             return _out;
         }
 
@@ -345,7 +345,7 @@ namespace devmgr.versioned.symbol
             // Of the three schedule calls, only creation returns ReturnCodeWithRefList.
             // modifyScheduleList and deleteScheduleList return a plain ReturnCode.
             devmgr.versioned.symbol.ReturnCodeWithRefList _out = new devmgr.versioned.symbol.ReturnCodeWithRefList();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_createScheduleList, scdl, _out);
+            this.call(PROC_createScheduleList, scdl, _out);
             return _out;
         }
 
@@ -356,7 +356,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.ReturnCode modifyScheduleList(devmgr.versioned.symbol.ScheduleUpdateDescriptorList sudl)
         {
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_modifyScheduleList, sudl, _out);
+            this.call(PROC_modifyScheduleList, sudl, _out);
             return _out;
         }
 
@@ -367,7 +367,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.ReturnCode deleteScheduleList(devmgr.versioned.symbol.ScheduleRefList srl)
         {
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_deleteScheduleList, srl, _out);
+            this.call(PROC_deleteScheduleList, srl, _out);
             return _out;
         }
 
@@ -380,7 +380,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.IscsiCableDiagnosticsReturn _out = new devmgr.versioned.symbol.IscsiCableDiagnosticsReturn();
             // The descriptor goes out as given. The IscsiCableDiagnosticsReturn comes back as a
             // fresh object on every call.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_getIscsiCopperCableDiagnostics, icdd, _out);
+            this.call(PROC_getIscsiCopperCableDiagnostics, icdd, _out);
             return _out;
         }
 
@@ -393,7 +393,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
             // The reply here is only a ReturnCode. Progress has to be read separately through
             // getPSUFirmwareUpdateProgress.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_updatePSUFirmware, psufud, _out);
+            this.call(PROC_updatePSUFirmware, psufud, _out);
             return _out;
         }
 
@@ -407,7 +407,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.PSUFirmwareUpdateStatus _out = new devmgr.versioned.symbol.PSUFirmwareUpdateStatus();
             // This takes no input and only reads progress. It does not start or stop the update
             // sent by updatePSUFirmware.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_getPSUFirmwareUpdateProgress, _in, _out);
+            this.call(PROC_getPSUFirmwareUpdateProgress, _in, _out);
             return _out;
         }
 
@@ -419,7 +419,7 @@ namespace devmgr.versioned.symbol
         {
             devmgr.versioned.jrpc.XDRvoid _in = new devmgr.versioned.jrpc.XDRvoid();
             devmgr.versioned.symbol.TrayTemperatureReturned _out = new devmgr.versioned.symbol.TrayTemperatureReturned();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_getEnclosureTemperatures, _in, _out);
+            this.call(PROC_getEnclosureTemperatures, _in, _out);
             return _out;
         }
 
@@ -433,7 +433,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.DriveTemperatureReturned _out = new devmgr.versioned.symbol.DriveTemperatureReturned();
             // This is a no-input read like getEnclosureTemperatures. The two calls differ only in
             // the procedure constant and the reply type.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_getDriveTemperatures, _in, _out);
+            this.call(PROC_getDriveTemperatures, _in, _out);
             return _out;
         }
 
@@ -449,7 +449,7 @@ namespace devmgr.versioned.symbol
             // here, so zero, negative and very large intervals are sent unchanged.
             _in.setValue((int)i);
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_setDriveTemperaturePollingInterval, _in, _out);
+            this.call(PROC_setDriveTemperaturePollingInterval, _in, _out);
             return _out;
         }
 
@@ -463,7 +463,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.ReserveSupportDataReturned _out = new devmgr.versioned.symbol.ReserveSupportDataReturned();
             // This procedure takes no input, so each call sends an empty XDRvoid. Its reply is a
             // ReserveSupportDataReturned rather than a plain ReturnCode.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_reserveSupportData, _in, _out);
+            this.call(PROC_reserveSupportData, _in, _out);
             return _out;
         }
 
@@ -479,7 +479,7 @@ namespace devmgr.versioned.symbol
             // controller unchanged.
             _in.setValue((int)i);
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_releaseSupportData, _in, _out);
+            this.call(PROC_releaseSupportData, _in, _out);
             return _out;
         }
 
@@ -490,7 +490,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.ReturnCode createDiskPool(devmgr.versioned.symbol.DiskPoolCreationDescriptor dpcd)
         {
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_createDiskPool, dpcd, _out);
+            this.call(PROC_createDiskPool, dpcd, _out);
             return _out;
         }
 
@@ -504,7 +504,7 @@ namespace devmgr.versioned.symbol
             // A disk pool is deleted by VolumeGroupRef, and its ownership and label updates use
             // VolumeGroup descriptors. So in this class a disk pool is addressed through volume
             // group types.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_deleteDiskPool, vgr, _out);
+            this.call(PROC_deleteDiskPool, vgr, _out);
             return _out;
         }
 
@@ -517,7 +517,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
             // The descriptor is a VolumeGroupOwnershipUpdateDescriptor, the same family of types
             // that deleteDiskPool and setDiskPoolUserLabel use.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_assignDiskPoolOwnership, vgoud, _out);
+            this.call(PROC_assignDiskPoolOwnership, vgoud, _out);
             return _out;
         }
 
@@ -528,7 +528,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.ReturnCode setDiskPoolUserLabel(devmgr.versioned.symbol.VolumeGroupLabelUpdateDescriptor vglud)
         {
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_setDiskPoolUserLabel, vglud, _out);
+            this.call(PROC_setDiskPoolUserLabel, vglud, _out);
             return _out;
         }
 
@@ -539,7 +539,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.ReturnCode createFlashCache(devmgr.versioned.symbol.FlashCacheCreationDescriptor fccd)
         {
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_createFlashCache, fccd, _out);
+            this.call(PROC_createFlashCache, fccd, _out);
             return _out;
         }
 
@@ -550,7 +550,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.ReturnCode deleteFlashCache(devmgr.versioned.symbol.FlashCacheRef fcr)
         {
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_deleteFlashCache, fcr, _out);
+            this.call(PROC_deleteFlashCache, fcr, _out);
             return _out;
         }
 
@@ -563,7 +563,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
             // Enabling sends a VolumeFlashCacheDescriptor, whereas disableFlashCacheVolume sends
             // only an AbstractVolRef.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_enableFlashCacheVolume, vfcd, _out);
+            this.call(PROC_enableFlashCacheVolume, vfcd, _out);
             return _out;
         }
 
@@ -576,7 +576,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
             // This takes an AbstractVolRef, while enableFlashCacheVolume sends a full
             // VolumeFlashCacheDescriptor. Disabling therefore names only the volume.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_disableFlashCacheVolume, avr, _out);
+            this.call(PROC_disableFlashCacheVolume, avr, _out);
             return _out;
         }
 
@@ -587,7 +587,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.ReturnCode suspendFlashCache(devmgr.versioned.symbol.FlashCacheRef fcr)
         {
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_suspendFlashCache, fcr, _out);
+            this.call(PROC_suspendFlashCache, fcr, _out);
             return _out;
         }
 
@@ -600,7 +600,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
             // This sends the same descriptor type as removeDrivesFromFlashCache. Only
             // PROC_addDrivesToFlashCache separates the two operations on the wire.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_addDrivesToFlashCache, fcrdd, _out);
+            this.call(PROC_addDrivesToFlashCache, fcrdd, _out);
             return _out;
         }
 
@@ -613,7 +613,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
             // addDrivesToFlashCache takes the same FlashCacheReconfigureDrivesDescriptor. The
             // constant here is the only thing that makes this a removal rather than an addition.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_removeDrivesFromFlashCache, fcrdd, _out);
+            this.call(PROC_removeDrivesFromFlashCache, fcrdd, _out);
             return _out;
         }
 
@@ -626,7 +626,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
             // The FlashCacheParamsUpdateDescriptor is passed straight through. Any checking of the
             // parameters is left to the procedure on the other end.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_setFlashCacheParams, fcpud, _out);
+            this.call(PROC_setFlashCacheParams, fcpud, _out);
             return _out;
         }
 
@@ -637,7 +637,7 @@ namespace devmgr.versioned.symbol
         public virtual devmgr.versioned.symbol.ReturnCode resumeFlashCache(devmgr.versioned.symbol.FlashCacheRef fcr)
         {
             devmgr.versioned.symbol.ReturnCode _out = new devmgr.versioned.symbol.ReturnCode();
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_resumeFlashCache, fcr, _out);
+            this.call(PROC_resumeFlashCache, fcr, _out);
             return _out;
         }
 
@@ -650,7 +650,7 @@ namespace devmgr.versioned.symbol
             devmgr.versioned.symbol.ReturnCodeWithRef _out = new devmgr.versioned.symbol.ReturnCodeWithRef();
             // This reply is a ReturnCodeWithRef. All the other creation calls in this class return
             // either a plain ReturnCode or a list of refs.
-            this.call(devmgr.versioned.symbol.SYMbolAPIConstants.PROC_createPITGroup, pitgcd, _out);
+            this.call(PROC_createPITGroup, pitgcd, _out);
             return _out;
         }
     }

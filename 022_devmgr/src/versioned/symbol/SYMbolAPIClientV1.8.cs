@@ -1,3 +1,4 @@
+using SYMbolAPIConstants_Fields = devmgr.versioned.symbol.SYMbolAPIClientV1;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
