@@ -1339,7 +1339,7 @@ namespace Storage.Terms.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to SOFTWARE\ZENMETIX\WDSS\CurrentVersion.
+        ///   Looks up a localized string similar to HKEY_LOCAL_MACHINE\SOFTWARE\ZENMETIX\WDSS\CurrentVersion.
         /// </summary>
         public static string REGISTRY_PATH_ROOT {
             get {

@@ -203,7 +203,7 @@ namespace Logger.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to SSMSStorageServer*.csv.
         /// </summary>
         internal static string LOGFILENAME_FILTER {
             get {
@@ -212,7 +212,7 @@ namespace Logger.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to [yyyyMMdd-HHmmssSSS]_{0}_{1}_{2:yyyyMMdd}.log.
+        ///   Looks up a localized string similar to {0}\SSMSStorageServer-{1}.csv.
         /// </summary>
         internal static string LOGFILENAME_FORMAT {
             get {
