@@ -17,7 +17,7 @@ namespace com.galdalor.apps.scom
 	[Serializable]
 	public class AlarmInfo : devmgr.versioned.symbol.Alarm, ManagementObjectVersion, ComponentWithLocation
 	{
-		[System.Runtime.Serialization.NonSerialized]
+		[System.NonSerialized]
 		private LocationInfo m_LocationInfo;
 
 		private ManagementObjectReference m_Ref;

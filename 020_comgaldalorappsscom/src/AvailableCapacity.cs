@@ -103,6 +103,8 @@ namespace com.galdalor.apps.scom
 			return this.compareTo((AvailableCapacity)x0);
 		}
 
+		int System.IComparable.CompareTo(object o) => compareTo(o);
+
 		public AvailableCapacity(long availableCapacity, long totalCapacity)
 		{
 			this.m_DesiredCapacity = 0L;

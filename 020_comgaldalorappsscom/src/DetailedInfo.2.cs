@@ -4,8 +4,6 @@ using System.Text;
 using ikvm.runtime;
 
 using com.galdalor.apps.scom;
-using com.galdalor.apps.scom.r;
-using com.galdalor.apps.scom.util;
 
 using devmgr.versioned.symbol;
 
@@ -28,14 +26,10 @@ namespace com.galdalor.apps.scom
 				return;
 			}
 			insert("Drive group - ", m_Bold, 1, false);
-			// The static m() call runs before each wrapper is built, so the label and state lines
-			// are each preceded by it.
-			VolumeGroupInfo.m();
 			// The group is wrapped in a new VolumeGroupInfo before the label is read instead of
 			// reading from groupInfo directly.
 			insert(new VolumeGroupInfo(((VolumeGroup) groupInfo)).getUserAssignedLabel(), m_Normal, 0, true);
 			insert("Drive group statistics: ", m_Bold, 2, false);
-			VolumeGroupInfo.m();
 			insert(new VolumeGroupInfo(((VolumeGroup) groupInfo)).getVolumeGroupStateString(groupInfo.getState().getValue()), m_Normal, 0, true);
 			insert("Problem reason: ", m_Bold, 1, false);
 			// Only failure types 14 and 15 have a specific reason text; any other value reports

@@ -574,7 +574,7 @@ namespace com.galdalor.apps.scom
 			string text = "";
 			// The comparator orders the labels and collapses entries it considers equal, so a
 			// volume listed twice appears once.
-			java.util.TreeSet treeSet = new java.util.TreeSet(new VolumeComparator(this));
+			java.util.TreeSet treeSet = new java.util.TreeSet(new VolumeComparator(this, null));
 			VolumeRef[] volumeRef = job.getVolumeRef();
 			VolumeRef[] array = volumeRef;
 			int num = volumeRef.Length;

@@ -485,10 +485,10 @@ namespace com.galdalor.apps.scom
 			DiskPoolData diskPool = vgInfo.getVolumeGroupData().getDiskPoolData();
 			insert("Required reserve drive count:  ", m_Bold, 2, false);
 			
-			insert(Convert.ToString(diskPool.getReconstructionReservedDriveCount()), m_Normal, 0, true);
+			insert(System.Convert.ToString(diskPool.getReconstructionReservedDriveCount()), m_Normal, 0, true);
 
 			insert("Current reserve drive count:  ", m_Bold, 2, false);
-			insert(Convert.ToString(diskPool.getReconstructionReservedDriveCountCurrent()), m_Normal, 0, true);
+			insert(System.Convert.ToString(diskPool.getReconstructionReservedDriveCountCurrent()), m_Normal, 0, true);
 
 			// Same 424 exclusion as the status line above; every other id, including ones with no
 			// switch case below, gets the used and free capacity lines.

@@ -1,10 +1,8 @@
 using com.galdalor.apps.scom;
-using cslib;
 using IKVM.Attributes;
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;
-using devmgr.shared;
 using devmgr.versioned.symbol;
 using ikvm.@internal;
 using java.awt;
@@ -574,7 +572,7 @@ namespace com.galdalor.apps.scom
 				// resolves it to a device. Otherwise only the remote user label appears.
 				if (null != remoteSAID)
 				{
-					DeviceCoupler deviceWithWWN = m_ServiceBroker.getDeviceWithWWN(remoteSAID);
+					object deviceWithWWN = m_ServiceBroker?.getDeviceWithWWN(remoteSAID);
 					if (null != deviceWithWWN)
 					{
 						insert(m_ServiceBroker.getDeviceName(deviceWithWWN), m_Normal, 0, true);
@@ -587,7 +585,7 @@ namespace com.galdalor.apps.scom
 				byte[] remoteSAID = m_MirrorProxyInfo.getRemoteSAID();
 				if (null != remoteSAID)
 				{
-					DeviceCoupler deviceWithWWN = m_ServiceBroker.getDeviceWithWWN(remoteSAID);
+					object deviceWithWWN = m_ServiceBroker?.getDeviceWithWWN(remoteSAID);
 					if (null != deviceWithWWN)
 					{
 						insert(m_ServiceBroker.getDeviceName(deviceWithWWN), m_Normal, 0, true);
@@ -609,9 +607,9 @@ namespace com.galdalor.apps.scom
 		{
 			153, 199, 163, 105
 		})]
-		internal virtual void insert(string text, string style, int indentLevel, bool lineBreak, bool extra)
+		internal virtual void insert(string text, string style, int indentLevel, bool append, bool withReadyML)
 		{
-			int breakLine = lineBreak ? 1 : 0;
+			int breakLine = append ? 1 : 0;
 			buildDetailedInfoString(text, indentLevel, breakLine != 0);
 		}
 

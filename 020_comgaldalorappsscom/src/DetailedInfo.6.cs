@@ -5,7 +5,6 @@ using com.galdalor.apps.scom;
 using System.Text;
 using devmgr.versioned.symbol;
 using java.lang;
-using com.galdalor.apps.scom.constants;
 using java.util;
 using java.text;
 using Object = java.lang.Object;
@@ -375,7 +374,6 @@ namespace com.galdalor.apps.scom
 		private string getVolumeGroupLabelString(VolumeGroupRef volumeGroupRef)
 		{
 			VolumeGroupInfo volumeGroupInfoFor = this.m_StorageArrayInfo.getVolumeGroupInfoFor(volumeGroupRef);
-			VolumeGroupInfo.m();
 			return new VolumeGroupInfo((VolumeGroup)volumeGroupInfoFor).getUserAssignedLabel();
 		}
 

@@ -99,7 +99,7 @@ namespace com.galdalor.apps.scom
 		/// the slot from an earlier one. When none matches, the slot stays 0, so a support CRU in
 		/// slot 0 would still be returned. Returns the first CRU with an equal slot, or null.
 		/// </summary>
-		private global::devmgr.versioned.symbol.SupportCRU getSupportCRUForSubcomponent(devmgr.versioned.symbol.ComponentRef componentRef)
+		private SupportCRUInfo getSupportCRUForSubcomponent(devmgr.versioned.symbol.ComponentRef componentRef)
 		{
 			SupportCRUInfo[] supportCruInfos = m_StorageArrayInfo.getSupportCRUInfos();
 			int slot = 0;
@@ -239,7 +239,7 @@ namespace com.galdalor.apps.scom
 				byte[] remoteId = m_MirrorProxyInfo.getRemoteSAID();
 				if (remoteId != null)
 				{
-					global::devmgr.shared.DeviceCoupler device = m_ServiceBroker.getDeviceWithWWN(remoteId);
+					object device = m_ServiceBroker?.getDeviceWithWWN(remoteId);
 					if (device != null)
 					{
 						insert(m_ServiceBroker.getDeviceName(device), m_Normal, 0, true);

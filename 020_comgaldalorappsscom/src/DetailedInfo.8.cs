@@ -1,7 +1,6 @@
 namespace com.galdalor.apps.scom
 {
     using devmgr.versioned.symbol;
-    using com.galdalor.mel;
     using java.text;
     using java.util;
     

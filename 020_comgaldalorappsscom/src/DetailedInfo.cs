@@ -43,6 +43,7 @@ namespace com.galdalor.apps.scom
 
 		private StorageArrayInfo m_StorageArrayInfo;
 		private MirrorProxyVolumeInfo m_MirrorProxyInfo;
+		// No broker is set here, so remote arrays are not named.
 		private ServiceBroker m_ServiceBroker;
 
 		private StorageArrayFacade m_Facade;
@@ -134,11 +135,11 @@ namespace com.galdalor.apps.scom
 		//------------------------------------------------------------------------------
 		// insert - adds the text to the detailed information area.
 		//------------------------------------------------------------------------------
-		internal virtual void insert(string text, string style, int indentLevel, bool addPoundSigns)
+		internal virtual void insert(string text, string style, int indentLevel, bool append)
 		{
 			// The style argument is not passed on. Only the text, the indent level and the newline
 			// flag reach the output string, so bold and normal text come out the same.
-			buildDetailedInfoString(text, indentLevel, addPoundSigns != false);
+			buildDetailedInfoString(text, indentLevel, append != false);
 		}
 
 		/// <summary>

@@ -269,6 +269,8 @@ namespace com.galdalor.apps.scom
 				return this.compareTo((DisplayCapacity.Unit)x0);
 			}
 
+			int System.IComparable.CompareTo(object o) => compareTo(o);
+
 			static Unit()
 			{
 				GB = new DisplayCapacity.Unit("GB", 1073741824L);

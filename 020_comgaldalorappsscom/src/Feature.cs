@@ -48,7 +48,7 @@ namespace com.galdalor.apps.scom
 			// Each feature ID maps to a count of the elements that use it. Several IDs share one
 			// counting source, for example 4 and 13 both count snapshot volumes. Any unmapped ID
 			// returns -1 (UNDEFINED_VALUE).
-			global::devmgr.versioned.symbol.TrayInfo[] trayInfos = this.m_StorageArrayInfo.getTrayInfos();
+			TrayInfo[] trayInfos = this.m_StorageArrayInfo.getTrayInfos();
 			int num = 0;
 			switch (this.getFeatureId().getValue())
 			{

@@ -4,7 +4,6 @@ using System.Runtime.Serialization;
 using devmgr.versioned.symbol;
 using devmgr.trace;
 
-using Utilities = devmgr.versioned.shared.Utilities;
 using Convert = devmgr.versioned.symbol.Convert;
 
 namespace com.galdalor.apps.scom
@@ -167,7 +166,7 @@ namespace com.galdalor.apps.scom
 			byte[] bytes = getPortIdBytes();
 			
 			if (isPortIdUTF8())
-				return Utilities.getStringFromUTF8EncodedBytes(bytes);
+				return java.lang.String.newhelper(bytes, "UTF-8");
 			else
 				return Convert.toHexNoSpaces(bytes);
 		}

@@ -880,7 +880,7 @@ namespace com.galdalor.apps.scom
       int interfaceType = scsiNodeName.getIoInterfaceType().getValue();
       string nodeName;
       if (interfaceType == 5)
-        nodeName = devmgr.versioned.shared.Utilities.getStringFromUTF8EncodedBytes(scsiNodeName.getIscsiNodeName().getValue());
+        nodeName = java.lang.String.newhelper(scsiNodeName.getIscsiNodeName().getValue(), "UTF-8");
       else if (interfaceType == 2)
         nodeName = JALUtil.byteToString(scsiNodeName.getRemoteNodeWWN(), false);
       else

@@ -19,13 +19,13 @@ namespace com.galdalor.apps.scom
 	[Serializable]
 	public class LocationInfo : Location, ManagementObjectVersion
 	{
-		[System.Runtime.Serialization.NonSerialized]
+		[System.NonSerialized]
 		private TrayInfo m_TrayInfo;
 
-		[System.Runtime.Serialization.NonSerialized]
+		[System.NonSerialized]
 		private ManagementObjectReference m_TrayRef;
 
-		[System.Runtime.Serialization.NonSerialized]
+		[System.NonSerialized]
 		private ComponentWithLocation m_Parent;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,14 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
-using com.galdalor.apps.scom.resources;
 using devmgr;
 using devmgr.versioned;
 using devmgr.versioned.symbol;
 using IKVM.Attributes;
 using java.lang;
 using java.net;
-using MessageBox = com.ms.wfc.ui.MessageBox;
 
 namespace com.galdalor.apps.scom
 {

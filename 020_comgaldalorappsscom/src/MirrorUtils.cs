@@ -1,15 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
-using com.ms.wfc.ui;
-using com.galdalor.apps.scom.resources;
 using devmgr;
-using devmgr.service;
 using devmgr.trace;
-using devmgr.ui.components.table;
-using devmgr.ui.settings;
 using devmgr.versioned;
 using devmgr.versioned.symbol;
-using devmgr.versioned.symbol.mirror;
 using ikvm.@internal;
 using ikvm.lang;
 using IKVM.Attributes;

@@ -1,5 +1,4 @@
 using devmgr;
-using devmgr.readsymbol;
 using devmgr.trace;
 using devmgr.versioned.symbol;
 using IKVM.Attributes;
@@ -24,7 +23,7 @@ namespace com.galdalor.apps.scom
 		"java.lang.Comparable"
 	})]
 	[Signature("Ldevmgr/versioned/symbol/PIT;Lcom/galdalor/apps/scom/ManagementObjectVersion;Ljava/lang/Comparable<Lcom/galdalor/apps/scom/PITInfo;>;")]
-	public class PITInfo : PIT, ManagementObjectVersion, Comparable
+	public class PITInfo : PIT, ManagementObjectVersion, BasePITInfo, Comparable
 	{
 		private ManagementObjectReference m_Ref;
 

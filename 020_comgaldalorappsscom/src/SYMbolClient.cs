@@ -403,7 +403,7 @@ namespace com.galdalor.apps.scom
 			}
 			else
 			{
-				m_Factory = new f();
+				m_Factory = new DefaultClientFactory();
 				return m_Factory;
 			}
 		}

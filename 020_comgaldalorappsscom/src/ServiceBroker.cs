@@ -3,27 +3,28 @@ using System.Runtime.CompilerServices;
 namespace com.galdalor.apps.scom
 {
     /// <summary>
-    /// Looks up devices by identifier and lets services be registered and fetched per device.
+    /// Looks up devices by identifier and lets services be registered and fetched per device. A
+    /// device is whatever handle the broker keeps for it.
     /// </summary>
     public interface ServiceBroker
     {
         
-        devmgr.shared.DeviceCoupler getDeviceWithWWN(byte[] array);
+        object getDeviceWithWWN(byte[] array);
         
-        string getDeviceName(devmgr.shared.DeviceCoupler device);
+        string getDeviceName(object device);
         
-        devmgr.shared.DeviceCoupler[] devicesSupportingService(string serviceName);
+        object[] devicesSupportingService(string serviceName);
         
         /// <summary>
         /// Returns object, so callers cast to the service type registered under serviceName.
         /// </summary>
-        object getServiceForDevice(string serviceName, devmgr.shared.DeviceCoupler device);
+        object getServiceForDevice(string serviceName, object device);
         
-        byte[] getDeviceIdentifier(devmgr.shared.DeviceCoupler device);
+        byte[] getDeviceIdentifier(object device);
         
         /// <summary>
         /// Registers serviceImpl under serviceName for this device.
         /// </summary>
-        void defineService(string serviceName, devmgr.shared.DeviceCoupler device, object serviceImpl);
+        void defineService(string serviceName, object device, object serviceImpl);
     }
 }

@@ -389,6 +389,11 @@ namespace com.galdalor.apps.scom{
         }
 
         /// <summary>
+        /// Which volume groups getVolumeGroupInfos gives: all, the disk pools, or the others.
+        /// </summary>
+        public enum VOLUME_GROUP_TYPE { ALL, DISK_POOL, LEGACY_ONLY }
+
+        /// <summary>
         /// Only the first element of type is read. Any further values are ignored.
         /// </summary>
         public virtual VolumeGroupInfo[] getVolumeGroupInfos(params VOLUME_GROUP_TYPE[] type) {

@@ -5,11 +5,8 @@ using ikvm.io;
 using java.io;
 using java.lang;
 using java.util;
-using nlogger.ndc;
 using devmgr.versioned.symbol;
 using devmgr.versioned.jrpc;
-using com.galdalor.nacontroller;
-using com.galdalor.apps.scom.Mbr303;
 
 namespace com.galdalor.apps.scom
 {

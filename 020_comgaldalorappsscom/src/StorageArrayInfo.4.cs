@@ -391,6 +391,11 @@ namespace com.galdalor.apps.scom
 			return devices;
 		}
 
+		private T[] getDevicesNotNull<T>(T[] devices)
+		{
+			return devices ?? new T[0];
+		}
+
 		/// <summary>
 		/// Allocates the typed destination array so the reflective overload can read its element
 		/// type.

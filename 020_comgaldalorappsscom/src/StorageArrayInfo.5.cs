@@ -51,6 +51,19 @@ public partial class StorageArrayInfo : StorageArray
 		return (SasExpanderInfo[])list.toArray(new SasExpanderInfo[list.size()]);
 	}
 
+	public virtual FreeExtentInfo[] getFreeExtentInfosInVolGroup(VolumeGroupRef volumeGroupRef)
+	{
+		java.util.ArrayList list = new java.util.ArrayList();
+		for(int i = 0; i < m_FreeExtentInfo.Length; i++)
+		{
+			if(new ManagementObjectReference(m_FreeExtentInfo[i].getVolumeGroupRef()).equals((SYMbolRef)volumeGroupRef))
+			{
+				list.add(m_FreeExtentInfo[i]);
+			}
+		}
+		return (FreeExtentInfo[])list.toArray(new FreeExtentInfo[list.size()]);
+	}
+
 	public virtual VolumeInfo[] getVolumeInfosInVolGroup(VolumeGroupRef volumeGroupRef, bool includeThin)
 	{
 		java.util.ArrayList list = new java.util.ArrayList();
@@ -158,7 +171,7 @@ public partial class StorageArrayInfo : StorageArray
 		{
 			if(HostValuesIndex.isValidHostType(HostSpecificVals[i]))
 			{
-				int hostPortTypeVal = HostSpecificVals[i].getHostPortType().getValue();
+				byte[] hostPortTypeVal = HostSpecificVals[i].getHostPortType().getValue();
 				string hostLabelString = HostTypeLabelTranslator.getTranslatedLabel(HostTypeLabelTranslator.getUnTranslatedLabel(hostPortTypeVal));
 				// Among host types whose translated label starts with Windows or Vista, at most
 				// one cluster type (W2KNETCLDMP or W2KNETNCLDMP) and one other type are kept;

@@ -9,29 +9,7 @@ namespace com.galdalor.apps.scom{
     /// Snapshot of one storage array. The lookups scan arrays held in fields, so their results
     /// follow the order in those arrays.
     /// </summary>
-    [Serializable]
-    public class StorageArrayInfo : devmgr.versioned.symbol.StorageArray {
-
-        private com.galdalor.apps.scom.ControllerInfo[] m_ControllerInfo;
-        private com.galdalor.apps.scom.FanInfo[] m_FanInfos;
-        private com.galdalor.apps.scom.BatteryInfo[] m_BatteryInfos;
-        private com.galdalor.apps.scom.PowerSupplyInfo[] m_PowerSupplyInfos;
-        private com.galdalor.apps.scom.ThermalSensorInfo[] m_ThermalSensorInfos;
-        private com.galdalor.apps.scom.EsmInfo[] m_EsmInfos;
-        private com.galdalor.apps.scom.UpsInfo[] m_UpsInfos;
-        private com.galdalor.apps.scom.MinihubInfo[] m_AllMinihubInfos;
-        private com.galdalor.apps.scom.GbicInfo[] m_GbicInfos;
-        private com.galdalor.apps.scom.SfpInfo[] m_SfpInfos;
-        private com.galdalor.apps.scom.InterconnectCRUInfo[] m_InterconnectCRUInfos;
-        private com.galdalor.apps.scom.SupportCRUInfo[] m_SupportCRUInfos;
-        private com.galdalor.apps.scom.SasExpanderInfo[] m_SasExpanders;
-        private com.galdalor.apps.scom.MinihubInfo[] m_HostSideMinihubInfos;
-        private com.galdalor.apps.scom.MinihubInfo[] m_DriveSideMinihubInfos;
-        private com.galdalor.apps.scom.DriveInfo[] m_AllDriveInfo;
-        private com.galdalor.apps.scom.DriveInfo[] m_DriveInfo;
-        private com.galdalor.apps.scom.DriveInfo[] m_RemovedDriveInfo;
-        private com.galdalor.apps.scom.DriveInfo[] m_VirtualDriveInfo;
-        private com.galdalor.apps.scom.ControllerInfo m_ObjectGraphFromController;
+    public partial class StorageArrayInfo : devmgr.versioned.symbol.StorageArray {
 
         [LineNumberTable(new byte[] { 167, 237, 166, 143, 191, 8, 238, 59, 230, 73, 108, 103, 134 })]
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using devmgr.versioned.symbol;
-using devmgr.versioned.shared;
 using IKVM.Attributes;
 
 namespace com.galdalor.apps.scom
@@ -42,14 +41,14 @@ namespace com.galdalor.apps.scom
 		[LineNumberTable(87)]
 		public virtual string getNodeNameAsString()
 		{
-			return Utilities.getStringFromUTF8EncodedBytes(getNodeName().getIscsiNodeName().getValue());
+			return java.lang.String.newhelper(getNodeName().getIscsiNodeName().getValue(), "UTF-8");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(101)]
 		public virtual string getAliasAsString()
 		{
-			return Utilities.getStringFromUTF8EncodedBytes(getAlias().getIscsiAlias().getValue());
+			return java.lang.String.newhelper(getAlias().getIscsiAlias().getValue(), "UTF-8");
 		}
 
 		// True when any configured auth method equals the value given. The scan order does not

@@ -19,7 +19,7 @@ namespace com.galdalor.apps.scom
 	[Serializable]
 	public class VolumeGroupInfo : devmgr.versioned.symbol.VolumeGroup, ManagementObjectVersion, global::java.lang.Comparable
 	{
-		[System.Runtime.Serialization.NonSerialized]
+		[System.NonSerialized]
 		private bool m_ContainsFreeExtents;
 
 		private ManagementObjectReference m_Ref;

@@ -10,7 +10,6 @@ namespace com.galdalor.apps.scom
 	using StringBuffer = java.lang.StringBuffer;
 	using Convert = devmgr.versioned.symbol.Convert;
 	using DVEVolume = devmgr.versioned.symbol.DVEVolume;
-	using FeatureView = devmgr.versioned.symbol.FeatureView;
 	using RAIDLevel = devmgr.versioned.symbol.RAIDLevel;
 	using UserAssignedLabel = devmgr.versioned.symbol.UserAssignedLabel;
 	using UnicodeTranslator = devmgr.versioned.symbol.UnicodeTranslator;

@@ -17,7 +17,7 @@ namespace com.galdalor.apps.scom
 			if (m_StorageArrayInfo.getFanInfoFor(componentRef) != null)
 			{
 				args = new object[1];
-				global::devmgr.versioned.symbol.FanInfo fanInfo = m_StorageArrayInfo.getFanInfoFor(componentRef);
+				FanInfo fanInfo = m_StorageArrayInfo.getFanInfoFor(componentRef);
 				// The tray lookup is still dereferenced even though both branches below write the
 				// same text. A fan with no tray info throws here.
 				int trayType = m_StorageArrayInfo.getTrayInfoFor(fanInfo.getPhysicalLocation().getTrayRef()).getType().getValue();
@@ -34,7 +34,7 @@ namespace com.galdalor.apps.scom
 				insert(statusLine, m_Normal, 1, true);
 				return;
 			}
-			global::devmgr.versioned.symbol.SupportCRUInfo supportCruInfo = m_StorageArrayInfo.getSupportCRUInfoFor(componentRef);
+			SupportCRUInfo supportCruInfo = m_StorageArrayInfo.getSupportCRUInfoFor(componentRef);
 			if (supportCruInfo != null) {
 				args = new object[1];
 				// The lookup is repeated and overwrites the value just tested. The result is
@@ -47,7 +47,7 @@ namespace com.galdalor.apps.scom
 				insert(statusLine, m_Normal, 0, true);
 				return;
 			}
-			global::devmgr.versioned.symbol.BatteryInfo batteryInfo = m_StorageArrayInfo.getBatteryInfoFor(componentRef);
+			BatteryInfo batteryInfo = m_StorageArrayInfo.getBatteryInfoFor(componentRef);
 			if (batteryInfo != null) {
 				args = new object[1];
 				batteryInfo = m_StorageArrayInfo.getBatteryInfoFor(componentRef);
@@ -61,7 +61,7 @@ namespace com.galdalor.apps.scom
 			if (m_StorageArrayInfo.getPowerSupplyInfoFor(componentRef) != null)
 			{
 				args = new object[1];
-				global::devmgr.versioned.symbol.PowerSupplyInfo psp = m_StorageArrayInfo.getPowerSupplyInfoFor(componentRef);
+				PowerSupplyInfo psp = m_StorageArrayInfo.getPowerSupplyInfoFor(componentRef);
 				args[0] = psp.getPositionName();
 				insert(global::java.text.MessageFormat.format("Power supply location: ", args), m_Normal, 1, true);
 				status = psp.getStatusString();
@@ -72,7 +72,7 @@ namespace com.galdalor.apps.scom
 			if (m_StorageArrayInfo.getThermalSensorInfoFor(componentRef) != null)
 			{
 				args = new object[1];
-				global::devmgr.versioned.symbol.ThermalSensorInfo thermalSensorInfo = m_StorageArrayInfo.getThermalSensorInfoFor(componentRef);
+				ThermalSensorInfo thermalSensorInfo = m_StorageArrayInfo.getThermalSensorInfoFor(componentRef);
 				args[0] = thermalSensorInfo.getPositionName();
 				insert(global::java.text.MessageFormat.format("Thermal sensor location:", args), m_Normal, 1, true);
 				status = thermalSensorInfo.getStatusString();
@@ -83,7 +83,7 @@ namespace com.galdalor.apps.scom
 			if (m_StorageArrayInfo.getEsmInfoFor(componentRef) != null)
 			{
 				args = new object[1];
-				global::devmgr.versioned.symbol.EsmInfo esmInfo = m_StorageArrayInfo.getEsmInfoFor(componentRef);
+				EsmInfo esmInfo = m_StorageArrayInfo.getEsmInfoFor(componentRef);
 				args[0] = esmInfo.getPositionName();
 				insert(global::java.text.MessageFormat.format("ESM slot - {0} ", args), m_Normal, 1, true);
 				status = esmInfo.getStatusString();
@@ -94,7 +94,7 @@ namespace com.galdalor.apps.scom
 			if (m_StorageArrayInfo.getUpsInfoFor(componentRef) != null)
 			{
 				args = new object[1];
-				global::devmgr.versioned.symbol.UpsInfo upsInfo = m_StorageArrayInfo.getUpsInfoFor(componentRef);
+				UpsInfo upsInfo = m_StorageArrayInfo.getUpsInfoFor(componentRef);
 				args[0] = upsInfo.getPositionName();
 				insert(global::java.text.MessageFormat.format("UPS location: ", args), m_Normal, 1, true);
 				status = upsInfo.getStatusString();
@@ -105,10 +105,10 @@ namespace com.galdalor.apps.scom
 			if (m_StorageArrayInfo.getGbicInfoFor(componentRef) != null)
 			{
 				args = new object[1];
-				global::devmgr.versioned.symbol.GbicInfo gbicInfo = m_StorageArrayInfo.getGbicInfoFor(componentRef);
+				GbicInfo gbicInfo = m_StorageArrayInfo.getGbicInfoFor(componentRef);
 				// For this kind the position comes from the top located parent rather than from
 				// the component itself, so it names the enclosing unit.
-				args[0] = global::galdalor.util.DiagResources.JALUtil.getTopParentWithLocation(gbicInfo).getPositionName();
+				args[0] = JALUtil.getTopParentWithLocation(gbicInfo).getPositionName();
 				insert(global::java.text.MessageFormat.format("UPS location: ", args), m_Normal, 1, true);
 				status = gbicInfo.getStatusString();
 				statusLine = global::java.text.MessageFormat.format("Status: {0}", new object[] { status });
@@ -118,7 +118,7 @@ namespace com.galdalor.apps.scom
 			if (m_StorageArrayInfo.getSfpInfoFor(componentRef) != null)
 			{
 				args = new object[1];
-				global::devmgr.versioned.symbol.SfpInfo sfpInfo = m_StorageArrayInfo.getSfpInfoFor(componentRef);
+				SfpInfo sfpInfo = m_StorageArrayInfo.getSfpInfoFor(componentRef);
 				args[0] = sfpInfo.getPositionName();
 				insert(global::java.text.MessageFormat.format("SFP location: ", args), m_Normal, 1, true);
 				status = sfpInfo.getStatusString();
@@ -129,7 +129,7 @@ namespace com.galdalor.apps.scom
 			if (m_StorageArrayInfo.getInterconnectCRUInfoFor(componentRef) != null)
 			{
 				args = new object[1];
-				global::devmgr.versioned.symbol.InterconnectCRUInfo interconnectCruInfo = m_StorageArrayInfo.getInterconnectCRUInfoFor(componentRef);
+				InterconnectCRUInfo interconnectCruInfo = m_StorageArrayInfo.getInterconnectCRUInfoFor(componentRef);
 				args[0] = interconnectCruInfo.getPositionName();
 				insert(global::java.text.MessageFormat.format("Interconnect CRU - {0} ", args), m_Normal, 1, true);
 				status = interconnectCruInfo.getStatusString();
@@ -137,7 +137,7 @@ namespace com.galdalor.apps.scom
 				insert(statusLine, m_Normal, 0, true);
 				return;
 			}
-			global::devmgr.versioned.symbol.HostBoardInfo hostBoardInfo = m_StorageArrayInfo.getHostBoardInfoFor(componentRef);
+			HostBoardInfo hostBoardInfo = m_StorageArrayInfo.getHostBoardInfoFor(componentRef);
 			if (hostBoardInfo != null) {
 				args = new object[1];
 				args[0] = hostBoardInfo.getPositionName();
@@ -153,7 +153,7 @@ namespace com.galdalor.apps.scom
 				return;
 			}
 			if (m_StorageArrayInfo.getCacheBackupInfoFor(componentRef) != null) {
-				global::devmgr.versioned.symbol.CacheBackupDeviceInfo cacheBackupInfo = m_StorageArrayInfo.getCacheBackupInfoFor(componentRef);
+				CacheBackupDeviceInfo cacheBackupInfo = m_StorageArrayInfo.getCacheBackupInfoFor(componentRef);
 				// Cache backup devices are named by their connector string instead of a position
 				// name.
 				insert(global::java.text.MessageFormat.format("Cache backup connector - {0} ", new object[] { cacheBackupInfo.getDeviceConnectorString() }), m_Normal, 0, true);
@@ -164,7 +164,7 @@ namespace com.galdalor.apps.scom
 			}
 			// Drawers have no dedicated lookup. The generic getObjectInfoFor call with a class
 			// literal returns null when the ref is not a drawer, and the cast then yields null.
-			global::devmgr.versioned.symbol.DrawerInfo drawerInfo = (global::devmgr.versioned.symbol.DrawerInfo)m_StorageArrayInfo.getObjectInfoFor(componentRef, global::ikvm.@internal.ClassLiteral<global::devmgr.versioned.symbol.DrawerInfo>.Value);
+			DrawerInfo drawerInfo = (DrawerInfo)m_StorageArrayInfo.getObjectInfoFor(componentRef, global::ikvm.@internal.ClassLiteral<DrawerInfo>.Value);
 			if (null != drawerInfo)
 			{
 				// The position is boxed as a java.lang.Integer, so MessageFormat formats it as a
@@ -184,7 +184,7 @@ namespace com.galdalor.apps.scom
 			global::System.String componentName;
 			// The kinds are checked in a different order from buildComponentLabelandStatus. The
 			// first match writes its block and returns, and an unmatched ref writes nothing.
-			global::devmgr.versioned.symbol.EsmInfo esmInfo = m_StorageArrayInfo.getEsmInfoFor(componentRef);
+			EsmInfo esmInfo = m_StorageArrayInfo.getEsmInfoFor(componentRef);
 			if (esmInfo != null)
 			{
 				args = new object[2];
@@ -194,19 +194,19 @@ namespace com.galdalor.apps.scom
 				args[0] = global::java.lang.Integer.valueOf(m_StorageArrayInfo.getTrayInfoFor(esmInfo.getPhysicalLocation().getTrayRef()).getTrayId());
 				// Tests the top located parent of the ESM's parent. The branch body then walks up
 				// from the ESM itself, so both calls must resolve for the tray text to appear.
-				if (global::galdalor.util.DiagResources.JALUtil.getTopParentWithLocation(new global::devmgr.versioned.symbol.EsmInfo((global::devmgr.versioned.symbol.Esm)esmInfo).getParent()) != null)
+				if (JALUtil.getTopParentWithLocation(esmInfo.getParent()) != null)
 				{
-					args[1] = global::galdalor.util.DiagResources.JALUtil.getTopParentWithLocation(new global::devmgr.versioned.symbol.EsmInfo((global::devmgr.versioned.symbol.Esm)esmInfo)).getParent().getName();
+					args[1] = JALUtil.getTopParentWithLocation(esmInfo).getParent().getName();
 					insert(global::java.text.MessageFormat.format("Drive tray id: {0}", args), m_Normal, 0, true);
 				}
 				else
 					insert(global::java.text.MessageFormat.format("Drive enclosure id: {0}", args), m_Normal, 0, true);
 				insert("Component requiring service ", m_Bold, 1, false);
-				componentName = new global::devmgr.versioned.symbol.EsmInfo((global::devmgr.versioned.symbol.Esm)esmInfo).getName();
+				componentName = esmInfo.getName();
 				insert(componentName, m_Normal, 0, true);
 				return;
 			}
-			global::devmgr.versioned.symbol.FanInfo fanInfo = m_StorageArrayInfo.getFanInfoFor(componentRef);
+			FanInfo fanInfo = m_StorageArrayInfo.getFanInfoFor(componentRef);
 			if (fanInfo != null)
 			{
 				args = new object[2];
@@ -214,19 +214,19 @@ namespace com.galdalor.apps.scom
 				args[0] = global::java.lang.Integer.valueOf(m_StorageArrayInfo.getTrayInfoFor(fanInfo.getPhysicalLocation().getTrayRef()).getTrayId());
 				// Unlike the ESM case, getParent() is called on the helper's result, so that
 				// result must never be null here.
-				if (global::galdalor.util.DiagResources.JALUtil.getTopParentWithLocation(new global::devmgr.versioned.symbol.FanInfo((global::devmgr.versioned.symbol.Fan)fanInfo)).getParent() != null)
+				if (JALUtil.getTopParentWithLocation(fanInfo).getParent() != null)
 				{
-					args[1] = global::galdalor.util.DiagResources.JALUtil.getTopParentWithLocation(new global::devmgr.versioned.symbol.FanInfo((global::devmgr.versioned.symbol.Fan)fanInfo)).getParent().getName();
+					args[1] = JALUtil.getTopParentWithLocation(fanInfo).getParent().getName();
 					insert(global::java.text.MessageFormat.format("Drive tray id: {0}", args), m_Normal, 0, true);
 				}
 				else
 					insert(global::java.text.MessageFormat.format("Drive enclosure id: {0}", args), m_Normal, 0, true);
 				insert("Component requiring service ", m_Bold, 1, false);
-				componentName = new global::devmgr.versioned.symbol.FanInfo((global::devmgr.versioned.symbol.Fan)fanInfo).getName();
+				componentName = fanInfo.getName();
 				insert(componentName, m_Normal, 0, true);
 				return;
 			}
-			global::devmgr.versioned.symbol.ThermalSensorInfo tsip = m_StorageArrayInfo.getThermalSensorInfoFor(componentRef);
+			ThermalSensorInfo tsip = m_StorageArrayInfo.getThermalSensorInfoFor(componentRef);
 			// Shared by the thermal sensor, GBIC and SFP branches. Each branch assigns it before
 			// use.
 			global::System.String location;
@@ -234,45 +234,45 @@ namespace com.galdalor.apps.scom
 				args = new object[2];
 				// With no located parent the label falls back to the literal "NoLocationSet". This
 				// case uses the parent name instead of a numeric tray id for {0}.
-				if (global::galdalor.util.DiagResources.JALUtil.getTopParentWithLocation(new global::devmgr.versioned.symbol.ThermalSensorInfo((global::devmgr.versioned.symbol.ThermalSensor)tsip)).getParent() != null)
-					location = global::galdalor.util.DiagResources.JALUtil.getTopParentWithLocation(new global::devmgr.versioned.symbol.ThermalSensorInfo((global::devmgr.versioned.symbol.ThermalSensor)tsip)).getParent().getName();
+				if (JALUtil.getTopParentWithLocation(tsip).getParent() != null)
+					location = JALUtil.getTopParentWithLocation(tsip).getParent().getName();
 				else
 					location = "NoLocationSet";
 				// This "Location - " label comes after the name has been resolved, unlike the ESM
 				// and fan branches, which write the label first.
 				insert("Location - ", m_Bold, 1, false);
 				args[0] = location;
-				if (global::galdalor.util.DiagResources.JALUtil.getTopParentWithLocation(new global::devmgr.versioned.symbol.ThermalSensorInfo((global::devmgr.versioned.symbol.ThermalSensor)tsip)).getParent() != null)
+				if (JALUtil.getTopParentWithLocation(tsip).getParent() != null)
 				{
-					args[1] = global::galdalor.util.DiagResources.JALUtil.getTopParentWithLocation(new global::devmgr.versioned.symbol.ThermalSensorInfo((global::devmgr.versioned.symbol.ThermalSensor)tsip)).getParent().getName();
+					args[1] = JALUtil.getTopParentWithLocation(tsip).getParent().getName();
 					insert(global::java.text.MessageFormat.format("Drive tray id: {0}", args), m_Normal, 0, true);
 				}
 				else
 					insert(global::java.text.MessageFormat.format("Drive enclosure id: {0}", args), m_Normal, 0, true);
 				insert("Component requiring service ", m_Bold, 1, false);
-				componentName = new global::devmgr.versioned.symbol.ThermalSensorInfo((global::devmgr.versioned.symbol.ThermalSensor)tsip).getName();
+				componentName = tsip.getName();
 				insert(componentName, m_Normal, 0, true);
 				return;
 			}
-			global::devmgr.versioned.symbol.PowerSupplyInfo psp = m_StorageArrayInfo.getPowerSupplyInfoFor(componentRef);
+			PowerSupplyInfo psp = m_StorageArrayInfo.getPowerSupplyInfoFor(componentRef);
 			if (psp != null) {
 				args = new object[2];
 				// No "Location - " label is written for power supplies. Only the tray line and the
 				// component name appear.
 				args[0] = global::java.lang.Integer.valueOf(m_StorageArrayInfo.getTrayInfoFor(psp.getPhysicalLocation().getTrayRef()).getTrayId());
-				if (global::galdalor.util.DiagResources.JALUtil.getTopParentWithLocation(new global::devmgr.versioned.symbol.PowerSupplyInfo((global::devmgr.versioned.symbol.PowerSupply)psp).getParent()) != null)
+				if (JALUtil.getTopParentWithLocation(psp.getParent()) != null)
 				{
-					args[1] = global::galdalor.util.DiagResources.JALUtil.getTopParentWithLocation(new global::devmgr.versioned.symbol.PowerSupplyInfo((global::devmgr.versioned.symbol.PowerSupply)psp)).getParent().getName();
+					args[1] = JALUtil.getTopParentWithLocation(psp).getParent().getName();
 					insert(global::java.text.MessageFormat.format("Drive tray id: {0}", args), m_Normal, 0, true);
 				}
 				else
 					insert(global::java.text.MessageFormat.format("Drive enclosure id: {0}", args), m_Normal, 0, true);
 				insert("Component requiring service ", m_Bold, 1, false);
-				componentName = new global::devmgr.versioned.symbol.PowerSupplyInfo((global::devmgr.versioned.symbol.PowerSupply)psp).getName();
+				componentName = psp.getName();
 				insert(componentName, m_Normal, 0, true);
 				return;
 			}
-			global::devmgr.versioned.symbol.GbicInfo gbicp = m_StorageArrayInfo.getGbicInfoFor(componentRef);
+			GbicInfo gbicp = m_StorageArrayInfo.getGbicInfoFor(componentRef);
 			global::System.String attachedTo;
 			int parentType;
 			if (gbicp != null) {
@@ -316,7 +316,7 @@ namespace com.galdalor.apps.scom
 				insert(location, m_Normal, 0, true);
 				return;
 			}
-			global::devmgr.versioned.symbol.HostBoardInfo hbp = m_StorageArrayInfo.getHostBoardInfoFor(componentRef);
+			HostBoardInfo hbp = m_StorageArrayInfo.getHostBoardInfoFor(componentRef);
 			if (hbp != null) {
 				// The slot value is converted to a string before formatting, so MessageFormat does
 				// not apply number grouping to it.
@@ -359,14 +359,14 @@ namespace com.galdalor.apps.scom
 				args = new object[1];
 				// The info is wrapped in a new HostBoardInfo built from the HostBoard before its
 				// position name is read.
-				args[0] = new global::devmgr.versioned.symbol.HostBoardInfo((global::devmgr.versioned.symbol.HostBoard)hbp).getPositionName();
+				args[0] = hbp.getPositionName();
 				if (hbp.getType().getValue() == 3)
 					insert(global::java.text.MessageFormat.format("Host board switch {0}", args), m_Normal, 0, true);
 				else
 					insert(global::java.text.MessageFormat.format("Host IO Card {0}", args), m_Normal, 0, true);
 				return;
 			}
-			global::devmgr.versioned.symbol.SfpInfo sfpp = m_StorageArrayInfo.getSfpInfoFor(componentRef);
+			SfpInfo sfpp = m_StorageArrayInfo.getSfpInfoFor(componentRef);
 			if (sfpp != null) {
 				attachedTo = "Attached to unknown";
 				// Only parent types 1 (ESM) and 2 (minihub) are resolved for SFPs. There is no
@@ -389,7 +389,7 @@ namespace com.galdalor.apps.scom
 				insert(location, m_Normal, 0, true);
 				return;
 			}
-			global::devmgr.versioned.symbol.DrawerInfo drawerInfo = (global::devmgr.versioned.symbol.DrawerInfo)m_StorageArrayInfo.getObjectInfoFor(componentRef, global::ikvm.@internal.ClassLiteral<global::devmgr.versioned.symbol.DrawerInfo>.Value);
+			DrawerInfo drawerInfo = (DrawerInfo)m_StorageArrayInfo.getObjectInfoFor(componentRef, global::ikvm.@internal.ClassLiteral<DrawerInfo>.Value);
 			if (drawerInfo != null) {
 				args = new object[1];
 				insert("Location - ", m_Bold, 1, false);
@@ -487,7 +487,7 @@ namespace com.galdalor.apps.scom
 				case 343:
 				case 344:
 					// If getObjectInfoFor returns null, the chained call throws.
-					hasIndicator = ((global::devmgr.versioned.symbol.DrawerInfo)m_StorageArrayInfo.getObjectInfoFor(componentRef, global::ikvm.@internal.ClassLiteral<global::devmgr.versioned.symbol.DrawerInfo>.Value)).getRepairPolicy().getRemovalData().getRtrAttributes().getHasReadyToRemoveIndicator();
+					hasIndicator = ((DrawerInfo)m_StorageArrayInfo.getObjectInfoFor(componentRef, global::ikvm.@internal.ClassLiteral<DrawerInfo>.Value)).getRepairPolicy().getRemovalData().getRtrAttributes().getHasReadyToRemoveIndicator();
 					break;
 				default:
 					break;

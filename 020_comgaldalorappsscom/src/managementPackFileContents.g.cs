@@ -431,8 +431,8 @@ namespace com.galdalor.apps.scom
 			oneArgument[0] = this.getControllerTrayAndIDString(mirrorPartner);
 			this.m_OneArgument[0] = lParentControllerInfo.getControllerSlotName();
 			string enclosureString = java.text.MessageFormat.format("Controller in slot: {0}", this.m_OneArgument);
-			java.lang.Object tempObj = JALUtil.getTopParentWithLocation(lParentControllerInfo);
-			if ((tempObj != null) && (((BayInfo)tempObj).getName() != null))
+			ComponentWithLocation tempObj = JALUtil.getTopParentWithLocation(lParentControllerInfo);
+			if ((tempObj != null) && (tempObj.getName() != null))
 			{
 				oneArgument[1] = enclosureString;
 				this.insert(java.text.MessageFormat.format("Enclosure id {0} ", oneArgument), this.m_Normal, 0, true);

@@ -98,12 +98,12 @@ using System.Runtime.Serialization;
 
 		public virtual string getNodeNameAsString()
 		{
-			return devmgr.versioned.shared.Utilities.getStringFromUTF8EncodedBytes(getNodeName().getIscsiNodeName().getValue());
+			return java.lang.String.newhelper(getNodeName().getIscsiNodeName().getValue(), "UTF-8");
 		}
 
 		public virtual string getAliasAsString()
 		{
-			return devmgr.versioned.shared.Utilities.getStringFromUTF8EncodedBytes(getAlias().getIscsiAlias().getValue());
+			return java.lang.String.newhelper(getAlias().getIscsiAlias().getValue(), "UTF-8");
 		}
 
 		public virtual HostInfo getHostInfo()

@@ -15,6 +15,11 @@ namespace java.lang
 
 		protected virtual object clone() => MemberwiseClone();
 
+		/// Waits on this object's monitor, which the caller holds (a synchronized method), until notified.
+		public void wait() => global::System.Threading.Monitor.Wait(this);
+
+		public void notifyAll() => global::System.Threading.Monitor.PulseAll(this);
+
 		public override bool Equals(object obj) => equals(obj);
 
 		public override int GetHashCode() => hashCode();

@@ -7,7 +7,8 @@ namespace devmgr.versioned.jrpc
 {
     /// <summary>
     /// ONC RPC client to one server address: over TCP with record marking (RFC 5531 §11), or
-    /// over UDP with one datagram each way. The connection opens on the first call.
+    /// over UDP with one datagram each way. The connection opens when the client is made, so an
+    /// unreachable server shows at once.
     /// </summary>
     public class RPCClient : RPCClientGeneric
     {
@@ -25,6 +26,14 @@ namespace devmgr.versioned.jrpc
             m_Destination = destination;
             m_Port = port;
             m_Stream = stream;
+            try
+            {
+                connect();
+            }
+            catch (SocketException e)
+            {
+                throw new java.io.IOException(e.Message);
+            }
         }
 
         public virtual void call(int procedure, XDRType argument, XDRType result)

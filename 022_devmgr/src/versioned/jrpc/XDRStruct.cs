@@ -2,18 +2,54 @@ using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 
 namespace devmgr.versioned.jrpc
 {
     /// <summary>
-    /// An XDR structure: its instance fields go on the wire in declaration order, base class
-    /// fields first. A field is an int, long, bool, string, byte[], another XDRType, or an
-    /// array of these (a variable-length XDR array).
+    /// An XDR structure, and a Java object as the converted code expects: its instance fields go
+    /// on the wire in declaration order, base class fields first. A field is an int, long, bool,
+    /// string, byte[], another XDRType, or an array of these (a variable-length XDR array).
     /// </summary>
     [Serializable]
-    public abstract class XDRStruct : XDRType
+    public abstract class XDRStruct : java.lang.Object, XDRType, ISerializable
     {
         private static readonly ConcurrentDictionary<Type, FieldInfo[]> FIELDS = new ConcurrentDictionary<Type, FieldInfo[]>();
+
+        protected XDRStruct()
+        {
+        }
+
+        /// <summary>
+        /// A copy of another structure: its fields, shallow.
+        /// </summary>
+        protected XDRStruct(XDRStruct other)
+        {
+            foreach (FieldInfo field in fieldsOf(other.GetType()).Where(f => f.DeclaringType.IsInstanceOfType(this)))
+            {
+                field.SetValue(this, field.GetValue(other));
+            }
+        }
+
+        /// <summary>
+        /// A structure read back from .NET serialization: each field under its declaring type's
+        /// name and its own.
+        /// </summary>
+        protected XDRStruct(SerializationInfo info, StreamingContext context)
+        {
+            foreach (FieldInfo field in fieldsOf(GetType()))
+            {
+                field.SetValue(this, info.GetValue(field.DeclaringType.Name + "." + field.Name, field.FieldType));
+            }
+        }
+
+        public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            foreach (FieldInfo field in fieldsOf(GetType()))
+            {
+                info.AddValue(field.DeclaringType.Name + "." + field.Name, field.GetValue(this), field.FieldType);
+            }
+        }
 
         public virtual void xdrEncode(XDROutputStream xdros)
         {
@@ -31,18 +67,14 @@ namespace devmgr.versioned.jrpc
             }
         }
 
+        /// <summary>
+        /// The fields of each class from this one down, private ones included, base class first.
+        /// </summary>
         private static FieldInfo[] fieldsOf(Type type)
         {
-            return FIELDS.GetOrAdd(type, t => t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                .Where(f => !f.IsNotSerialized)
-                .OrderBy(f => depth(f.DeclaringType)).ThenBy(f => f.MetadataToken).ToArray());
-        }
-
-        private static int depth(Type type)
-        {
-            int d = 0;
-            for (; type != null; type = type.BaseType) d++;
-            return d;
+            return FIELDS.GetOrAdd(type, t => t == typeof(XDRStruct) ? new FieldInfo[0] : fieldsOf(t.BaseType)
+                .Concat(t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .Where(f => !f.IsNotSerialized).OrderBy(f => f.MetadataToken)).ToArray());
         }
 
         internal static void write(XDROutputStream xdros, Type type, object value)
@@ -102,6 +134,10 @@ namespace devmgr.versioned.jrpc
             this.value = value;
         }
 
+        protected XDREnum(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+        }
+
         public virtual int getValue()
         {
             return value;
@@ -112,7 +148,7 @@ namespace devmgr.versioned.jrpc
             this.value = value;
         }
 
-        public override string ToString()
+        public override string toString()
         {
             return value.ToString();
         }

@@ -4,7 +4,6 @@ namespace devmgr.versioned.symbol
 {
     // Arguments and results of SYMbol procedures that no caller reads field by field: they go
     // on the wire with no fields.
-    public class AbstractVolRef : XDRStruct { }
     public class AbstractVolRefList : XDRStruct { }
     public class AlarmUpdateDescriptor : XDRStruct { }
     public class AsyncMirrorGroupActionResult : XDRStruct { }
@@ -15,12 +14,9 @@ namespace devmgr.versioned.symbol
     public class AsyncMirrorGroupCreationDescriptor : XDRStruct { }
     public class AsyncMirrorGroupDeletionDescriptor : XDRStruct { }
     public class AsyncMirrorGroupFaultIndicationClearDescriptor : XDRStruct { }
-    public class AsyncMirrorGroupIncompleteMemberRef : XDRStruct { }
     public class AsyncMirrorGroupMemberFaultIndicationClearDescriptor : XDRStruct { }
-    public class AsyncMirrorGroupMemberRef : XDRStruct { }
     public class AsyncMirrorGroupMemberRefList : XDRStruct { }
     public class AsyncMirrorGroupParamsUpdateDescriptor : XDRStruct { }
-    public class AsyncMirrorGroupRef : XDRStruct { }
     public class AsyncMirrorGroupRefList : XDRStruct { }
     public class AsyncMirrorGroupRemoveMemberDescriptor : XDRStruct { }
     public class AsyncMirrorGroupResumeDescriptor : XDRStruct { }
@@ -36,7 +32,6 @@ namespace devmgr.versioned.symbol
     public class AutoConfigCandidateList : XDRStruct { }
     public class AutoConfigTemplateList : XDRStruct { }
     public class BundleKey : XDRStruct { }
-    public class Capability : XDRStruct { }
     public class ChangeQueryDescriptor : XDRStruct { }
     public class ChangeState : XDRStruct { }
     public class ChannelDiagResultsReturned : XDRStruct { }
@@ -44,18 +39,11 @@ namespace devmgr.versioned.symbol
     public class CheckedPendingHostListReturned : XDRStruct { }
     public class CoWRepositoryAnalysisRequest : XDRStruct { }
     public class CoWRepositoryAnalysisResultsReturned : XDRStruct { }
-    public class ComponentRef : XDRStruct { }
     public class ConcatVolumeExpansionDescriptor : XDRStruct { }
     public class ConcatVolumeTrimDescriptor : XDRStruct { }
-    public class ConsistencyGroupRef : XDRStruct { }
-    public class ControllerDescriptor : XDRStruct { }
     public class ControllerHostIoInterfacesReturned : XDRStruct { }
     public class ControllerPropertiesUpdateDescriptor : XDRStruct { }
-    public class ControllerRedundancyMode : XDRStruct { }
-    public class ControllerRef : XDRStruct { }
     public class CumulativeStatisticsBundleListReturned : XDRStruct { }
-    public class CumulativeStatisticsBundleReturned : XDRStruct { }
-    public class CumulativeStatisticsDescriptor : XDRStruct { }
     public class CumulativeStatisticsListDescriptor : XDRStruct { }
     public class DPLCoreDumpInfoReturn : XDRStruct { }
     public class DPLCoreDumpOnDemandReturn : XDRStruct { }
@@ -66,8 +54,6 @@ namespace devmgr.versioned.symbol
     public class DebugInfoExtent : XDRStruct { }
     public class DebugInfoReturned : XDRStruct { }
     public class DiscoveryResponse : XDRStruct { }
-    public class DiscreteTimeSeriesBundleReturned : XDRStruct { }
-    public class DiscreteTimeSeriesDescriptor : XDRStruct { }
     public class DiskPoolCreationDescriptor : XDRStruct { }
     public class DiskPoolExpansionDescriptor : XDRStruct { }
     public class DiskPoolMaxReservedDriveCountReturn : XDRStruct { }
@@ -78,9 +64,7 @@ namespace devmgr.versioned.symbol
     public class DriveChannelStateDescriptor : XDRStruct { }
     public class DriveFirmwareChunkDescriptor : XDRStruct { }
     public class DriveFirmwareDownload : XDRStruct { }
-    public class DriveFirmwareStatus : XDRStruct { }
     public class DriveLogData : XDRStruct { }
-    public class DriveRef : XDRStruct { }
     public class DriveRefList : XDRStruct { }
     public class DriveReplacementDescriptor : XDRStruct { }
     public class DriveTemperatureReturned : XDRStruct { }
@@ -92,15 +76,12 @@ namespace devmgr.versioned.symbol
     public class ExpansionCandidatesReturned : XDRStruct { }
     public class ExportDependenciesReturned : XDRStruct { }
     public class FactoryDefaultsDescriptor : XDRStruct { }
-    public class FailureTypeList : XDRStruct { }
-    public class FeatureRef : XDRStruct { }
     public class FirmwareUpdateDescriptor : XDRStruct { }
     public class FlashCacheAnalyticsCreationDescriptor : XDRStruct { }
     public class FlashCacheAnalyticsReturned : XDRStruct { }
     public class FlashCacheCreationDescriptor : XDRStruct { }
     public class FlashCacheParamsUpdateDescriptor : XDRStruct { }
     public class FlashCacheReconfigureDrivesDescriptor : XDRStruct { }
-    public class FlashCacheRef : XDRStruct { }
     public class FlashCacheStatisticsReturned : XDRStruct { }
     public class FruDiagDescriptor : XDRStruct { }
     public class FruDiagReturn : XDRStruct { }
@@ -109,7 +90,6 @@ namespace devmgr.versioned.symbol
     public class HistogramDescriptor : XDRStruct { }
     public class HostPortCreateDescriptor : XDRStruct { }
     public class HostPortPropertiesUpdateDescriptor : XDRStruct { }
-    public class HostPortRef : XDRStruct { }
     public class HostPropertiesUpdateDescriptor : XDRStruct { }
     public class HotSpareCandidateList : XDRStruct { }
     public class HotSpareCoverageList : XDRStruct { }
@@ -124,7 +104,6 @@ namespace devmgr.versioned.symbol
     public class InitiatorTargetInitialProperties : XDRStruct { }
     public class InitiatorTargetPropertiesUpdateDescriptor : XDRStruct { }
     public class InstanceReturned : XDRStruct { }
-    public class InterfaceRef : XDRStruct { }
     public class InterfaceUpdateDescriptor : XDRStruct { }
     public class IscsiCableDiagnosticsDescriptor : XDRStruct { }
     public class IscsiCableDiagnosticsReturn : XDRStruct { }
@@ -142,24 +121,18 @@ namespace devmgr.versioned.symbol
     public class MelEntryList : XDRStruct { }
     public class MelExtent : XDRStruct { }
     public class MgmtClientRecordDeleteDescriptor : XDRStruct { }
-    public class MgmtClientRecordReadDescriptor : XDRStruct { }
-    public class MgmtClientRecordReadResult : XDRStruct { }
-    public class MgmtClientRecordWriteDescriptor : XDRStruct { }
     public class MirrorAutoResyncDescriptor : XDRStruct { }
-    public class MirrorProxyRef : XDRStruct { }
     public class MirrorVolumeList : XDRStruct { }
     public class MirrorWriteModeDescriptor : XDRStruct { }
     public class NVSRAMRegionId : XDRStruct { }
     public class NVSRAMRegionList : XDRStruct { }
     public class NVSRAMUpdateDescriptor : XDRStruct { }
     public class NewLockKey : XDRStruct { }
-    public class ObjectBundle : XDRStruct { }
     public class PITConsistencyGroupAddMemberDescriptorList : XDRStruct { }
     public class PITConsistencyGroupCreationDescriptor : XDRStruct { }
     public class PITConsistencyGroupDeletionDescriptor : XDRStruct { }
     public class PITConsistencyGroupPITDeletionDescriptor : XDRStruct { }
     public class PITConsistencyGroupParamsUpdateDescriptor : XDRStruct { }
-    public class PITConsistencyGroupRef : XDRStruct { }
     public class PITConsistencyGroupRemoveMemberDescriptor : XDRStruct { }
     public class PITConsistencyGroupRollbackStartDescriptor : XDRStruct { }
     public class PITConsistencyGroupViewCreationDescriptor : XDRStruct { }
@@ -170,17 +143,14 @@ namespace devmgr.versioned.symbol
     public class PITGroupCreationDescriptor : XDRStruct { }
     public class PITGroupDeletionDescriptor : XDRStruct { }
     public class PITGroupParamsUpdateDescriptor : XDRStruct { }
-    public class PITGroupRef : XDRStruct { }
     public class PITGroupRefList : XDRStruct { }
     public class PITGroupRepositoryUtilizationListReturned : XDRStruct { }
     public class PITGroupRollbackUtilizationEstimateReturned : XDRStruct { }
-    public class PITRef : XDRStruct { }
     public class PITRefList : XDRStruct { }
     public class PITViewCreationDescriptor : XDRStruct { }
     public class PITViewDeletionDescriptor : XDRStruct { }
     public class PITViewParamsUpdateDescriptor : XDRStruct { }
     public class PITViewRWConversionDescriptor : XDRStruct { }
-    public class PITViewRef : XDRStruct { }
     public class PITViewRefList : XDRStruct { }
     public class PITViewRepositoryUtilizationListReturned : XDRStruct { }
     public class PITViewRestartDescriptor : XDRStruct { }
@@ -190,7 +160,6 @@ namespace devmgr.versioned.symbol
     public class ParityScanResponse : XDRStruct { }
     public class PendingHost : XDRStruct { }
     public class PersistentRegistrationList : XDRStruct { }
-    public class PhysicalDriveType : XDRStruct { }
     public class ProductCapabilityList : XDRStruct { }
     public class RTRUpdateDescription : XDRStruct { }
     public class RTRUpdateDescriptor : XDRStruct { }
@@ -213,53 +182,41 @@ namespace devmgr.versioned.symbol
     public class RloginUpdateDescriptor : XDRStruct { }
     public class SACacheParamsUpdateDescriptor : XDRStruct { }
     public class SAPortGetDescriptor : XDRStruct { }
-    public class SAPortGroupRef : XDRStruct { }
     public class SAViewPasswordDigestReturned : XDRStruct { }
     public class SNMPCommunityAddDescriptorList : XDRStruct { }
-    public class SYMbolRef : XDRStruct { }
     public class SYMbolRefPair : XDRStruct { }
     public class SasStatisticsReturned : XDRStruct { }
     public class ScheduleCreationDescriptorList : XDRStruct { }
     public class ScheduleRefList : XDRStruct { }
     public class ScheduleUpdateDescriptorList : XDRStruct { }
-    public class ScsiNodeRef : XDRStruct { }
     public class ScsiRemoteConnectionsReturned : XDRStruct { }
     public class SnapshotConversionDescriptor : XDRStruct { }
-    public class SnapshotRef : XDRStruct { }
     public class SnapshotRefList : XDRStruct { }
     public class SocCommandDescriptor : XDRStruct { }
     public class SocStatisticsReturned : XDRStruct { }
-    public class StatStreamId : XDRStruct { }
-    public class StatStreamIdReturned : XDRStruct { }
     public class StorageArrayPropertiesUpdateDescriptor : XDRStruct { }
     public class SystemAttributeDefaultsReturned : XDRStruct { }
     public class TargetPropertiesUpdateDescriptor : XDRStruct { }
     public class TargetSessionIdentifyingHandle : XDRStruct { }
     public class ThinVolumeCapacityQuotaUpdateDescriptor : XDRStruct { }
-    public class ThinVolumeConsumedCapacityReturned : XDRStruct { }
     public class ThinVolumeCreationDescriptor : XDRStruct { }
     public class ThinVolumeExpansionDescriptor : XDRStruct { }
     public class ThinVolumeExpansionPolicyUpdateDescriptor : XDRStruct { }
-    public class ThinVolumeRef : XDRStruct { }
-    public class ThinVolumeRefList : XDRStruct { }
     public class ThinVolumeReinitializeDescriptor : XDRStruct { }
     public class ThinVolumeRepositoryExpansionHistoryListReturned : XDRStruct { }
     public class ThinVolumeThresholdUpdateDescriptor : XDRStruct { }
     public class TrayAttributeUpdateDescriptor : XDRStruct { }
     public class TrayPositionList : XDRStruct { }
-    public class TrayRef : XDRStruct { }
     public class TrayTemperatureReturned : XDRStruct { }
     public class TrayUpdateDescriptor : XDRStruct { }
     public class UnconfiguredInitiatorsReturned : XDRStruct { }
     public class UnreadableSectorTableInfo : XDRStruct { }
-    public class VolumeActionProgress : XDRStruct { }
     public class VolumeAttributeUpdateDescriptor : XDRStruct { }
     public class VolumeCacheParamsUpdateDescriptor : XDRStruct { }
     public class VolumeCandidateList : XDRStruct { }
     public class VolumeCandidateRequest : XDRStruct { }
     public class VolumeCopyCandidateList : XDRStruct { }
     public class VolumeCopyParamsUpdateDescriptor : XDRStruct { }
-    public class VolumeCopyRef : XDRStruct { }
     public class VolumeCreationDescriptor : XDRStruct { }
     public class VolumeDeletionDescriptor : XDRStruct { }
     public class VolumeFlashCacheDescriptor : XDRStruct { }
@@ -267,7 +224,6 @@ namespace devmgr.versioned.symbol
     public class VolumeGroupExpansionDescriptor : XDRStruct { }
     public class VolumeGroupLabelUpdateDescriptor : XDRStruct { }
     public class VolumeGroupOwnershipUpdateDescriptor : XDRStruct { }
-    public class VolumeGroupRef : XDRStruct { }
     public class VolumeLabelUpdateDescriptor : XDRStruct { }
     public class VolumeListReturned : XDRStruct { }
     public class VolumeMediaScanParamsUpdateDescriptor : XDRStruct { }
@@ -275,25 +231,20 @@ namespace devmgr.versioned.symbol
     public class VolumePerformanceList : XDRStruct { }
     public class VolumePropertiesUpdateDescriptor : XDRStruct { }
     public class VolumeRAIDMigrationDescriptor : XDRStruct { }
-    public class VolumeRef : XDRStruct { }
     public class VolumeScanDescriptor : XDRStruct { }
     public class VolumeSegmentSizingDescriptor : XDRStruct { }
     public class WrappedLockKeyList : XDRStruct { }
     public class WrappedLockKeyReturn : XDRStruct { }
     public class WrappedPassPhrase : XDRStruct { }
     public class BatteryParamsUpdateDescriptor : XDRStruct { }
-    public class ClusterRef : XDRStruct { }
-    public class ControllerTime : XDRStruct { }
     public class DriveFirmwareUpdateDescriptor : XDRStruct { }
     public class FeatureKey : XDRStruct { }
     public class HostCreationDescriptor : XDRStruct { }
     public class HostPortCreationDescriptor : XDRStruct { }
     public class HostPortRenameDescriptor : XDRStruct { }
     public class HostPortTypeUpdateDescriptor : XDRStruct { }
-    public class HostRef : XDRStruct { }
     public class HostSpecificNVSRAMUpdateDescriptor : XDRStruct { }
     public class LUNMappingCreationDescriptor : XDRStruct { }
-    public class LUNMappingRef : XDRStruct { }
     public class LUNMappingUpdateDescriptor : XDRStruct { }
     public class MetadataVolCreationDescriptor : XDRStruct { }
     public class MetadataVolType : XDRStruct { }
@@ -311,9 +262,19 @@ namespace devmgr.versioned.symbol
     public class SYMbolRefWithUAL : XDRStruct { }
     public class SnapshotCreationDescriptor : XDRStruct { }
     public class SnapshotParamsUpdateDescriptor : XDRStruct { }
-    public class TrayRefList : XDRStruct { }
     public class UnlabeledHostPorts : XDRStruct { }
     public class VolumeCopyCreationDescriptor : XDRStruct { }
     public class VolumeExpansionDescriptor : XDRStruct { }
     public class VolumeOwnershipUpdateDescriptor : XDRStruct { }
+
+    // Types the converted code only names, in using aliases.
+    public class ControllerNameLabelView : XDRStruct { }
+    public class ExtentEntry : XDRStruct { }
+    public class ObjectIdentifier : XDRStruct { }
+    public class PhysicalLocation : XDRStruct { }
+    public class PreReadRedundancyCheck : XDRStruct { }
+    public class SymConstants : XDRStruct { }
+    public class VersionSpecs : XDRStruct { }
+    public class VolumeDescriptor : XDRStruct { }
+    public class VolumeDescriptorV0 : XDRStruct { }
 }

@@ -1,3 +1,4 @@
+using System.Runtime.Serialization;
 using devmgr.versioned.jrpc;
 
 namespace devmgr.versioned.symbol
@@ -7,6 +8,8 @@ namespace devmgr.versioned.symbol
     /// </summary>
     public class ReturnCode : XDREnum
     {
+        protected ReturnCode(SerializationInfo info, StreamingContext context) : base(info, context) { }
+
         public const int RETCODE_OK = 1;
         public const int _RETCODE_OK = RETCODE_OK;
 

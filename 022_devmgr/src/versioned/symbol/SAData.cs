@@ -7,6 +7,8 @@ namespace devmgr.versioned.symbol
     /// </summary>
     public class SAData : XDRStruct
     {
+        private byte[] appVersion = new byte[0];
+
         private SAIdentifier saId = new SAIdentifier();
         private UserAssignedLabel storageArrayLabel = new UserAssignedLabel();
         private string managementClassName = "";
@@ -32,6 +34,9 @@ namespace devmgr.versioned.symbol
         public virtual void setArrayAttributes(int[] value) { arrayAttributes = value; }
         public virtual byte[] getFwVersion() { return fwVersion; }
         public virtual void setFwVersion(byte[] value) { fwVersion = value; }
+
+        public virtual byte[] getAppVersion() { return appVersion; }
+        public virtual void setAppVersion(byte[] value) { appVersion = value; }
     }
 
     /// <summary>
