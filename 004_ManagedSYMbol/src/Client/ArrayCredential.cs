@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using StorageTypeLibrary.Credential;
 using ManagedSYMbol.Utility;
+using StorageTypeLibrary.Utility;
 
 namespace ManagedSYMbol.Client
 {

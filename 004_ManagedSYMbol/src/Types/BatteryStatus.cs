@@ -1,6 +1,5 @@
 using ManagedSYMbol.Client;
 using ManagedSYMbol.Utility;
-using StorageTypeLibrary.Exceptions;
 using StorageTypeLibrary.Type;
 using StorageTypeLibrary.Type.TrayComponents;
 using StorageTypeLibrary.Units;

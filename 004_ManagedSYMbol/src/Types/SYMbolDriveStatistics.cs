@@ -1,5 +1,4 @@
 using System;
-using PowerShellLibrary.ObjectModel.CompilerServices;
 using PowerShellLibrary.Client.Exceptions;
 using StorageTypeLibrary;
 using Utility;

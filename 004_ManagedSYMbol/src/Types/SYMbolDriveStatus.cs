@@ -1,6 +1,5 @@
 using devmgr.versioned.symbol;
 using ManagedSYMbol.Utility;
-using StorageTypeLibrary.Loc.ErrorMapping;
 using System.Collections.Generic;
 
 namespace ManagedSYMbol.Types

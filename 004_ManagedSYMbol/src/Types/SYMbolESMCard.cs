@@ -3,7 +3,6 @@ using StorageTypeLibrary.Type;
 using StorageTypeLibrary.Type.TrayComponents;
 using StorageTypeLibrary.Units;
 using ManagedSYMbol.Utility;
-using StorageTypeLibrary.Exceptions;
 using Logger;
 using Utility;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using devmgr.versioned.symbol;
 using ManagedSYMbol.Client;
-using StorageTypeLibrary.Exceptions;
 using StorageTypeLibrary.Type;
 
 namespace ManagedSYMbol.Types

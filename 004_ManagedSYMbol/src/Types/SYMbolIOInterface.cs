@@ -1,7 +1,6 @@
 using System;
 using ManagedSYMbol.Client;
 using ManagedSYMbol.Utility;
-using StorageTypeLibrary.Exceptions;
 using StorageTypeLibrary.Type;
 using StorageTypeLibrary.Type.TrayComponents;
 using StorageTypeLibrary.Units;

@@ -3,6 +3,7 @@ using devmgr.versioned.symbol;
 using ManagedSYMbol.Utility;
 using Logger;
 using Logger.TraceFile;
+using TraceFile = Logger.TraceFile;
 using PowerShellLibrary.Client.Exceptions;
 using StorageTypeLibrary;
 using StorageTypeLibrary.Type;

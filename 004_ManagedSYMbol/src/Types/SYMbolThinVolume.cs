@@ -143,10 +143,10 @@ namespace ManagedSYMbol.Types
         {
             switch (thinVol.getExpansionPolicy().getValue())
             {
-                case (int)ThinVolumeExpansionPolicy.eType.AUTOMATIC:
-                    return ThinVolumeExpansionPolicy.Automatic;
-                case (int)ThinVolumeExpansionPolicy.eType.MANUAL:
-                    return ThinVolumeExpansionPolicy.Manual;
+                case (int)ThinVolumeExpansionPolicy.AUTOMATIC:
+                    return ThinVolumeExpansionPolicy.AUTOMATIC;
+                case (int)ThinVolumeExpansionPolicy.MANUAL:
+                    return ThinVolumeExpansionPolicy.MANUAL;
                 default:
                     // Neither AUTOMATIC nor MANUAL maps to default(ThinVolumeExpansionPolicy).
                     return default(ThinVolumeExpansionPolicy);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ManagedSYMbol.Client;
-using PowerShellLibrary.ObjectModel.CompilerServices;
+using ManagedSYMbol.Utility;
 using StorageTypeLibrary;
 using StorageTypeLibrary.Type;
 using StorageTypeLibrary.Type.TrayComponents;

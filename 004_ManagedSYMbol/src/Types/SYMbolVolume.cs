@@ -5,11 +5,7 @@ using ManagedSYMbol.Utility;
 using StorageTypeLibrary.Type;
 using StorageTypeLibrary.Utility;
 using ManagedSYMbol.Client;
-using PropertyTable = StorageTypeLibrary.Type.IAttributeCollection<ManagedSYMbol.Types.SYMbolVolume>;
-using StorageTypeLibrary.Events;
 using Storage.Terms.Properties;
-using Storage.Language;
-using ManagedSYMbol.Events;
 
 namespace ManagedSYMbol.Types
 {

@@ -4,16 +4,11 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using StorageTypeLibrary.Utility;
-using PropertyTable = StorageTypeLibrary.Type.IAttributeCollection<ManagedSYMbol.Types.SYMbolVolumeGroup>;
 using ManagedSYMbol.Client;
 using ManagedSYMbol.Utility;
 using System.ComponentModel;
 using DevMgrMethods = devmgr.versioned.symbol.VolumeGroup;
-using Storage.Language;
-using Logs = Recovery.Guru.Logs;
-using StorageTypeLibrary.Utility.CallbackMessages;
 using Storage.Terms.Properties;
-using StorageTypeLibrary.Events;
 
 namespace ManagedSYMbol.Types
 {

@@ -16,6 +16,7 @@ using SYMRetVal = devmgr.versioned.symbol.ReturnCode;
 using ManagedSYMbol.Utility.Types;
 using ManagedSYMbol.Exceptions;
 using ManagedSYMbol.Types;
+using Utility;
 
 namespace ManagedSYMbol.Types
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ManagedSYMbol.Utility;
 using Storage.Terms.Properties;
+using devmgr.versioned.symbol;
 
 namespace ManagedSYMbol.Types
 {

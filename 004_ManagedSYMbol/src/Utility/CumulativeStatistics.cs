@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using ManagedSYMbol.Client;
 using Storage.Terms.Properties;
-using StorageTypeLibrary.Exceptions;
 using StorageTypeLibrary.Units;
 using Logger;
 

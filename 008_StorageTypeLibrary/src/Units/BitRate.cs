@@ -10,6 +10,8 @@ namespace StorageTypeLibrary.Units
         /// Units use 1024, not 1000, so one "Kb" is 1024 bits per second.
         /// </summary>
         public const UInt64 KbS = 1024;
+        public const UInt64 Mbps = 1024 * KbS;
+        public const UInt64 Gbps = 1024 * Mbps;
 #endregion
 
         #region Private Fields

@@ -21,6 +21,48 @@ namespace Utility
         }
 
         /// <summary>
+        /// The time the arrays give as seconds since the Unix epoch, in local time.
+        /// </summary>
+        public static DateTime UnixSecondsToDateTime(this long seconds)
+        {
+            return EPOCH.AddSeconds(seconds).ToLocalTime();
+        }
+
+        /// <summary>
+        /// {0x0A, 0xFF} gives "0AFF".
+        /// </summary>
+        public static string ConvertToHexString(byte[] bytes)
+        {
+            return BitConverter.ToString(bytes).Replace("-", string.Empty);
+        }
+
+        /// <summary>
+        /// A label as the arrays store it: UTF-16 big-endian, padded with zeros.
+        /// </summary>
+        public static string ConvertToString(this byte[] bytes)
+        {
+            return System.Text.Encoding.BigEndianUnicode.GetString(bytes).TrimEnd('\0');
+        }
+
+        /// <summary>
+        /// A firmware version as the arrays give it: {8, 20, 12, 0} gives "08.20.12.00".
+        /// </summary>
+        public static string ConvertToVersionString(byte[] version)
+        {
+            return string.Join(".", Array.ConvertAll(version, b => b.ToString("00")));
+        }
+
+        public static byte[] appendBytes(byte[][] parts)
+        {
+            var all = new System.Collections.Generic.List<byte>();
+            foreach (byte[] part in parts)
+            {
+                all.AddRange(part);
+            }
+            return all.ToArray();
+        }
+
+        /// <summary>
         /// "0A FF", "0AFF" and "0x0AFF" all give {0x0A, 0xFF}. Anything else throws FormatException.
         /// </summary>
         public static byte[] HexStringToBytes(this string hex)

@@ -21,7 +21,13 @@ namespace Logger.TraceFile
     {
         SUCCESS = 1,
         FAILED = 2,
-        UNKNOWN = 3
+        UNKNOWN = 3,
+        ERROR = FAILED,
+        Successful = SUCCESS,
+        Failed = FAILED,
+        Error = FAILED,
+        FAILURE = FAILED,
+        OK = SUCCESS
     }
 
 

@@ -97,8 +97,9 @@ namespace ManagedSYMbol.Utility.Types {
         public  Size UsedSpace {
             get {
                 if(null == this._UsedSpace) {
-                    // Sums the capacity of every volume, whatever its type.
-                    this._UsedSpace = this.StorageSystem.Volumes.Aggregate(new Size(0), (size, vol) => size = size + vol.Capacity );
+                    // Sums the capacity of the standard volumes; a thin volume's space is its
+                    // repository volume, counted among them.
+                    this._UsedSpace = this.StorageSystem.Volumes.Where(vol => vol.VolumeType != StorageTypeLibrary.Type.VolumeType.Thin).Aggregate(new Size(0), (size, vol) => size = size + vol.Capacity );
                     this.Logger.Debug("Calculated UsedSpace is {0}", this._UsedSpace);
                 }
 

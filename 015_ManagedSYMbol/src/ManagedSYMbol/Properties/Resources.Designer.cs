@@ -58,5 +58,47 @@ namespace ManagedSYMbol.Properties {
                 return ResourceManager.GetString("STORAGE_ARRAY_LOWER", resourceCulture);
             }
         }
+        
+        public static string ERR_GRAB_OBJBUNDLE {
+            get {
+                return ResourceManager.GetString("ERR_GRAB_OBJBUNDLE", resourceCulture);
+            }
+        }
+        
+        public static string OPERATION_RETRVE_OBJ_BINDLE {
+            get {
+                return ResourceManager.GetString("OPERATION_RETRVE_OBJ_BINDLE", resourceCulture);
+            }
+        }
+        
+        public static string RECFAILTYPE_UNDEFINED {
+            get {
+                return ResourceManager.GetString("RECFAILTYPE_UNDEFINED", resourceCulture);
+            }
+        }
+        
+        public static string RECFAILTYPE_UNKNOWN_FORMAT {
+            get {
+                return ResourceManager.GetString("RECFAILTYPE_UNKNOWN_FORMAT", resourceCulture);
+            }
+        }
+        
+        public static string RETCODE_UNDEFINED {
+            get {
+                return ResourceManager.GetString("RETCODE_UNDEFINED", resourceCulture);
+            }
+        }
+        
+        public static string RETCODE_UNKNOWN_FORMAT {
+            get {
+                return ResourceManager.GetString("RETCODE_UNKNOWN_FORMAT", resourceCulture);
+            }
+        }
+        
+        public static string SUPPORTCRU_FULLNAME {
+            get {
+                return ResourceManager.GetString("SUPPORTCRU_FULLNAME", resourceCulture);
+            }
+        }
     }
 }

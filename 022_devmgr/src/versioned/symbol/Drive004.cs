@@ -49,8 +49,8 @@ namespace devmgr.versioned.symbol
 
     public class ControllerRedundancyMode : XDREnum
     {
-        public const int REDUNDANCY_MODE_SIMPLEX = 1;
-        public const int REDUNDANCY_MODE_DUPLEX = 2;
+        public const int REDUNDANCY_MODE_DUPLEX = 1;
+        public const int REDUNDANCY_MODE_SIMPLEX = 2;
     }
 
     /// <summary>
@@ -69,14 +69,14 @@ namespace devmgr.versioned.symbol
     }
 
     /// <summary>
-    /// The state of a device as a volume reports it; the order ranks how bad it is.
+    /// The state of a device as a volume's status gives it.
     /// </summary>
     public enum DeviceState
     {
-        DEVSTATE_OPTIMAL = 0,
-        DEVSTATE_DEGRADED = 1,
-        DEVSTATE_FAILED = 2,
-        DEVSTATE_MISSING = 3
+        DEVSTATE_OPTIMAL = 1,
+        DEVSTATE_DEGRADED = 2,
+        DEVSTATE_FAILED = 3,
+        DEVSTATE_MISSING = 4
     }
 
     public enum DriveStatusEnum

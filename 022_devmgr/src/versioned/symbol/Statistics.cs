@@ -45,10 +45,10 @@ namespace devmgr.versioned.symbol
 
     public class CounterGroupType : XDREnum
     {
-        public const int COUNTER_GROUP_TYPE_VOLUME = 1;
+        public const int COUNTER_GROUP_TYPE_IMPLEMENTATION = 1;
         public const int COUNTER_GROUP_TYPE_DRIVE = 2;
-        public const int COUNTER_GROUP_TYPE_IO = 3;
-        public const int COUNTER_GROUP_TYPE_IMPLEMENTATION = 4;
+        public const int COUNTER_GROUP_TYPE_VOLUME = 3;
+        public const int COUNTER_GROUP_TYPE_IO = 4;
         public const int _COUNTER_GROUP_TYPE_IO = COUNTER_GROUP_TYPE_IO;
 
         public CounterGroupType()

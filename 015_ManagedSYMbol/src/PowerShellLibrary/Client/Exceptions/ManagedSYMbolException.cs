@@ -1,6 +1,5 @@
 using System;
 
-using GaldaLor.Storage.Util;
 
 namespace PowerShellLibrary.Client.Exceptions
 {
