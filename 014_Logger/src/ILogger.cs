@@ -200,6 +200,8 @@ namespace Logger
         /// <param name="Message">The message.</param>
         void LogException(string Operation, Exception e, string Message);
 
+        void LogDebug(string operation, TraceFile.TraceStatus status, string message);
+
         /// <summary>
         /// Flushes buffered contents to the underlying stream
         /// </summary>

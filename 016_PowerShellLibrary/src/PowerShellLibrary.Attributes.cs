@@ -1,8 +1,7 @@
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
-using System.Management.Automation.Provider;
 using System.ComponentModel;
-using ResourceLib;
+using Strings = Storage.Terms.Properties.Resources;
 
 namespace PowerShellLibrary
 {

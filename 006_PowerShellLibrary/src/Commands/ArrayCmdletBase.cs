@@ -41,6 +41,7 @@ namespace PowerShellLibrary.Commands
             set
             {
                 credentials = value;
+                _StorageSystems = null;
             }
         }
 
@@ -66,9 +67,8 @@ namespace PowerShellLibrary.Commands
             {
                 if (_StorageSystems == null)
                 {
-                    // Arrays are contacted only once per cmdlet instance, on first access. Later
-                    // records in the same pipeline reuse this list and do not pick up new
-                    // Credentials values.
+                    // Arrays are contacted on first access and again after Credentials is set,
+                    // as it is for each pipeline record.
                     _StorageSystems = contactStorageArrays();
                 }
 

@@ -13,7 +13,7 @@ namespace PowerShellLibrary.Commands
     /// </summary>
     public abstract class CmdletBase : Cmdlet
     {
-        public ILogging m_Log = null;
+        public ILogger m_Log = null;
         public ILogging m_Trace = null;
 
         // All commands get a logger for free.

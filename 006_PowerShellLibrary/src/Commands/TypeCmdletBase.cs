@@ -7,6 +7,7 @@ using Storage.Terms.Properties;
 
 namespace PowerShellLibrary.Commands
 {	
+    using Resources = Storage.Terms.Properties.Resources;
 
     /// <summary>
     /// This generic class handles the logic for returning any storage type (implements IStorageDevice)

@@ -283,11 +283,11 @@ namespace StorageTypeLibrary.Models
         /// <returns>String representation of List</returns>
         protected String ArrayContentsByGroup<Q>(IList<Q> fullList, Func<Q, String> stateAccessor, Func<Q, String> elementToString, String genericName)
         {
-            // Builds the all-same and single-item formats from genericName; the resulting strings
-            // are themselves used as format strings later, so genericName must not contain braces.
+            // The all-same and single-item texts go as they are: the grouping overload does not use
+            // them, and VAL_SINGLE_ITEM_STATE has more placeholders than genericName would fill.
             return ArrayContentsByGroup(fullList, stateAccessor, elementToString, genericName, 
-                String.Format(Strings.VAL_ALL_ITEMS_SAME_STATE, genericName),
-                String.Format(Strings.VAL_SINGLE_ITEM_STATE, genericName));
+                Strings.VAL_ALL_ITEMS_SAME_STATE,
+                Strings.VAL_SINGLE_ITEM_STATE);
         }
 
         /// <summary>

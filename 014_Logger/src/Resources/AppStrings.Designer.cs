@@ -60,78 +60,7 @@ namespace Logger.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to ..{0}:
-        ///..{1}
-        ///.....Stack Trace:
-        ///.....{2}..
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///....
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///....
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///....
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///....
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///....
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///.
-        ///
-        ///
-        ///... This actual exception was wrapped an additional {3} times.
+        ///   Looks up a localized string similar to {0} ---&gt; {1}.
         /// </summary>
         internal static string LOG_INNEREXCEPTION_FORMAT {
             get {
@@ -194,7 +123,7 @@ namespace Logger.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to LogFile Prefix.
+        ///   Looks up a localized string similar to {0} {1}.
         /// </summary>
         internal static string LOGFILE_EVENTMSG_PREFIX {
             get {

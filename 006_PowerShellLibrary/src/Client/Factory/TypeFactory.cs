@@ -4,7 +4,6 @@ using PLC=PowerShellLibrary.Commands;
 using STL=StorageTypeLibrary;
 using STLIB=StorageTypeLibrary.Type;
 using IO = StorageTypeLibrary.Utility;
-using STLBW = StorageTypeLibrary.Exceptions.Web;
 using StorageTypeLibrary.Type;
 using StorageTypeLibrary.Units;
 

@@ -6,7 +6,6 @@ using PowerShellLibrary.Client.Factory;
 using Logger;
 using STLM=StorageTypeLibrary.Models;
 using STL=StorageTypeLibrary;
-using STLBW=StorageTypeLibrary.Exceptions.Web;
 using Terms=Storage.Terms.Properties;
 using PowerShellLibrary.Resources;
 using STLB = StorageTypeLibrary.Utility;

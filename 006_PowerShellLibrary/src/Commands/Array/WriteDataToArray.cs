@@ -5,7 +5,6 @@ using PowerShellLibrary.Client.Factory;
 using Logger;
 using STL=StorageTypeLibrary;
 using STLM=StorageTypeLibrary.Models;
-using STLBW=StorageTypeLibrary.Exceptions.Web;
 using Terms=Storage.Terms.Properties;
 using PowerShellLibrary.Resources;
 

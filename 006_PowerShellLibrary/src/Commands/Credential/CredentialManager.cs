@@ -122,7 +122,7 @@ namespace PowerShellLibrary.Commands.Credential
 
             TryCloseClient(client);
 
-            Trace.LogDebug(PublicStrings.OPERATION_CREATE_CREDENTIAL, TraceFile.TraceStatus.OK, string.Format(PublicStrings.OPERATION_CREATE_CREDENTIAL_SUCCESS, IPAddress1));
+            Trace.LogDebug(PublicStrings.OPERATION_CREATE_CREDENTIAL, Logger.TraceFile.TraceStatus.OK, string.Format(PublicStrings.OPERATION_CREATE_CREDENTIAL_SUCCESS, IPAddress1));
 
             return persistedCred;
         }

@@ -129,7 +129,7 @@ namespace PowerShellLibrary.Commands.Credential
             switch (persistExc.Type)
             {
                 case STL.Credential.PersistCredentialException.ExceptionType.FILE_NOT_FOUND:
-                    this.m_Log.LogError("Read", TraceFile.TraceStatus.Error, "A Credential does not exist");
+                    this.m_Log.LogError("Read", Logger.TraceFile.TraceStatus.Error, "A Credential does not exist");
                     // The category is WriteError even though this is a read.
                     ErrorRecord err = new ErrorRecord(new FileNotFoundException(), "Credential does not exists.", ErrorCategory.WriteError, this);
                     WriteError(err);

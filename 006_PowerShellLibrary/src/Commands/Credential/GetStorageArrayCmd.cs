@@ -9,6 +9,8 @@ using STATUS = Logger.TraceFile.TraceStatus;
 
 namespace PowerShellLibrary.Commands.Credential
 {
+    using Resources = Storage.Terms.Properties.Resources;
+
     /// <summary>
     /// Establishes and persists credentials to connect to a remote storage system.
     /// </summary>

@@ -29,6 +29,7 @@ namespace PowerShellLibrary.Commands.Maintenance
             {
                 // Create storage system client
                 maintenanceLog = null;
+                m_ArrayClient = null;
                 try
                 {
                     // Create storage system client

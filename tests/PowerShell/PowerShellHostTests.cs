@@ -1,0 +1,72 @@
+using System.IO;
+using Storage.Tests.Arrays;
+using Stubs.PowerShell;
+using Xunit;
+
+namespace Storage.Tests.PowerShell
+{
+    /// <summary>The array cmdlets (006) through the PowerShell host stand-in, against the stand-in array in process.</summary>
+    public class PowerShellHostTests : IClassFixture<ArrayStandIn>
+    {
+        private readonly ArrayStandIn _array;
+
+        public PowerShellHostTests(ArrayStandIn array)
+        {
+            _array = array;
+        }
+
+        private int Run(string line, out string output)
+        {
+            var text = new StringWriter();
+            var shell = new Shell(text, text);
+            shell.AddSnapIn(typeof(PowerShellLibrary.Commands.CmdletBase).Assembly);
+            int exitCode = shell.Run(line);
+            output = text.ToString();
+            return exitCode;
+        }
+
+        private string NewCredential(string password)
+        {
+            return string.Format("New-SDCredential -IPAddress1 {0} -IPAddress2 {1} -Password {2}", _array.Addresses[0], _array.Addresses[1], password);
+        }
+
+        [Fact]
+        public void NewCredentialPipedToGetSDVolumeWritesTheNamedVolume()
+        {
+            Assert.Equal(0, Run(NewCredential("secret") + " | Get-SDVolume -VolumeName SQLLog", out string output));
+            Assert.Contains("Name                : SQLLog\n", output.Replace("\r", ""));
+            Assert.Contains("Capacity            : 100.000 GB", output);
+            Assert.DoesNotContain("SQLData", output);
+        }
+
+        [Fact]
+        public void UnreachableArrayStopsNewCredentialWithAnError()
+        {
+            string first = _array.Addresses[0].ToString();
+            string unreachable = first.Substring(0, first.Length - 1) + "9";
+            Assert.Equal(1, Run("New-SDCredential -IPAddress1 " + unreachable + " -Password secret", out string output));
+            Assert.StartsWith("New-SDCredential : Got exception when trying to connect to the storage array " + unreachable, output);
+        }
+
+        [Fact]
+        public void WrongPasswordFailsTheRecordWrite()
+        {
+            Assert.Equal(1, Run(NewCredential("wrong") + " | Set-SDArrayData -RecordId 3 -Data 1,2", out string output));
+            Assert.StartsWith("Set-SDArrayData : Validation failed. The password that is entered does not match", output);
+        }
+
+        [Fact]
+        public void UnknownWwnIsReportedAsAMissingCredential()
+        {
+            Assert.Equal(1, Run("Get-SDCredential -WWN 00000000000000000000000000000001", out string output));
+            Assert.Contains("FullyQualifiedErrorId : Credential does not exists.,", output);
+        }
+
+        [Fact]
+        public void DiskFilterMatchingNothingWritesNothing()
+        {
+            Assert.Equal(0, Run(NewCredential("secret") + " | Get-SDDisk -SerialNumber NOSUCHDISK", out string output));
+            Assert.Equal("", output);
+        }
+    }
+}
