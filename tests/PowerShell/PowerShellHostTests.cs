@@ -20,6 +20,7 @@ namespace Storage.Tests.PowerShell
             var text = new StringWriter();
             var shell = new Shell(text, text);
             shell.AddSnapIn(typeof(PowerShellLibrary.Commands.CmdletBase).Assembly);
+            shell.AddSnapIn(typeof(global::Logger.CmdLets.LoggerPSSnapin).Assembly);
             int exitCode = shell.Run(line);
             output = text.ToString();
             return exitCode;
@@ -67,6 +68,44 @@ namespace Storage.Tests.PowerShell
         {
             Assert.Equal(0, Run(NewCredential("secret") + " | Get-SDDisk -SerialNumber NOSUCHDISK", out string output));
             Assert.Equal("", output);
+        }
+    
+
+        [Theory]
+        [InlineData("{0} | Get-StorageDevice", "FriendlyName : Finance")]
+        [InlineData("{0} | Get-SDDisk -SerialNumber SN0000DRV09", "SerialNumber : SN0000DRV09")]
+        [InlineData("{0} | Get-SDTray", "SerialNumber : SN0000TRAY1")]
+        [InlineData("{0} | Get-SDVolGrp", "UserLabel : Data")]
+        [InlineData("{0} | Get-SDMaintenanceLog", "Status : NEEDSATTENTION")]
+        [InlineData("{0} | Get-SDDisk -RawOutput | Get-SDDiskPerformanceStatistics", "ReadOperations :")]
+        [InlineData("{0} | Get-SDArrayIOStatistics", "CoreObject : Finance")]
+        [InlineData("{0} | Get-SDControllerCPUStatistics -SampleTime 1", "Controller")]
+        [InlineData("Search-StorageDevice -IPAddress {1}", "FriendlyName : Archive")]
+        [InlineData("Search-StorageDevice", "FriendlyName : Archive")]
+        [InlineData("Get-SDSupportData", "EventLogName : SPEvents")]
+        public void EachCmdletWritesTheArraysData(string line, string expected)
+        {
+            Assert.Equal(0, Run(string.Format(line, NewCredential("secret"), _array.Addresses[2]), out string output));
+            Assert.Contains(expected, System.Text.RegularExpressions.Regex.Replace(output, "[ \t]+", " "));
+        }
+
+        [Fact]
+        public void RecordWrittenWithSetSDArrayDataIsReadBack()
+        {
+            Assert.Equal(0, Run(NewCredential("secret") + " | Set-SDArrayData -RecordId 9 -Data 72,105", out string output));
+            Assert.Equal(0, Run(NewCredential("secret") + " | Get-SDArrayData -RecordId 9", out output));
+            Assert.Equal("72\n105\n", output.Replace("\r", ""));
+        }
+
+        [Fact]
+        public void PersistedCredentialIsFoundThenRemoved()
+        {
+            Assert.Equal(0, Run(NewCredential("secret") + " -Persist", out string output));
+            const string wwn = "600A0B800026C8A2000000004E5F1A10";
+            Assert.Equal(0, Run("Get-SDCredential -WWN " + wwn, out output));
+            Assert.Contains("Password : secret", System.Text.RegularExpressions.Regex.Replace(output, "[ \t]+", " "));
+            Assert.Equal(0, Run("Remove-SDCredential -WWN " + wwn, out output));
+            Assert.Equal(1, Run("Get-SDCredential -WWN " + wwn, out output));
         }
     }
 }
