@@ -1,4 +1,4 @@
-// Anchors the IKVM namespaces that converted files import without using a member of them (ikvm.extensions, ikvm.lang, IKVM.Internal).
+// Stands in for the IKVM namespaces that converted files import without using a member of them (ikvm.extensions, ikvm.lang, IKVM.Internal).
 namespace ikvm.extensions
 {
 	internal static class NamespaceAnchor { }
