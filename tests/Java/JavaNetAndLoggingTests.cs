@@ -9,13 +9,13 @@ namespace Storage.Tests.Java
         [Fact]
         public void InetAddressWritesJavaTextForms()
         {
-            InetAddress v4 = InetAddress.getByAddress(new byte[] { 10, 113, 1, 13 });
-            Assert.Equal("10.113.1.13", v4.getHostAddress());
-            Assert.Equal("/10.113.1.13", v4.toString());
-            Assert.IsType<Inet4Address>(InetAddress.getByAddress(System.Net.IPAddress.Parse("::ffff:10.0.0.1").GetAddressBytes()));
+            InetAddress v4 = InetAddress.getByAddress(new byte[] { 127, 113, 1, 13 });
+            Assert.Equal("127.113.1.13", v4.getHostAddress());
+            Assert.Equal("/127.113.1.13", v4.toString());
+            Assert.IsType<Inet4Address>(InetAddress.getByAddress(System.Net.IPAddress.Parse("::ffff:127.0.0.1").GetAddressBytes()));
             Assert.Equal("0:0:0:0:0:0:0:1", InetAddress.getByName("::1").getHostAddress());
             Assert.Equal("localhost/127.0.0.1", InetAddress.getByName("localhost").toString());
-            Assert.Equal(v4, InetAddress.getByName("10.113.1.13"));
+            Assert.Equal(v4, InetAddress.getByName("127.113.1.13"));
         }
 
         private sealed class Capture : Handler
