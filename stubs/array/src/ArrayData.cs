@@ -47,7 +47,7 @@ namespace Stubs.StorageArray
             foreach (XElement thin in bundle.Descendants("thinVolume"))
             {
                 var capacity = new XElement("capacity", Take(thin, "repositoryConsumedCapacity"), Take(thin, "repositoryProvisionedCapacity"));
-                ThinCapacities[Hex(XdrXml.Read<ThinVolume>(thin).getVolumeRef().getRefToken())] = XdrXml.Read<ThinVolumeConsumedCapacity>(capacity);
+                ThinCapacities[devmgr.versioned.symbol.Convert.toHexNoSpaces(XdrXml.Read<ThinVolume>(thin).getVolumeRef().getRefToken())] = XdrXml.Read<ThinVolumeConsumedCapacity>(capacity);
             }
             Bundle = XdrXml.Read<ObjectBundle>(bundle);
             InTrays(Bundle);
@@ -126,11 +126,6 @@ namespace Stubs.StorageArray
                 for (int i = 0; i < array.Addresses.Count; i++) array.SetAddress(i, array.Addresses[i]);
             }
             return arrays;
-        }
-
-        public static string Hex(byte[] bytes)
-        {
-            return BitConverter.ToString(bytes).Replace("-", "");
         }
 
         private static XAttribute Take(XElement element, string name)

@@ -93,7 +93,7 @@ namespace Stubs.StorageArray
                 {
                     Console.WriteLine("Array {0} ({1}): controllers on {2}, port {3}",
                         UnicodeTranslator.getString(array.Bundle.getSa().getSaData().getStorageArrayLabel().getValue()),
-                        ArrayData.Hex(array.WorldWideName), string.Join(", ", array.Addresses), standIn.Settings.Port);
+                        devmgr.versioned.symbol.Convert.toHexNoSpaces(array.WorldWideName), string.Join(", ", array.Addresses), standIn.Settings.Port);
                 }
                 if (standIn.Settings.BroadcastAddress != null) Console.WriteLine("Broadcasts to {0} answered", standIn.Settings.BroadcastAddress);
                 Console.WriteLine("Ctrl+C stops it.");

@@ -243,7 +243,7 @@ namespace Stubs.StorageArray
         private static ThinVolumeConsumedCapacityReturned ThinCapacity(ArrayData array, ThinVolumeRefList list)
         {
             var result = new ThinVolumeConsumedCapacityReturned();
-            var capacities = list.getThinRef().Select(r => array.ThinCapacities.TryGetValue(ArrayData.Hex(r.getRefToken()), out var c) ? c : null).ToArray();
+            var capacities = list.getThinRef().Select(r => array.ThinCapacities.TryGetValue(devmgr.versioned.symbol.Convert.toHexNoSpaces(r.getRefToken()), out var c) ? c : null).ToArray();
             result.getReturnCode().setValue(capacities.Contains(null) ? RETCODE_ERROR : RETCODE_OK);
             if (!capacities.Contains(null)) result.setCapacity(capacities);
             return result;
