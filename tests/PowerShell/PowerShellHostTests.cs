@@ -72,8 +72,10 @@ namespace Storage.Tests.PowerShell
     
 
         [Theory]
-        [InlineData("{0} | Get-StorageDevice", "FriendlyName : Finance")]
-        [InlineData("{0} | Get-SDDisk -SerialNumber SN0000DRV09", "SerialNumber : SN0000DRV09")]
+        [InlineData("{0} | Get-StorageDevice", "FriendlyName : Finance", "SerialNumbers : Controller (Controller A.): SN0000CTL01 and Controller (Controller B.): SN0000CTL02",
+            "FirmwareVersion : Controller (Controller A., Controller B.): 08.14.03.00")]
+        [InlineData("{0} | Get-SDDisk -SerialNumber SN0000DRV09", "SerialNumber : SN0000DRV09", "Location : Tray 99, Slot 9", "MediaType : HDD (",
+            "InterfaceType : SAS (", "SpinSpeed : 10000 RPM", "CurrentInterfaceSpeed : 6 Gb/s")]
         [InlineData("{0} | Get-SDTray", "SerialNumber : SN0000TRAY1")]
         [InlineData("{0} | Get-SDVolGrp", "UserLabel : Data")]
         [InlineData("{0} | Get-SDMaintenanceLog", "Status : NEEDSATTENTION")]
@@ -83,10 +85,25 @@ namespace Storage.Tests.PowerShell
         [InlineData("Search-StorageDevice -IPAddress {1}", "FriendlyName : Archive")]
         [InlineData("Search-StorageDevice", "FriendlyName : Archive")]
         [InlineData("Get-SDSupportData", "EventLogName : SPEvents")]
-        public void EachCmdletWritesTheArraysData(string line, string expected)
+        public void EachCmdletWritesTheArraysData(string line, params string[] expected)
         {
             Assert.Equal(0, Run(string.Format(line, NewCredential("secret"), _array.Addresses[2]), out string output));
-            Assert.Contains(expected, System.Text.RegularExpressions.Regex.Replace(output, "[ \t]+", " "));
+            foreach (string text in expected)
+                Assert.Contains(text, System.Text.RegularExpressions.Regex.Replace(output, "[ \t]+", " "));
+        }
+
+        [Fact]
+        public void ArrayIOStatisticsGrowWithTime()
+        {
+            System.Func<double> hostDataIn = () => {
+                Assert.Equal(0, Run(NewCredential("secret") + " | Get-SDArrayIOStatistics", out string output));
+                var size = System.Text.RegularExpressions.Regex.Match(output, @"HostDataIn\s*: ([0-9.]+) (\w+)").Groups;
+                return double.Parse(size[1].Value, System.Globalization.CultureInfo.InvariantCulture)
+                    * System.Math.Pow(1024, System.Array.IndexOf(new[] { "B", "KB", "MB", "GB", "TB" }, size[2].Value));
+            };
+            double first = hostDataIn();
+            System.Threading.Thread.Sleep(1500);
+            Assert.True(first > 0 && hostDataIn() > first);
         }
 
         [Fact]

@@ -105,7 +105,7 @@ namespace StorageTypeLibrary.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Hardware Interface.
+        ///   Looks up a localized string similar to {0} ({1}).
         /// </summary>
         internal static string COMP_HW_INTFC {
             get {
@@ -114,7 +114,7 @@ namespace StorageTypeLibrary.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Location.
+        ///   Looks up a localized string similar to Tray {0}, Slot {1}.
         /// </summary>
         internal static string COMP_LOCATION {
             get {
@@ -123,7 +123,7 @@ namespace StorageTypeLibrary.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Location in Drawer.
+        ///   Looks up a localized string similar to Tray {0}, Drawer {1}, Slot {2}.
         /// </summary>
         internal static string COMP_LOCATION_IN_DRAWER {
             get {
@@ -132,7 +132,7 @@ namespace StorageTypeLibrary.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Drive Media Type.
+        ///   Looks up a localized string similar to {0} ({1}).
         /// </summary>
         internal static string COMP_MEDIATYPE {
             get {
@@ -2217,7 +2217,7 @@ namespace StorageTypeLibrary.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} ({1}).
+        ///   Looks up a localized string similar to {0} RPM.
         /// </summary>
         internal static string DRIVE_SPINSPEED_FORMAT {
             get {
@@ -2280,7 +2280,7 @@ namespace StorageTypeLibrary.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to bps.
+        ///   Looks up a localized string similar to {0} b/s.
         /// </summary>
         internal static string UNITS_BITRATE_bps {
             get {
@@ -2289,7 +2289,7 @@ namespace StorageTypeLibrary.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Gbs.
+        ///   Looks up a localized string similar to {0} Gb/s.
         /// </summary>
         internal static string UNITS_BITRATE_Gbs {
             get {
@@ -2298,7 +2298,7 @@ namespace StorageTypeLibrary.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Kbs.
+        ///   Looks up a localized string similar to {0} Kb/s.
         /// </summary>
         internal static string UNITS_BITRATE_Kbs {
             get {
@@ -2307,7 +2307,7 @@ namespace StorageTypeLibrary.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Mbs.
+        ///   Looks up a localized string similar to {0} Mb/s.
         /// </summary>
         internal static string UNITS_BITRATE_Mbs {
             get {
@@ -2640,7 +2640,7 @@ namespace StorageTypeLibrary.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0} ({1}).
+        ///   Looks up a localized string similar to {0} ({1}): {2}.
         /// </summary>
         internal static string VAL_ITEM_STATE_GROUPING {
             get {
