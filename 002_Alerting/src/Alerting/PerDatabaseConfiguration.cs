@@ -4,7 +4,6 @@ using GeneralStorageAccess.Database.Entity;
 using Utilities.Database;
 using Alerting.Entity;
 using Alerting.StorageSystem;
-using Storage.Type.Library;
 
 namespace Alerting.Alerting
 {

@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 using Utilities.Database;
 
-using Utilities.Logging;
 
 namespace Alerting.Entity
 {

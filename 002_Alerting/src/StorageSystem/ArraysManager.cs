@@ -1,4 +1,4 @@
-using GeneralStorageAccess.Process;
+using TypeFactory = PowerShellLibrary.Client.Factory.TypeFactory;
 using StorageTypeLibrary.Client;
 using StorageTypeLibrary.Credential;
 using StorageTypeLibrary.Type;

@@ -52,6 +52,19 @@ namespace Utility
             return string.Join(".", Array.ConvertAll(version, b => b.ToString("00")));
         }
 
+        /// <summary>
+        /// The exception's type and message, those of its inner exceptions, then its stack.
+        /// </summary>
+        public static string GetExceptionText(Exception exception)
+        {
+            var text = new System.Text.StringBuilder();
+            for (Exception e = exception; e != null; e = e.InnerException)
+            {
+                text.AppendLine(e.GetType().FullName + ": " + e.Message);
+            }
+            return text.Append(exception.StackTrace).ToString();
+        }
+
         public static byte[] appendBytes(byte[][] parts)
         {
             var all = new System.Collections.Generic.List<byte>();

@@ -6,6 +6,7 @@ using Alerting.Entity;
 using Alerting.Resources;
 using Alerting.StorageSystem;
 using Storage.Terms.Resources;
+using DatabaseStrings = Storage.Terms.Resources.DatabaseStrings;
 using Utilities;
 
 namespace Alerting.Alerting.Jobs
