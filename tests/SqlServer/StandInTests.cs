@@ -20,6 +20,7 @@ namespace Storage.Tests.SqlServer
         public const string Instance = "SEINST";
         public readonly string Address;
         public readonly int Port;
+        public readonly string MailFolder;
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
         private readonly Process _process;
 
@@ -31,8 +32,9 @@ namespace Storage.Tests.SqlServer
             Environment.SetEnvironmentVariable("NTLMUSER", "tester");
             var random = new Random();
             Address = string.Format("127.{0}.{1}.{2}", random.Next(1, 255), random.Next(1, 255), random.Next(2, 255));
-            var start = new ProcessStartInfo("mono", string.Format("SqlServer.exe Address={0} Port=0 InstanceName={1} \"DataFolder={2}\" SqlLogins=sa:sa",
-                Address, Instance, Path.Combine(_folder, "data")))
+            MailFolder = Path.Combine(_folder, "mail");
+            var start = new ProcessStartInfo("mono", string.Format("SqlServer.exe Address={0} Port=0 InstanceName={1} \"DataFolder={2}\" \"MailFolder={3}\" SqlLogins=sa:sa",
+                Address, Instance, Path.Combine(_folder, "data"), MailFolder))
                 { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory };
             start.EnvironmentVariables["NTLM_USER_FILE"] = users;
             _process = Process.Start(start);
@@ -192,6 +194,24 @@ namespace Storage.Tests.SqlServer
             finally
             {
                 Environment.SetEnvironmentVariable("NTLM_USER_FILE", users);
+            }
+        }
+
+        [Fact]
+        public void LoggedMessageRaisedAsAlertingRaisesItMailsTheNotifiedOperator()
+        {
+            using (var database = _server.Connect("StorageExplorer"))
+            {
+                SQLUtilities.RunNonQuery(database, "EXEC sp_addmessage 77790, 9, N'Storage alert: %s', @with_log = 'TRUE'; "
+                    + "EXEC msdb.dbo.sp_add_alert @name = N'Storage alert', @message_id = 77790, @database_name = N'StorageExplorer'; "
+                    + "EXEC msdb.dbo.sp_add_operator @name = N'Storage admin', @email_address = N'admin@mail.example'; "
+                    + "EXEC msdb.dbo.sp_add_notification @alert_name = N'Storage alert', @operator_name = N'Storage admin', @notification_method = 1");
+                var raise = new SqlCommand(string.Format("RAISERROR({0}, {1}, {2}, @arguments)", 77790, -1, 1), database);
+                raise.Parameters.Add("@arguments", SqlDbType.NVarChar, -1).Value = "drive 7 of Finance failed";
+                raise.ExecuteNonQuery();
+                var mail = File.ReadAllText(Directory.GetFiles(_server.MailFolder).Single());
+                Assert.Contains("To: admin@mail.example\r\n", mail);
+                Assert.EndsWith("\r\n\r\nStorage alert: drive 7 of Finance failed\r\n", mail);
             }
         }
 

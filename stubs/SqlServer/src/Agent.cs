@@ -53,16 +53,10 @@ CREATE TABLE IF NOT EXISTS sysjobhistory (instance_id INTEGER PRIMARY KEY AUTOIN
         public static int Call(Session session, string procedure, List<Param> arguments, TdsWriter writer)
         {
             string[] signature;
+            if (Alerts.Signatures.ContainsKey(procedure)) return Alerts.Call(session, procedure, arguments, writer);
             if (!Signatures.TryGetValue(procedure, out signature))
                 throw new SqlError(2812, string.Format("Could not find stored procedure '{0}'.", procedure));
-            var values = new Dictionary<string, Param>(StringComparer.OrdinalIgnoreCase);
-            for (var i = 0; i < arguments.Count; i++)
-            {
-                var name = arguments[i].Name == null || arguments[i].Name == "" ? (i < signature.Length ? signature[i] : "") : arguments[i].Name.TrimStart('@');
-                if (!signature.Contains(name, StringComparer.OrdinalIgnoreCase))
-                    throw new SqlError(8145, string.Format("@{0} is not a parameter for procedure {1}.", name, procedure));
-                values[name] = arguments[i];
-            }
+            var values = Bind(procedure, signature, arguments);
             Func<string, object> get = name => values.TryGetValue(name, out var p) ? p.Value : null;
             Func<string, object, object> or = (name, fallback) => get(name) ?? fallback;
             var msdb = session.Connection("msdb");
@@ -134,7 +128,21 @@ CREATE TABLE IF NOT EXISTS sysjobhistory (instance_id INTEGER PRIMARY KEY AUTOIN
             return 0;
         }
 
-        private static object Scalar(SqliteConnection msdb, string sql, params object[] parameters)
+        /// <summary>The arguments by parameter name: named ones, else by position in the signature.</summary>
+        public static Dictionary<string, Param> Bind(string procedure, string[] signature, List<Param> arguments)
+        {
+            var values = new Dictionary<string, Param>(StringComparer.OrdinalIgnoreCase);
+            for (var i = 0; i < arguments.Count; i++)
+            {
+                var name = arguments[i].Name == null || arguments[i].Name == "" ? (i < signature.Length ? signature[i] : "") : arguments[i].Name.TrimStart('@');
+                if (!signature.Contains(name, StringComparer.OrdinalIgnoreCase))
+                    throw new SqlError(8145, string.Format("@{0} is not a parameter for procedure {1}.", name, procedure));
+                values[name] = arguments[i];
+            }
+            return values;
+        }
+
+        public static object Scalar(SqliteConnection msdb, string sql, params object[] parameters)
         {
             using (var command = msdb.CreateCommand())
             {
@@ -158,7 +166,7 @@ CREATE TABLE IF NOT EXISTS sysjobhistory (instance_id INTEGER PRIMARY KEY AUTOIN
             return job;
         }
 
-        private static void Output(Dictionary<string, Param> values, string name, object value, ColumnKind kind)
+        public static void Output(Dictionary<string, Param> values, string name, object value, ColumnKind kind)
         {
             Param param;
             if (!values.TryGetValue(name, out param) || !param.Output) return;

@@ -12,8 +12,10 @@ namespace Stubs.SqlServer
 {
     public class Catalog
     {
-        public static readonly HashSet<string> SystemViews = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "databases", "master_files", "objects", "tables" };
+        public static readonly HashSet<string> SystemViews = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "databases", "master_files", "objects", "tables", "messages", "server_principals" };
         public static readonly string VersionText;
+        public static readonly string[] FixedServerRoles = { "public", "sysadmin", "securityadmin", "serveradmin", "setupadmin", "processadmin",
+            "diskadmin", "dbcreator", "bulkadmin" };
         private static readonly string[] Builtin = { "master", "tempdb", "model", "msdb" };
         private readonly object _lock = new object();
 
@@ -41,8 +43,12 @@ namespace Stubs.SqlServer
                     + "create_date datetime, recovery_model_desc nvarchar(60))");
                 for (var i = 0; i < Builtin.Length; i++)
                     Run(master, "INSERT OR IGNORE INTO databases VALUES (@id, @name, @date, 'SIMPLE')", "@id", i + 1, "@name", Builtin[i], "@date", TdsWriter.DateText(DateTime.Now));
+                using (var msdb = Connect("msdb"))
+                {
+                    Agent.CreateTables(msdb);
+                    Alerts.CreateTables(master, msdb);
+                }
             }
-            using (var msdb = Connect("msdb")) Agent.CreateTables(msdb);
         }
 
         private SqliteConnection Connect(string database)
@@ -62,7 +68,7 @@ namespace Stubs.SqlServer
             }
         }
 
-        private static List<object[]> Query(SqliteConnection connection, string sql, params object[] parameters)
+        public static List<object[]> Query(SqliteConnection connection, string sql, params object[] parameters)
         {
             using (var command = connection.CreateCommand())
             {
@@ -82,7 +88,7 @@ namespace Stubs.SqlServer
             }
         }
 
-        private List<object[]> Master(string sql, params object[] parameters)
+        public List<object[]> Master(string sql, params object[] parameters)
         {
             lock (_lock)
                 using (var master = Connect("master"))
@@ -137,7 +143,8 @@ namespace Stubs.SqlServer
             connection.CreateFunction("db_id", (string db) => DatabaseId(db));
             connection.CreateFunction("suser_sname", () => session.Login);
             connection.CreateFunction("user_name", () => "dbo");
-            connection.CreateFunction("is_srvrolemember", (string role) => 1L);
+            connection.CreateFunction("is_srvrolemember", (string role) => FixedServerRoles.Contains(role, StringComparer.OrdinalIgnoreCase) ? 1L : (long?)null);
+            connection.CreateFunction("is_srvrolemember", (string role, string login) => FixedServerRoles.Contains(role, StringComparer.OrdinalIgnoreCase) ? 1L : (long?)null);
             connection.CreateFunction("schema_name", () => "dbo");
             connection.CreateFunction("schema_name", (object id) => "dbo");
             connection.CreateFunction("object_schema_name", (object id) => "dbo");
@@ -200,9 +207,32 @@ namespace Stubs.SqlServer
             }
         }
 
-        /// <summary>Fills the temporary table behind sys.databases or sys.master_files from the databases kept in master.</summary>
+        /// <summary>Fills the temporary table behind sys.databases or sys.master_files from the databases kept in master,
+        /// sys.messages from the user messages kept there, sys.server_principals from the logins and the fixed server roles.</summary>
         public void Fill(SqliteConnection connection, string view, Session session)
         {
+            if (view.Equals("messages", StringComparison.OrdinalIgnoreCase))
+            {
+                Run(connection, "CREATE TEMP TABLE IF NOT EXISTS \"sys.messages\" (message_id int, language_id smallint, severity tinyint, "
+                    + "is_event_logged bit, text nvarchar(2048)); DELETE FROM temp.\"sys.messages\"");
+                foreach (var message in Master("SELECT * FROM messages ORDER BY message_id, language_id"))
+                    Run(connection, "INSERT INTO temp.\"sys.messages\" VALUES (@id, @language, @severity, @logged, @text)",
+                        "@id", message[0], "@language", message[1], "@severity", message[2], "@logged", message[3], "@text", message[4]);
+                return;
+            }
+            if (view.Equals("server_principals", StringComparison.OrdinalIgnoreCase))
+            {
+                Run(connection, "CREATE TEMP TABLE IF NOT EXISTS \"sys.server_principals\" (name nvarchar(128), principal_id int, type char(1), "
+                    + "type_desc nvarchar(60), is_disabled bit, is_fixed_role bit, default_database_name nvarchar(128)); DELETE FROM temp.\"sys.server_principals\"");
+                var logins = session.Settings.SqlLogins.Keys.Select(l => (l, "S", "SQL_LOGIN")).ToList();
+                if (!session.Settings.SqlLogins.ContainsKey(session.Login)) logins.Add((session.Login, "U", "WINDOWS_LOGIN"));
+                var principals = logins.Select((l, i) => (l.Item1, (long)(i == 0 ? 1 : 256 + i), l.Item2, l.Item3, 0L))
+                    .Concat(FixedServerRoles.Select((r, i) => (r, (long)(i + 2), "R", "SERVER_ROLE", 1L)));
+                foreach (var (name, id, type, description, role) in principals)
+                    Run(connection, "INSERT INTO temp.\"sys.server_principals\" VALUES (@name, @id, @type, @description, 0, @role, @database)", "@name", name,
+                        "@id", id, "@type", type, "@description", description, "@role", role, "@database", role == 1 ? null : "master");
+                return;
+            }
             var databases = Master("SELECT database_id, name, create_date, recovery_model_desc FROM databases ORDER BY database_id");
             if (view.Equals("databases", StringComparison.OrdinalIgnoreCase))
             {

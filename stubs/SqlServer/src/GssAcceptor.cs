@@ -65,7 +65,7 @@ namespace Stubs.SqlServer
             }
             var name = new Buffer();
             gss_display_name(out minor, source, ref name, IntPtr.Zero);
-            User = System.Text.Encoding.UTF8.GetString(Take(ref name));
+            User = System.Text.Encoding.UTF8.GetString(Take(ref name)).TrimEnd('\0');
             gss_release_name(out minor, ref source);
             return true;
         }

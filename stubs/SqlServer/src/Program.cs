@@ -14,6 +14,7 @@ namespace Stubs.SqlServer
         public int Port = 1433;
         public string InstanceName = "";
         public string DataFolder = "data";
+        public string MailFolder = "mail";
         public Dictionary<string, string> SqlLogins = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         public static Settings Read(IEnumerable<string> args)
@@ -30,6 +31,7 @@ namespace Stubs.SqlServer
             if (values.TryGetValue("Port", out value)) settings.Port = int.Parse(value);
             if (values.TryGetValue("InstanceName", out value)) settings.InstanceName = value;
             if (values.TryGetValue("DataFolder", out value)) settings.DataFolder = value;
+            if (values.TryGetValue("MailFolder", out value)) settings.MailFolder = value;
             if (values.TryGetValue("SqlLogins", out value))
                 foreach (var pair in value.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
                 {

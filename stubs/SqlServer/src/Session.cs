@@ -43,6 +43,7 @@ namespace Stubs.SqlServer
         public Catalog Catalog => _server.Catalog;
         public string ServerName => _server.Name;
         public string InstanceName => _server.Settings.InstanceName;
+        public Settings Settings => _server.Settings;
 
         public SqliteConnection Connection(string database)
         {
@@ -202,6 +203,9 @@ namespace Stubs.SqlServer
                         break;
                     case JumpStatement jump:
                         throw new Jump(jump.Kind, jump.Label);
+                    case SqlStatement sql when sql.Tokens[0].Is("RAISERROR"):
+                        Raise(sql.Tokens, scope, writer, statement.Line);
+                        break;
                     case SqlStatement sql:
                         RunSql(sql.Tokens, scope, writer);
                         break;
@@ -367,6 +371,17 @@ namespace Stubs.SqlServer
                     _identity = identity.ExecuteScalar();
                 }
             writer.StatementDone(code == 0 ? (ushort)0 : TdsWriter.DoneCount, code, count);
+        }
+
+        /// <summary>RAISERROR (message, severity, state [, argument …]) [WITH LOG]: the message goes back and the batch goes on.</summary>
+        private void Raise(List<Token> tokens, Scope scope, TdsWriter writer, int line)
+        {
+            if (tokens.Count < 2 || !tokens[1].IsSymbol("(")) throw Lexer.Syntax("Incorrect syntax near 'RAISERROR'.");
+            var close = Translator.Close(tokens, 1);
+            var values = Translator.Split(tokens, 2, close).Select(argument => Evaluate(argument, scope)).ToArray();
+            if (values.Length < 3) throw Lexer.Syntax("Incorrect syntax near ')'.");
+            var log = tokens.Skip(close + 1).Any(t => t.Is("LOG"));
+            writer.Message(Alerts.Raise(this, values[0], Convert.ToInt64(values[1]), Convert.ToInt64(values[2]), values.Skip(3).ToArray(), log), line);
         }
 
         private void Exec(ExecStatement exec, Scope scope, TdsWriter writer)

@@ -87,7 +87,7 @@ namespace Stubs.SqlServer
         private static Token Word(string text) => new Token { Kind = TokenKind.Word, Text = text };
         private static Token Symbol(string text) => new Token { Kind = TokenKind.Symbol, Text = text };
 
-        private static int Close(List<Token> tokens, int open)
+        internal static int Close(List<Token> tokens, int open)
         {
             var depth = 0;
             for (var i = open; i < tokens.Count; i++)
@@ -99,7 +99,7 @@ namespace Stubs.SqlServer
         }
 
         /// <summary>The comma-separated parts of tokens[from..to) at its own level.</summary>
-        private static List<List<Token>> Split(List<Token> tokens, int from, int to)
+        internal static List<List<Token>> Split(List<Token> tokens, int from, int to)
         {
             var parts = new List<List<Token>> { new List<Token>() };
             var depth = 0;
