@@ -96,7 +96,7 @@ namespace Storage.Tests.SqlServer
         {
             using (var database = _server.Connect("StorageExplorer"))
             {
-                SQLUtilities.RunNonQuery(database, "CREATE TABLE talerts_history (alerts_history_id int IDENTITY(1,1) PRIMARY KEY, "
+                SQLUtilities.RunNonQuery(database, "CREATE TABLE ttest_history (alerts_history_id int IDENTITY(1,1) PRIMARY KEY, "
                     + "alerts_id int, object_status nvarchar(32), end_ts datetime)");
                 AlertHistory first = new AlertHistory(), second = new AlertHistory();
                 first.DoCreate(database);
@@ -106,7 +106,7 @@ namespace Storage.Tests.SqlServer
                 second.DoUpdate(database);
                 first.DoDelete(database);
                 Assert.Equal(new object[] { second.ID, "OPTIMAL" }, AlertHistory.All(database).Rows.Cast<DataRow>().Single().ItemArray);
-                Assert.Equal(second.ID, SQLUtilities.GetFirstRow("SELECT alerts_history_id FROM talerts_history", database)[0]);
+                Assert.Equal(second.ID, SQLUtilities.GetFirstRow("SELECT alerts_history_id FROM ttest_history", database)[0]);
             }
         }
 
@@ -232,10 +232,10 @@ namespace Storage.Tests.SqlServer
             public override List<string> FieldNames => new List<string> { "alerts_history_id", "object_status" };
             public override int ID { get; protected set; }
             public override string IDFieldName => "alerts_history_id";
-            public override string TableName => "talerts_history";
+            public override string TableName => "ttest_history";
             public override DatabaseItemStatus DatabaseStatus { get; protected set; }
 
-            public static DataTable All(SqlConnection connection) => SelectStar(connection, "talerts_history", new[] { "alerts_history_id", "object_status" });
+            public static DataTable All(SqlConnection connection) => SelectStar(connection, "ttest_history", new[] { "alerts_history_id", "object_status" });
 
             public void Change(string status)
             {

@@ -40,11 +40,12 @@ namespace Microsoft.SqlServer.Management.Smo.Agent
 
         internal ServerConnection Connection => Parent.ConnectionContext;
 
-        /// <summary>Sends a test mail through the Database Mail profile.</summary>
+        /// <summary>Sends a test mail through the Database Mail profile to the operators' e-mail addresses.</summary>
         public void TestMailProfile(string profileName)
         {
-            Connection.Execute("EXEC msdb.dbo.sp_send_dbmail @profile_name = @profile, @subject = @subject, @body = @body",
-                "@profile", profileName, "@subject", "Test mail", "@body", "Test mail through profile " + profileName);
+            var recipients = string.Join(";", Operators.Select(o => o.EmailAddress).Where(a => !string.IsNullOrEmpty(a)));
+            Connection.Execute("EXEC msdb.dbo.sp_send_dbmail @profile_name = @profile, @recipients = @recipients, @subject = @subject, @body = @body",
+                "@profile", profileName, "@recipients", recipients, "@subject", "Test mail", "@body", "Test mail through profile " + profileName);
         }
     }
 

@@ -12,7 +12,7 @@ namespace Stubs.SqlServer
 {
     public class Catalog
     {
-        public static readonly HashSet<string> SystemViews = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "databases", "master_files", "objects", "tables", "messages", "server_principals" };
+        public static readonly HashSet<string> SystemViews = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "databases", "master_files", "objects", "tables", "messages", "server_principals", "syslanguages" };
         public static readonly string VersionText;
         public static readonly string[] FixedServerRoles = { "public", "sysadmin", "securityadmin", "serveradmin", "setupadmin", "processadmin",
             "diskadmin", "dbcreator", "bulkadmin" };
@@ -208,7 +208,7 @@ namespace Stubs.SqlServer
         }
 
         /// <summary>Fills the temporary table behind sys.databases or sys.master_files from the databases kept in master,
-        /// sys.messages from the user messages kept there, sys.server_principals from the logins and the fixed server roles.</summary>
+        /// sys.messages from the user messages kept there, sys.syslanguages (us_english), sys.server_principals from the logins and the fixed server roles.</summary>
         public void Fill(SqliteConnection connection, string view, Session session)
         {
             if (view.Equals("messages", StringComparison.OrdinalIgnoreCase))
@@ -218,6 +218,12 @@ namespace Stubs.SqlServer
                 foreach (var message in Master("SELECT * FROM messages ORDER BY message_id, language_id"))
                     Run(connection, "INSERT INTO temp.\"sys.messages\" VALUES (@id, @language, @severity, @logged, @text)",
                         "@id", message[0], "@language", message[1], "@severity", message[2], "@logged", message[3], "@text", message[4]);
+                return;
+            }
+            if (view.Equals("syslanguages", StringComparison.OrdinalIgnoreCase))
+            {
+                Run(connection, "CREATE TEMP TABLE IF NOT EXISTS \"sys.syslanguages\" (langid smallint, name nvarchar(128), alias nvarchar(128), "
+                    + "lcid int, msglangid smallint); DELETE FROM temp.\"sys.syslanguages\"; INSERT INTO temp.\"sys.syslanguages\" VALUES (0, 'us_english', 'English', 1033, 1033)");
                 return;
             }
             if (view.Equals("server_principals", StringComparison.OrdinalIgnoreCase))
