@@ -215,6 +215,26 @@ namespace Storage.Tests.SqlServer
             }
         }
 
+        [Fact]
+        public void StartedJobRunsItsStepsAsTheirActionsSayAndRecordsEachOutcome()
+        {
+            using (var msdb = _server.Connect("msdb"))
+            {
+                var job = AddJob(msdb, "vintage_SE_Test");
+                SQLUtilities.RunNonQuery(msdb, string.Format("EXEC sp_add_jobstep @job_id = '{0}', @step_name = N'Create', @subsystem = N'TSQL', "
+                    + "@database_name = N'StorageExplorer', @command = N'CREATE TABLE tjobrun (id int)', @on_success_action = 3; "
+                    + "EXEC sp_add_jobstep @job_id = '{0}', @step_name = N'Read', @command = N'SELECT id FROM tjobmissing', @on_fail_action = 2", job));
+                SQLUtilities.RunNonQuery(msdb, string.Format(DatabaseStrings.SP_RUN_JOB, "vintage_SE_Test"));
+                var history = "SELECT step_id, run_status, sql_message_id FROM sysjobhistory WHERE job_id = '" + job + "' ORDER BY instance_id";
+                var watch = Stopwatch.StartNew();
+                while (SQLUtilities.GetDataTable(history, msdb).Rows.Count < 3 && watch.Elapsed.TotalSeconds < 20) System.Threading.Thread.Sleep(100);
+                Assert.Equal(new[] { "1 1 0", "2 0 208", "0 0 0" },
+                    SQLUtilities.GetDataTable(history, msdb).Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+                using (var database = _server.Connect("StorageExplorer"))
+                    Assert.Equal(0, SQLUtilities.GetDataTable("SELECT id FROM tjobrun", database).Rows.Count);
+            }
+        }
+
         private static Guid AddJob(SqlConnection connection, string name)
         {
             var add = new SqlCommand("msdb.dbo.sp_add_job", connection) { CommandType = CommandType.StoredProcedure };

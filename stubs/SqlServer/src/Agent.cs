@@ -1,6 +1,6 @@
 // Stands in for SQL Server Agent's data in msdb: the tables sysjobs, sysjobsteps, sysschedules, sysjobschedules,
 // sysjobservers and sysjobhistory, and the procedures sp_add_job, sp_add_jobstep, sp_add_jobschedule,
-// sp_add_jobserver, sp_start_job and sp_delete_job that keep them. Jobs are kept, not run.
+// sp_add_jobserver, sp_start_job (Jobs runs the job) and sp_delete_job that keep them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,10 +29,10 @@ namespace Stubs.SqlServer
         public static void CreateTables(SqliteConnection msdb)
         {
             Catalog.Run(msdb, @"
-CREATE TABLE IF NOT EXISTS sysjobs (job_id uniqueidentifier PRIMARY KEY, originating_server_id int, name nvarchar(128) NOT NULL UNIQUE COLLATE NOCASE,
+CREATE TABLE IF NOT EXISTS sysjobs (job_id uniqueidentifier COLLATE NOCASE PRIMARY KEY, originating_server_id int, name nvarchar(128) NOT NULL UNIQUE COLLATE NOCASE,
   enabled tinyint, description nvarchar(512), start_step_id int, category_id int, owner_sid varbinary(85), notify_level_eventlog int,
   notify_level_email int, notify_level_netsend int, notify_level_page int, delete_level int, date_created datetime, date_modified datetime, version_number int);
-CREATE TABLE IF NOT EXISTS sysjobsteps (job_id uniqueidentifier, step_id int, step_name nvarchar(128) COLLATE NOCASE, subsystem nvarchar(40), command nvarchar(4000),
+CREATE TABLE IF NOT EXISTS sysjobsteps (job_id uniqueidentifier COLLATE NOCASE, step_id int, step_name nvarchar(128) COLLATE NOCASE, subsystem nvarchar(40), command nvarchar(4000),
   flags int, additional_parameters ntext, cmdexec_success_code int, on_success_action tinyint, on_success_step_id int, on_fail_action tinyint,
   on_fail_step_id int, server nvarchar(128), database_name nvarchar(128), database_user_name nvarchar(128), retry_attempts int, retry_interval int,
   os_run_priority int, output_file_name nvarchar(200), last_run_outcome int, last_run_duration int, last_run_retries int, last_run_date int,
@@ -41,10 +41,10 @@ CREATE TABLE IF NOT EXISTS sysschedules (schedule_id INTEGER PRIMARY KEY AUTOINC
   name nvarchar(128) COLLATE NOCASE, owner_sid varbinary(85), enabled int, freq_type int, freq_interval int, freq_subday_type int, freq_subday_interval int,
   freq_relative_interval int, freq_recurrence_factor int, active_start_date int, active_end_date int, active_start_time int, active_end_time int,
   date_created datetime, date_modified datetime, version_number int);
-CREATE TABLE IF NOT EXISTS sysjobschedules (schedule_id int, job_id uniqueidentifier, next_run_date int, next_run_time int);
-CREATE TABLE IF NOT EXISTS sysjobservers (job_id uniqueidentifier, server_id int, last_run_outcome tinyint, last_outcome_message nvarchar(4000),
+CREATE TABLE IF NOT EXISTS sysjobschedules (schedule_id int, job_id uniqueidentifier COLLATE NOCASE, next_run_date int, next_run_time int);
+CREATE TABLE IF NOT EXISTS sysjobservers (job_id uniqueidentifier COLLATE NOCASE, server_id int, last_run_outcome tinyint, last_outcome_message nvarchar(4000),
   last_run_date int, last_run_time int, last_run_duration int);
-CREATE TABLE IF NOT EXISTS sysjobhistory (instance_id INTEGER PRIMARY KEY AUTOINCREMENT, job_id uniqueidentifier, step_id int, step_name nvarchar(128),
+CREATE TABLE IF NOT EXISTS sysjobhistory (instance_id INTEGER PRIMARY KEY AUTOINCREMENT, job_id uniqueidentifier COLLATE NOCASE, step_id int, step_name nvarchar(128),
   sql_message_id int, sql_severity int, message nvarchar(4000), run_status int, run_date int, run_time int, run_duration int,
   operator_id_emailed int, operator_id_netsent int, operator_id_paged int, retries_attempted int, server nvarchar(128));");
         }
@@ -112,6 +112,7 @@ CREATE TABLE IF NOT EXISTS sysjobhistory (instance_id INTEGER PRIMARY KEY AUTOIN
                     break;
                 case "sp_start_job":
                     job = Job(msdb, get("job_id"), get("job_name"));
+                    Jobs.Start(session.Server, msdb, job, get("step_name"), "User " + session.Login);
                     writer.Message(new SqlError(22022, string.Format("Job '{0}' started successfully.", Scalar(msdb, "SELECT name FROM sysjobs WHERE job_id = @job", "@job", job)), 0));
                     break;
                 case "sp_delete_job":

@@ -60,7 +60,7 @@ CREATE TABLE IF NOT EXISTS sysalerts (id INTEGER PRIMARY KEY AUTOINCREMENT, name
   event_category_id int, event_id int, message_id int, severity int, enabled tinyint, delay_between_responses int, last_occurrence_date int,
   last_occurrence_time int, last_response_date int, last_response_time int, notification_message nvarchar(512), include_event_description tinyint,
   database_name nvarchar(512) COLLATE NOCASE, event_description_keyword nvarchar(100), occurrence_count int, count_reset_date int, count_reset_time int,
-  job_id uniqueidentifier, has_notification int, flags int, performance_condition nvarchar(512), category_id int);
+  job_id uniqueidentifier COLLATE NOCASE, has_notification int, flags int, performance_condition nvarchar(512), category_id int);
 CREATE TABLE IF NOT EXISTS sysoperators (id INTEGER PRIMARY KEY AUTOINCREMENT, name nvarchar(128) NOT NULL UNIQUE COLLATE NOCASE, enabled tinyint,
   email_address nvarchar(100), last_email_date int, last_email_time int, pager_address nvarchar(100), last_pager_date int, last_pager_time int,
   weekday_pager_start_time int, weekday_pager_end_time int, saturday_pager_start_time int, saturday_pager_end_time int, sunday_pager_start_time int,

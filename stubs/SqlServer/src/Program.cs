@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.IO;
 using System.Linq;
 using System.Net;
 
@@ -15,6 +16,7 @@ namespace Stubs.SqlServer
         public string InstanceName = "";
         public string DataFolder = "data";
         public string MailFolder = "mail";
+        public string PowerShellHost = "../../../../PowerShell/Host/bin/Debug/net48/PowerShellHost.exe";
         public Dictionary<string, string> SqlLogins = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         public static Settings Read(IEnumerable<string> args)
@@ -32,6 +34,8 @@ namespace Stubs.SqlServer
             if (values.TryGetValue("InstanceName", out value)) settings.InstanceName = value;
             if (values.TryGetValue("DataFolder", out value)) settings.DataFolder = value;
             if (values.TryGetValue("MailFolder", out value)) settings.MailFolder = value;
+            if (values.TryGetValue("PowerShellHost", out value)) settings.PowerShellHost = value;
+            settings.PowerShellHost = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, settings.PowerShellHost));
             if (values.TryGetValue("SqlLogins", out value))
                 foreach (var pair in value.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
                 {

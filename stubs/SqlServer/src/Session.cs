@@ -44,6 +44,7 @@ namespace Stubs.SqlServer
         public string ServerName => _server.Name;
         public string InstanceName => _server.Settings.InstanceName;
         public Settings Settings => _server.Settings;
+        public TdsServer Server => _server;
 
         public SqliteConnection Connection(string database)
         {

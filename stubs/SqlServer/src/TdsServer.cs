@@ -36,12 +36,15 @@ namespace Stubs.SqlServer
             _listener = new TcpListener(Settings.Address, Settings.Port);
             _listener.Start();
             Background(Accept);
+            Background(() => Jobs.Schedule(this));
             if (Settings.InstanceName != "")
             {
                 _browser = new UdpClient(new IPEndPoint(Settings.Address, 1434));
                 Background(Browse);
             }
         }
+
+        public int NewSpid() => Interlocked.Increment(ref _nextSpid);
 
         private static void Background(ThreadStart work) => new Thread(work) { IsBackground = true }.Start();
 
@@ -53,7 +56,7 @@ namespace Stubs.SqlServer
                 try { client = _listener.AcceptTcpClient(); }
                 catch (Exception) { return; }
                 lock (_clients) _clients.Add(client);
-                var spid = Interlocked.Increment(ref _nextSpid);
+                var spid = NewSpid();
                 Background(() =>
                 {
                     try { new TdsConnection(this, client.GetStream(), spid).Run(); }

@@ -77,8 +77,12 @@ namespace Stubs.SqlServer
             _buffer.Position = end;
         }
 
+        /// <summary>The errors and messages sent, for a job step's history.</summary>
+        public readonly List<SqlError> Messages = new List<SqlError>();
+
         public void Message(SqlError error, int line = 1)
         {
+            Messages.Add(error);
             if (error.Class > 10) HasError = true;
             Sized((byte)(error.Class > 10 ? 0xAA : 0xAB), () =>
             {
