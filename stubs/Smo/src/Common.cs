@@ -49,7 +49,7 @@ namespace Microsoft.SqlServer.Management.Common
             {
                 var roles = FixedServerRoles.None;
                 for (var i = 0; i < RoleNames.Length; i++)
-                    if (Convert.ToInt32(ExecuteScalar("SELECT IS_SRVROLEMEMBER(@role)", "@role", RoleNames[i])) == 1)
+                    if (ExecuteScalar("SELECT IS_SRVROLEMEMBER(@role)", "@role", RoleNames[i]) as int? == 1)
                         roles |= (FixedServerRoles)(1 << i);
                 return roles;
             }
