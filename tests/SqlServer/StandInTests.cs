@@ -20,6 +20,7 @@ namespace Storage.Tests.SqlServer
         public const string Instance = "SEINST";
         public readonly string Address;
         public readonly int Port;
+        public readonly string MailFolder;
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
         private readonly Process _process;
 
@@ -31,8 +32,9 @@ namespace Storage.Tests.SqlServer
             Environment.SetEnvironmentVariable("NTLMUSER", "tester");
             var random = new Random();
             Address = string.Format("127.{0}.{1}.{2}", random.Next(1, 255), random.Next(1, 255), random.Next(2, 255));
-            var start = new ProcessStartInfo("mono", string.Format("SqlServer.exe Address={0} Port=0 InstanceName={1} \"DataFolder={2}\" SqlLogins=sa:sa",
-                Address, Instance, Path.Combine(_folder, "data")))
+            MailFolder = Path.Combine(_folder, "mail");
+            var start = new ProcessStartInfo("mono", string.Format("SqlServer.exe Address={0} Port=0 InstanceName={1} \"DataFolder={2}\" \"MailFolder={3}\" SqlLogins=sa:sa",
+                Address, Instance, Path.Combine(_folder, "data"), MailFolder))
                 { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory };
             start.EnvironmentVariables["NTLM_USER_FILE"] = users;
             _process = Process.Start(start);
@@ -94,7 +96,7 @@ namespace Storage.Tests.SqlServer
         {
             using (var database = _server.Connect("StorageExplorer"))
             {
-                SQLUtilities.RunNonQuery(database, "CREATE TABLE talerts_history (alerts_history_id int IDENTITY(1,1) PRIMARY KEY, "
+                SQLUtilities.RunNonQuery(database, "CREATE TABLE ttest_history (alerts_history_id int IDENTITY(1,1) PRIMARY KEY, "
                     + "alerts_id int, object_status nvarchar(32), end_ts datetime)");
                 AlertHistory first = new AlertHistory(), second = new AlertHistory();
                 first.DoCreate(database);
@@ -104,7 +106,7 @@ namespace Storage.Tests.SqlServer
                 second.DoUpdate(database);
                 first.DoDelete(database);
                 Assert.Equal(new object[] { second.ID, "OPTIMAL" }, AlertHistory.All(database).Rows.Cast<DataRow>().Single().ItemArray);
-                Assert.Equal(second.ID, SQLUtilities.GetFirstRow("SELECT alerts_history_id FROM talerts_history", database)[0]);
+                Assert.Equal(second.ID, SQLUtilities.GetFirstRow("SELECT alerts_history_id FROM ttest_history", database)[0]);
             }
         }
 
@@ -195,6 +197,44 @@ namespace Storage.Tests.SqlServer
             }
         }
 
+        [Fact]
+        public void LoggedMessageRaisedAsAlertingRaisesItMailsTheNotifiedOperator()
+        {
+            using (var database = _server.Connect("StorageExplorer"))
+            {
+                SQLUtilities.RunNonQuery(database, "EXEC sp_addmessage 77790, 9, N'Storage alert: %s', @with_log = 'TRUE'; "
+                    + "EXEC msdb.dbo.sp_add_alert @name = N'Storage alert', @message_id = 77790, @database_name = N'StorageExplorer'; "
+                    + "EXEC msdb.dbo.sp_add_operator @name = N'Storage admin', @email_address = N'admin@mail.example'; "
+                    + "EXEC msdb.dbo.sp_add_notification @alert_name = N'Storage alert', @operator_name = N'Storage admin', @notification_method = 1");
+                var raise = new SqlCommand(string.Format("RAISERROR({0}, {1}, {2}, @arguments)", 77790, -1, 1), database);
+                raise.Parameters.Add("@arguments", SqlDbType.NVarChar, -1).Value = "drive 7 of Finance failed";
+                raise.ExecuteNonQuery();
+                var mail = File.ReadAllText(Directory.GetFiles(_server.MailFolder).Single());
+                Assert.Contains("To: admin@mail.example\r\n", mail);
+                Assert.EndsWith("\r\n\r\nStorage alert: drive 7 of Finance failed\r\n", mail);
+            }
+        }
+
+        [Fact]
+        public void StartedJobRunsItsStepsAsTheirActionsSayAndRecordsEachOutcome()
+        {
+            using (var msdb = _server.Connect("msdb"))
+            {
+                var job = AddJob(msdb, "vintage_SE_Test");
+                SQLUtilities.RunNonQuery(msdb, string.Format("EXEC sp_add_jobstep @job_id = '{0}', @step_name = N'Create', @subsystem = N'TSQL', "
+                    + "@database_name = N'StorageExplorer', @command = N'CREATE TABLE tjobrun (id int)', @on_success_action = 3; "
+                    + "EXEC sp_add_jobstep @job_id = '{0}', @step_name = N'Read', @command = N'SELECT id FROM tjobmissing', @on_fail_action = 2", job));
+                SQLUtilities.RunNonQuery(msdb, string.Format(DatabaseStrings.SP_RUN_JOB, "vintage_SE_Test"));
+                var history = "SELECT step_id, run_status, sql_message_id FROM sysjobhistory WHERE job_id = '" + job + "' ORDER BY instance_id";
+                var watch = Stopwatch.StartNew();
+                while (SQLUtilities.GetDataTable(history, msdb).Rows.Count < 3 && watch.Elapsed.TotalSeconds < 20) System.Threading.Thread.Sleep(100);
+                Assert.Equal(new[] { "1 1 0", "2 0 208", "0 0 0" },
+                    SQLUtilities.GetDataTable(history, msdb).Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+                using (var database = _server.Connect("StorageExplorer"))
+                    Assert.Equal(0, SQLUtilities.GetDataTable("SELECT id FROM tjobrun", database).Rows.Count);
+            }
+        }
+
         private static Guid AddJob(SqlConnection connection, string name)
         {
             var add = new SqlCommand("msdb.dbo.sp_add_job", connection) { CommandType = CommandType.StoredProcedure };
@@ -212,10 +252,10 @@ namespace Storage.Tests.SqlServer
             public override List<string> FieldNames => new List<string> { "alerts_history_id", "object_status" };
             public override int ID { get; protected set; }
             public override string IDFieldName => "alerts_history_id";
-            public override string TableName => "talerts_history";
+            public override string TableName => "ttest_history";
             public override DatabaseItemStatus DatabaseStatus { get; protected set; }
 
-            public static DataTable All(SqlConnection connection) => SelectStar(connection, "talerts_history", new[] { "alerts_history_id", "object_status" });
+            public static DataTable All(SqlConnection connection) => SelectStar(connection, "ttest_history", new[] { "alerts_history_id", "object_status" });
 
             public void Change(string status)
             {
