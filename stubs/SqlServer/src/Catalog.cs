@@ -183,8 +183,8 @@ namespace Stubs.SqlServer
                 case "instancename": return session.InstanceName == "" ? null : session.InstanceName;
                 case "productversion": return TdsServer.Version;
                 case "productlevel": return "RTM";
-                case "edition": return "Developer Edition (64-bit)";
-                case "engineedition": return 3L;
+                case "edition": return session.Settings.Edition;
+                case "engineedition": return session.Settings.Edition.StartsWith("Express") ? 4L : session.Settings.Edition.StartsWith("Standard") ? 2L : 3L;
                 case "collation": return "SQL_Latin1_General_CP1_CI_AS";
                 case "isclustered": case "isfulltextinstalled": case "isintegratedsecurityonly": case "issingleuser": return 0L;
                 case "processid": return (long)System.Diagnostics.Process.GetCurrentProcess().Id;

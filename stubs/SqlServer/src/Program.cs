@@ -14,6 +14,7 @@ namespace Stubs.SqlServer
         public IPAddress Address = IPAddress.Loopback;
         public int Port = 1433;
         public string InstanceName = "";
+        public string Edition = "Developer Edition (64-bit)";
         public string DataFolder = "data";
         public string MailFolder = "mail";
         public string PowerShellHost = "../../../../PowerShell/Host/bin/Debug/net48/PowerShellHost.exe";
@@ -32,6 +33,7 @@ namespace Stubs.SqlServer
             if (values.TryGetValue("Address", out value)) settings.Address = IPAddress.Parse(value);
             if (values.TryGetValue("Port", out value)) settings.Port = int.Parse(value);
             if (values.TryGetValue("InstanceName", out value)) settings.InstanceName = value;
+            if (values.TryGetValue("Edition", out value)) settings.Edition = value;
             if (values.TryGetValue("DataFolder", out value)) settings.DataFolder = value;
             if (values.TryGetValue("MailFolder", out value)) settings.MailFolder = value;
             if (values.TryGetValue("PowerShellHost", out value)) settings.PowerShellHost = value;
