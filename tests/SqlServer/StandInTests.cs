@@ -14,7 +14,8 @@ using Xunit;
 namespace Storage.Tests.SqlServer
 {
     /// <summary>The SQL Server stand-in as a child mono process on a random loopback address, with a free port and
-    /// instance SEINST; NTLM users for both sides in files; the StorageExplorer database made by SCRIPT_CREATE_DB.</summary>
+    /// instance SEINST; NTLM users for both sides in files; mails in a folder of its own; PowerShell job steps run by the host's
+    /// build output (with the snap-ins its config names); the StorageExplorer database made by SCRIPT_CREATE_DB.</summary>
     public sealed class StandIn : IDisposable
     {
         public const string Instance = "SEINST";
@@ -33,8 +34,8 @@ namespace Storage.Tests.SqlServer
             var random = new Random();
             Address = string.Format("127.{0}.{1}.{2}", random.Next(1, 255), random.Next(1, 255), random.Next(2, 255));
             MailFolder = Path.Combine(_folder, "mail");
-            var start = new ProcessStartInfo("mono", string.Format("SqlServer.exe Address={0} Port=0 InstanceName={1} \"DataFolder={2}\" \"MailFolder={3}\" SqlLogins=sa:sa",
-                Address, Instance, Path.Combine(_folder, "data"), MailFolder))
+            var start = new ProcessStartInfo("mono", string.Format("SqlServer.exe Address={0} Port=0 InstanceName={1} \"DataFolder={2}\" \"MailFolder={3}\" SqlLogins=sa:sa "
+                + "PowerShellHost=../../../../stubs/PowerShell/Host/bin/Debug/net48/PowerShellHost.exe", Address, Instance, Path.Combine(_folder, "data"), MailFolder))
                 { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory };
             start.EnvironmentVariables["NTLM_USER_FILE"] = users;
             _process = Process.Start(start);

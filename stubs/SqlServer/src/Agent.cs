@@ -1,6 +1,6 @@
 // Stands in for SQL Server Agent's data in msdb: the tables sysjobs, sysjobsteps, sysschedules, sysjobschedules,
 // sysjobservers and sysjobhistory, and the procedures sp_add_job, sp_add_jobstep, sp_add_jobschedule,
-// sp_add_jobserver, sp_start_job (Jobs runs the job) and sp_delete_job that keep them.
+// sp_add_jobserver, sp_update_job, sp_start_job (Jobs runs the job) and sp_delete_job that keep them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,6 +23,9 @@ namespace Stubs.SqlServer
                 "active_end_time", "schedule_id", "automatic_post", "schedule_uid" },
             ["sp_add_jobserver"] = new[] { "job_id", "job_name", "server_name" },
             ["sp_start_job"] = new[] { "job_name", "job_id", "error_flag", "server_name", "step_name", "output_flag" },
+            ["sp_update_job"] = new[] { "job_id", "job_name", "new_name", "enabled", "description", "start_step_id", "category_name", "owner_login_name",
+                "notify_level_eventlog", "notify_level_email", "notify_level_netsend", "notify_level_page", "notify_email_operator_name",
+                "notify_netsend_operator_name", "notify_page_operator_name", "delete_level", "automatic_post" },
             ["sp_delete_job"] = new[] { "job_id", "job_name", "originating_server", "delete_history", "delete_unused_schedule" },
         };
 
@@ -114,6 +117,12 @@ CREATE TABLE IF NOT EXISTS sysjobhistory (instance_id INTEGER PRIMARY KEY AUTOIN
                     job = Job(msdb, get("job_id"), get("job_name"));
                     Jobs.Start(session.Server, msdb, job, get("step_name"), "User " + session.Login);
                     writer.Message(new SqlError(22022, string.Format("Job '{0}' started successfully.", Scalar(msdb, "SELECT name FROM sysjobs WHERE job_id = @job", "@job", job)), 0));
+                    break;
+                case "sp_update_job":
+                    job = Job(msdb, get("job_id"), get("job_name"));
+                    Alerts.Update(msdb, "sysjobs", job, values, new[] { "enabled", "description", "start_step_id", "notify_level_eventlog", "notify_level_email",
+                        "notify_level_netsend", "notify_level_page", "delete_level" }, "job_id");
+                    Catalog.Run(msdb, "UPDATE sysjobs SET date_modified = @now, version_number = version_number + 1 WHERE job_id = @job", "@now", now, "@job", job);
                     break;
                 case "sp_delete_job":
                     job = Job(msdb, get("job_id"), get("job_name"));

@@ -184,14 +184,14 @@ CREATE TABLE IF NOT EXISTS sysnotifications (alert_id int, operator_id int, noti
         private static object Required(SqliteConnection msdb, string table, string parameter, object name) => Id(msdb, table, name)
             ?? throw new SqlError(14262, string.Format("The specified @{0} ('{1}') does not exist.", parameter, name));
 
-        /// <summary>sp_update_*: the given columns, and @new_name.</summary>
-        private static void Update(SqliteConnection msdb, string table, object id, Dictionary<string, Param> values, string[] columns)
+        /// <summary>sp_update_*: the given columns, and @new_name, of the row whose key column holds the id.</summary>
+        public static void Update(SqliteConnection msdb, string table, object id, Dictionary<string, Param> values, string[] columns, string key = "id")
         {
             foreach (var pair in values.Where(v => v.Key.Equals("new_name", StringComparison.OrdinalIgnoreCase)
                 || columns.Contains(v.Key, StringComparer.OrdinalIgnoreCase)))
             {
                 var column = pair.Key.Equals("new_name", StringComparison.OrdinalIgnoreCase) ? "name" : pair.Key.ToLowerInvariant();
-                Catalog.Run(msdb, "UPDATE " + table + " SET " + column + " = @value WHERE id = @id", "@value", pair.Value.Value, "@id", id);
+                Catalog.Run(msdb, "UPDATE " + table + " SET " + column + " = @value WHERE " + key + " = @id", "@value", pair.Value.Value, "@id", id);
             }
         }
 
