@@ -1,6 +1,6 @@
 // Stands in for SQL Server's instance catalog: the databases (one SQLite file each in the data folder, listed in
-// master), CREATE/ALTER/DROP DATABASE, the views sys.databases, sys.master_files, sys.objects and sys.tables, and
-// the built-in functions the project calls (DB_NAME, SERVERPROPERTY, OBJECT_ID, GETDATE, NEWID, CHARINDEX, …).
+// master), CREATE/ALTER/DROP DATABASE, the views sys.databases, sys.master_files, sys.objects, sys.tables, sys.messages and
+// sys.server_principals, and the built-in functions the project calls (DB_NAME, SERVERPROPERTY, OBJECT_ID, GETDATE, NEWID, …).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,5 +1,5 @@
 // Stands in for SQL Server's execution of a login's requests: batches and RPC calls, variables and control flow,
-// the current database (USE), @@IDENTITY/@@ROWCOUNT, result sets typed from the declared columns, and errors.
+// the current database (USE), @@IDENTITY/@@ROWCOUNT, result sets typed from the declared columns, RAISERROR, and errors.
 using System;
 using System.Collections.Generic;
 using System.Linq;
