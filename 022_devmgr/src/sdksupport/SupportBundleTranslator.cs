@@ -565,9 +565,9 @@ public class SupportBundleTranslator : java.lang.Object
                     // m_ServiceBroker is only set by initializeEMWServices, which start calls only
                     // when the bundle has a subset type. A V2 coupler reached without that call
                     // fails here with return code 17.
-                    if (this.m_ServiceBroker is global::devmgr.services.sa.ServiceBroker)
+                    if (this.m_ServiceBroker is global::com.galdalor.apps.scom.ServiceBroker)
                     {
-                        global::devmgr.services.sa.ServiceBroker serviceBroker = (global::devmgr.services.sa.ServiceBroker)this.m_ServiceBroker;
+                        global::com.galdalor.apps.scom.ServiceBroker serviceBroker = (global::com.galdalor.apps.scom.ServiceBroker)this.m_ServiceBroker;
                         devmgr.shared.SDKSupportCouplerV2 v2Coupler = (devmgr.shared.SDKSupportCouplerV2)coupler;
                         v2Coupler.initialize(supportReader, serviceBroker);
                     }

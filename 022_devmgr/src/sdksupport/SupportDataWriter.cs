@@ -123,7 +123,7 @@ namespace devmgr.sdksupport
         /// Tracing needs obj, which is cast to RPCClientGeneric. The transaction itself is written
         /// even when obj is null.
         /// </summary>
-        public virtual void transactionCompleted(object obj, int i, byte[] barr1, byte[] barr2)
+        public virtual void transactionCompleted(RPCClientGeneric obj, int i, byte[] barr1, byte[] barr2)
         {
             if (null != obj)
             {

@@ -157,7 +157,8 @@ namespace devmgr.sdksupport{
                         if (num1 != 0)
                         {
                             byte[] arr = (byte[]) b.get((object) nameHashKey);
-                            throw new NoClassDefFoundError("org.apache.xerces.impl.dv.util.Base64");
+                            a.setAttribute(nameHashKey, arr == null ? null : System.Convert.ToBase64String(arr));
+                            continue;
                         }
                         string str = (string) b.get((object) nameHashKey);
                         a.setAttribute(nameHashKey, str);
@@ -210,7 +211,9 @@ namespace devmgr.sdksupport{
                     string nodeValue = node.getNodeValue();
                     if (num1 != 0)
                     {
-                        throw new NoClassDefFoundError("org.apache.xerces.impl.dv.util.Base64");
+                        ((Map) hashMap).put((object) nodeName, (object) System.Convert.FromBase64String(nodeValue));
+                        ++index;
+                        continue;
                     }
                     ((Map) hashMap).put((object) nodeName, (object) nodeValue);
                     ++index;

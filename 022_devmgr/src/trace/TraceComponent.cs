@@ -45,7 +45,7 @@ namespace devmgr.trace
             return Trace.isEnabled() && isLoggable(level);
         }
 
-        public virtual void println(Level level, string str, object[] args)
+        public virtual void println(Level level, string str, params object[] args)
         {
             if (isTracing(level))
             {

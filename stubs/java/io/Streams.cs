@@ -65,7 +65,8 @@ namespace java.io
 	{
 		private readonly System.IO.Stream stream;
 
-		public FileOutputStream(File file) { stream = IO.Open(file.getPath(), System.IO.FileMode.Create, System.IO.FileAccess.Write); }
+		public FileOutputStream(File file) : this(file.getPath()) { }
+		public FileOutputStream(string name) { stream = IO.Open(name, System.IO.FileMode.Create, System.IO.FileAccess.Write); }
 
 		public override void write(int b) => IO.Run(() => stream.WriteByte((byte)b));
 		public override void write(byte[] b, int off, int len) => IO.Run(() => stream.Write(b, off, len));
@@ -78,21 +79,29 @@ namespace java.io
 		private readonly InputStream @in;
 
 		public BufferedInputStream(InputStream @in) { this.@in = @in; }
+		public BufferedInputStream(InputStream @in, int size) { this.@in = @in; }
 
 		public override int read() => @in.read();
 		public override int read(byte[] b, int off, int len) => @in.read(b, off, len);
 		public override void close() => @in.close();
 	}
 
-	public class BufferedOutputStream : OutputStream
+	/// Passes everything to the stream under it.
+	public class FilterOutputStream : OutputStream
 	{
-		private readonly OutputStream @out;
+		protected OutputStream @out;
 
-		public BufferedOutputStream(OutputStream @out) { this.@out = @out; }
+		public FilterOutputStream(OutputStream @out) { this.@out = @out; }
 
 		public override void write(int b) => @out.write(b);
 		public override void write(byte[] b, int off, int len) => @out.write(b, off, len);
+		public override void flush() => @out.flush();
 		public override void close() => @out.close();
+	}
+
+	public class BufferedOutputStream : FilterOutputStream
+	{
+		public BufferedOutputStream(OutputStream @out) : base(@out) { }
 	}
 
 	/// Text output with print/println, over a CLR writer looked up on each call (so System.out follows Console.Out).
@@ -103,6 +112,7 @@ namespace java.io
 		internal PrintStream(System.Func<System.IO.TextWriter> writer) { this.writer = writer; }
 
 		public override void write(int b) => writer().Write((char)(b & 0xff));
+		public virtual void println() => writer().WriteLine();
 		public virtual void print(string s) => writer().Write(s ?? "null");
 		public virtual void println(string s) => writer().WriteLine(s ?? "null");
 		public virtual void println(object o) => println(java.lang.String.valueOf(o));
@@ -127,6 +137,28 @@ namespace java.io
 		}
 
 		internal static void Run(System.Action action) => Run(() => { action(); return 0; });
+	}
+}
+
+namespace java.io
+{
+	/// A CLR stream writing to a java.io.OutputStream.
+	public sealed class OutputStreamWrapper : global::System.IO.Stream
+	{
+		private readonly OutputStream @out;
+
+		public OutputStreamWrapper(OutputStream @out) { this.@out = @out; }
+
+		public override void Write(byte[] buffer, int offset, int count) => @out.write(buffer, offset, count);
+		public override void Flush() => @out.flush();
+		public override bool CanRead => false;
+		public override bool CanSeek => false;
+		public override bool CanWrite => true;
+		public override long Length => throw new global::System.NotSupportedException();
+		public override long Position { get => throw new global::System.NotSupportedException(); set => throw new global::System.NotSupportedException(); }
+		public override int Read(byte[] buffer, int offset, int count) => throw new global::System.NotSupportedException();
+		public override long Seek(long offset, global::System.IO.SeekOrigin origin) => throw new global::System.NotSupportedException();
+		public override void SetLength(long value) => throw new global::System.NotSupportedException();
 	}
 }
 

@@ -41,6 +41,30 @@ namespace java.lang
 			throw new ClassNotFoundException(className);
 		}
 
+		/// The public method of that name whose parameters are of the given classes.
+		public reflect.Method getMethod(string name, params Class[] parameterTypes)
+		{
+			MethodInfo info = type.GetMethod(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static, null, types(parameterTypes), null);
+			return info != null ? new reflect.Method(info) : throw new NoSuchMethodException(getName() + "." + name);
+		}
+
+		public reflect.Constructor getConstructor(params Class[] parameterTypes)
+		{
+			ConstructorInfo info = type.GetConstructor(types(parameterTypes));
+			return info != null ? new reflect.Constructor(info) : throw new NoSuchMethodException(getName() + ".<init>");
+		}
+
+		private static global::System.Type[] types(Class[] classes)
+		{
+			var result = new global::System.Type[classes?.Length ?? 0];
+			for (int i = 0; i < result.Length; i++)
+				result[i] = classes[i].type;
+			return result;
+		}
+
+		/// The resource's content (see getResource); null when there is none.
+		public java.io.InputStream getResourceAsStream(string name) => getResource(name)?.openStream();
+
 		/// The public fields, as reflect.Field.
 		public reflect.Field[] getFields(ikvm.@internal.CallerID callerID = null)
 		{

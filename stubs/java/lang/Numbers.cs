@@ -158,6 +158,7 @@ namespace java.lang
 	{
 		public static readonly Boolean TRUE = new Boolean(true);
 		public static readonly Boolean FALSE = new Boolean(false);
+		public static readonly Class TYPE = typeof(bool);
 		private readonly bool value;
 
 		public Boolean(bool value) { this.value = value; }

@@ -35,6 +35,9 @@ namespace java.lang
 		public static bool instancehelper_isEmpty(string s) => s.Length == 0;
 		public static string instancehelper_trim(string s) => s.Trim(TrimChars);
 		public static string instancehelper_toLowerCase(string s) => s.ToLowerInvariant();
+		public static string instancehelper_toUpperCase(string s) => s.ToUpperInvariant();
+		public static bool instancehelper_equalsIgnoreCase(string s, string other) => other != null && string.Equals(s, other, global::System.StringComparison.OrdinalIgnoreCase);
+		public static int instancehelper_indexOf(string s, int ch) => s.IndexOf((char)ch);
 		public static string instancehelper_substring(string s, int begin) => s.Substring(begin);
 		public static string instancehelper_substring(string s, int begin, int end) => s.Substring(begin, end - begin);
 		public static int instancehelper_indexOf(string s, string str) => s.IndexOf(str, global::System.StringComparison.Ordinal);

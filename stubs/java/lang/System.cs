@@ -28,6 +28,9 @@ namespace java.lang
 
 		public static string lineSeparator() => getProperty("line.separator");
 
+		public static void arraycopy(object src, int srcPos, object dest, int destPos, int length) =>
+			global::System.Array.Copy((global::System.Array)src, srcPos, (global::System.Array)dest, destPos, length);
+
 		public static long currentTimeMillis() => global::System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 
 		public static void exit(int status) => global::System.Environment.Exit(status);

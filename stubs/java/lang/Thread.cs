@@ -38,6 +38,8 @@ namespace java.lang
 
 		public static void @yield() => global::System.Threading.Thread.Yield();
 
+		public static void sleep(long millis) => global::System.Threading.Thread.Sleep(global::System.TimeSpan.FromMilliseconds(millis));
+
 		public override string toString() => "Thread[" + name + "]";
 	}
 }

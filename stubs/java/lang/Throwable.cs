@@ -110,6 +110,33 @@ namespace java.lang
 		public NoSuchMethodError(string message) : base(message) { }
 	}
 
+	public class NoSuchFieldError : Error
+	{
+		public NoSuchFieldError() { }
+		public NoSuchFieldError(string message) : base(message) { }
+	}
+
+	public class IncompatibleClassChangeError : Error
+	{
+		public IncompatibleClassChangeError() { }
+		public IncompatibleClassChangeError(string message) : base(message) { }
+	}
+
+	public class NoSuchMethodException : Exception
+	{
+		public NoSuchMethodException(string message) : base(message) { }
+	}
+
+	public class InstantiationException : Exception
+	{
+		public InstantiationException(string message) : base(message) { }
+	}
+
+	public class IllegalAccessException : Exception
+	{
+		public IllegalAccessException(string message) : base(message) { }
+	}
+
 	public class InterruptedException : Exception
 	{
 		public InterruptedException() { }

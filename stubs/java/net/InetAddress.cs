@@ -54,6 +54,9 @@ namespace java.net
 
 		public byte[] getAddress() => address.GetAddressBytes();
 
+		/// The name the address was made with, else its text.
+		public string getHostName() => hostName ?? getHostAddress();
+
 		/// Dotted quad for IPv4; for IPv6 Java's eight uncompressed hex groups.
 		public string getHostAddress()
 		{

@@ -92,6 +92,7 @@ namespace java.util
 			public Set entrySet() => m.entrySet();
 			public object put(object key, object value) => throw new java.lang.UnsupportedOperationException();
 			public object remove(object key) => throw new java.lang.UnsupportedOperationException();
+			public void clear() => throw new java.lang.UnsupportedOperationException();
 			public override bool equals(object obj) => m.Equals(obj);
 			public override int hashCode() => m.GetHashCode();
 			public override string toString() => m.ToString();

@@ -62,6 +62,7 @@ namespace java.util
 		Set keySet();
 		Collection values();
 		Set entrySet();
+		void clear();
 
 		public interface Entry
 		{

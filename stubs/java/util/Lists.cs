@@ -141,6 +141,7 @@ namespace java.util
 	{
 		public Vector() { }
 		public Vector(int initialCapacity) : base(initialCapacity) { }
+		public Vector(int initialCapacity, int capacityIncrement) : base(initialCapacity) { }
 
 		public virtual void addElement(object obj) => items.Add(obj);
 		public virtual object elementAt(int index) => items[check(index, items.Count)];

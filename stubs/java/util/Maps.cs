@@ -41,6 +41,12 @@ namespace java.util
 			return n.value;
 		}
 
+		public virtual void clear()
+		{
+			nodes.Clear();
+			order?.Clear();
+		}
+
 		/// keySet, values and entrySet are views: removing through their iterators removes from the map.
 		public virtual Set keySet() => new View(this, n => n.key);
 		public virtual Collection values() => new View(this, n => n.value);

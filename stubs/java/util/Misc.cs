@@ -1,4 +1,4 @@
-// Stands in for java.util.EventObject, StringTokenizer, TreeSet and the java.util exceptions.
+// Stands in for java.util.EventObject, StringTokenizer, TreeSet, HashSet and the java.util exceptions.
 using System.Runtime.Serialization;
 
 namespace java.util
@@ -52,6 +52,16 @@ namespace java.util
 		private readonly TreeMap map;
 
 		public TreeSet(Comparator comparator) { map = new TreeMap(comparator); }
+
+		public override int size() => map.size();
+		public override bool contains(object o) => map.containsKey(o);
+		public override bool add(object o) => !map.containsKey(o) && map.put(o, java.lang.Boolean.TRUE) == null;
+		public override Iterator iterator() => map.keySet().iterator();
+	}
+
+	public class HashSet : AbstractCollection, Set
+	{
+		private readonly HashMap map = new HashMap();
 
 		public override int size() => map.size();
 		public override bool contains(object o) => map.containsKey(o);

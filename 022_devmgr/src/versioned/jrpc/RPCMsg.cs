@@ -110,7 +110,28 @@ namespace devmgr.versioned.jrpc
         private RPCAcceptedReplyBody m_Body = new RPCAcceptedReplyBody();
 
         public virtual RPCOpaqueAuth getVerifier() { return m_Verifier; }
+        public virtual void setVerifier(RPCOpaqueAuth value) { m_Verifier = value; }
         public virtual RPCAcceptedReplyBody getBody() { return m_Body; }
+    }
+
+    /// <summary>
+    /// An accept status (0 SUCCESS, 1 PROG_UNAVAIL, 2 PROG_MISMATCH, 3 PROC_UNAVAIL, 4 GARBAGE_ARGS).
+    /// </summary>
+    public class RPCAcceptedStatus : XDREnum
+    {
+    }
+
+    /// <summary>
+    /// The lowest and highest versions a server supports.
+    /// </summary>
+    public class RPCVersionRange : XDRStruct
+    {
+        private int m_Low, m_High;
+
+        public virtual int getLow() { return m_Low; }
+        public virtual void setLow(int value) { m_Low = value; }
+        public virtual int getHigh() { return m_High; }
+        public virtual void setHigh(int value) { m_High = value; }
     }
 
     /// <summary>
@@ -120,20 +141,21 @@ namespace devmgr.versioned.jrpc
     public class RPCAcceptedReplyBody : XDRType
     {
         private readonly XDREnum m_Status = new XDREnum();
-        private int m_Low, m_High;
+        private readonly RPCVersionRange m_Versions = new RPCVersionRange();
 
         public virtual XDREnum getStatus() { return m_Status; }
+        public virtual RPCVersionRange getVersions() { return m_Versions; }
 
         public virtual void xdrEncode(XDROutputStream xdros)
         {
             m_Status.xdrEncode(xdros);
-            if (m_Status.getValue() == 2) { xdros.writeInt(m_Low); xdros.writeInt(m_High); }
+            if (m_Status.getValue() == 2) m_Versions.xdrEncode(xdros);
         }
 
         public virtual void xdrDecode(XDRInputStream xdris)
         {
             m_Status.xdrDecode(xdris);
-            if (m_Status.getValue() == 2) { m_Low = xdris.readInt(); m_High = xdris.readInt(); }
+            if (m_Status.getValue() == 2) m_Versions.xdrDecode(xdris);
         }
     }
 

@@ -37,6 +37,14 @@ namespace devmgr.versioned.jrpc
             write(m_Size, buffer, 0, buffer.Length);
         }
 
+        /// <summary>
+        /// Copies the message into the start of the given array.
+        /// </summary>
+        public virtual void copyData(byte[] destination)
+        {
+            Array.Copy(m_Buffer, destination, m_Size);
+        }
+
         internal void write(int position, byte[] source, int offset, int count)
         {
             if (position + count > m_Buffer.Length)

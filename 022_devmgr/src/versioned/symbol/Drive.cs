@@ -122,6 +122,11 @@ namespace devmgr.versioned.symbol
         public virtual void setPhyDriveType(PhysicalDriveType value) { phyDriveType = value; }
         public virtual PhysicalDriveTypeData getPhyDriveTypeData() { return phyDriveTypeData; }
         public virtual void setPhyDriveTypeData(PhysicalDriveTypeData value) { phyDriveTypeData = value; }
+
+        private bool invalidDriveData;
+
+        public virtual bool getInvalidDriveData() { return invalidDriveData; }
+        public virtual void setInvalidDriveData(bool value) { invalidDriveData = value; }
     }
 
     /// <summary>

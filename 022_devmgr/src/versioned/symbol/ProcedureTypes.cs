@@ -4,7 +4,6 @@ namespace devmgr.versioned.symbol
 {
     // Arguments and results of SYMbol procedures that no caller reads field by field: they go
     // on the wire with no fields.
-    public class AbstractVolRefList : XDRStruct { }
     public class AlarmUpdateDescriptor : XDRStruct { }
     public class AsyncMirrorGroupActionResult : XDRStruct { }
     public class AsyncMirrorGroupAddPrimaryMemberDescriptor : XDRStruct { }
@@ -15,7 +14,6 @@ namespace devmgr.versioned.symbol
     public class AsyncMirrorGroupDeletionDescriptor : XDRStruct { }
     public class AsyncMirrorGroupFaultIndicationClearDescriptor : XDRStruct { }
     public class AsyncMirrorGroupMemberFaultIndicationClearDescriptor : XDRStruct { }
-    public class AsyncMirrorGroupMemberRefList : XDRStruct { }
     public class AsyncMirrorGroupParamsUpdateDescriptor : XDRStruct { }
     public class AsyncMirrorGroupRefList : XDRStruct { }
     public class AsyncMirrorGroupRemoveMemberDescriptor : XDRStruct { }
@@ -32,28 +30,21 @@ namespace devmgr.versioned.symbol
     public class AutoConfigCandidateList : XDRStruct { }
     public class AutoConfigTemplateList : XDRStruct { }
     public class BundleKey : XDRStruct { }
-    public class ChangeQueryDescriptor : XDRStruct { }
-    public class ChangeState : XDRStruct { }
     public class ChannelDiagResultsReturned : XDRStruct { }
     public class ChannelDiagnosticDescriptor : XDRStruct { }
     public class CheckedPendingHostListReturned : XDRStruct { }
-    public class CoWRepositoryAnalysisRequest : XDRStruct { }
     public class CoWRepositoryAnalysisResultsReturned : XDRStruct { }
     public class ConcatVolumeExpansionDescriptor : XDRStruct { }
     public class ConcatVolumeTrimDescriptor : XDRStruct { }
     public class ControllerHostIoInterfacesReturned : XDRStruct { }
     public class ControllerPropertiesUpdateDescriptor : XDRStruct { }
     public class CumulativeStatisticsBundleListReturned : XDRStruct { }
-    public class CumulativeStatisticsListDescriptor : XDRStruct { }
     public class DPLCoreDumpInfoReturn : XDRStruct { }
     public class DPLCoreDumpOnDemandReturn : XDRStruct { }
     public class DatabaseMetadataReturned : XDRStruct { }
     public class DdcExtent : XDRStruct { }
     public class DdcLogDataReturned : XDRStruct { }
     public class DdcTag : XDRStruct { }
-    public class DebugInfoExtent : XDRStruct { }
-    public class DebugInfoReturned : XDRStruct { }
-    public class DiscoveryResponse : XDRStruct { }
     public class DiskPoolCreationDescriptor : XDRStruct { }
     public class DiskPoolExpansionDescriptor : XDRStruct { }
     public class DiskPoolMaxReservedDriveCountReturn : XDRStruct { }
@@ -70,7 +61,6 @@ namespace devmgr.versioned.symbol
     public class DriveTemperatureReturned : XDRStruct { }
     public class ESMFirmwareUpdateDescriptor : XDRStruct { }
     public class EncryptedPassword : XDRStruct { }
-    public class EnvCardLogDataReturned : XDRStruct { }
     public class EthernetInterfacePropertiesUpdateDescriptor : XDRStruct { }
     public class EthernetParamsUpdateDescriptor : XDRStruct { }
     public class ExpansionCandidatesReturned : XDRStruct { }
@@ -85,7 +75,6 @@ namespace devmgr.versioned.symbol
     public class FlashCacheStatisticsReturned : XDRStruct { }
     public class FruDiagDescriptor : XDRStruct { }
     public class FruDiagReturn : XDRStruct { }
-    public class GetIscsiSessionsFilter : XDRStruct { }
     public class HistogramBundleReturned : XDRStruct { }
     public class HistogramDescriptor : XDRStruct { }
     public class HostPortCreateDescriptor : XDRStruct { }
@@ -111,7 +100,6 @@ namespace devmgr.versioned.symbol
     public class IscsiInterfacePropertiesUpdateDescriptor : XDRStruct { }
     public class IscsiNegotiationDefaultsReturned : XDRStruct { }
     public class IscsiSessionsReturned : XDRStruct { }
-    public class IscsiStatisticsReportType : XDRStruct { }
     public class IscsiStatisticsReturned : XDRStruct { }
     public class KeyIDInfo : XDRStruct { }
     public class LUNMappings : XDRStruct { }
@@ -119,12 +107,10 @@ namespace devmgr.versioned.symbol
     public class LockKeyBlob : XDRStruct { }
     public class LongLivedOpsProgressReturn : XDRStruct { }
     public class MelEntryList : XDRStruct { }
-    public class MelExtent : XDRStruct { }
     public class MgmtClientRecordDeleteDescriptor : XDRStruct { }
     public class MirrorAutoResyncDescriptor : XDRStruct { }
     public class MirrorVolumeList : XDRStruct { }
     public class MirrorWriteModeDescriptor : XDRStruct { }
-    public class NVSRAMRegionId : XDRStruct { }
     public class NVSRAMRegionList : XDRStruct { }
     public class NVSRAMUpdateDescriptor : XDRStruct { }
     public class NewLockKey : XDRStruct { }
@@ -143,7 +129,6 @@ namespace devmgr.versioned.symbol
     public class PITGroupCreationDescriptor : XDRStruct { }
     public class PITGroupDeletionDescriptor : XDRStruct { }
     public class PITGroupParamsUpdateDescriptor : XDRStruct { }
-    public class PITGroupRefList : XDRStruct { }
     public class PITGroupRepositoryUtilizationListReturned : XDRStruct { }
     public class PITGroupRollbackUtilizationEstimateReturned : XDRStruct { }
     public class PITRefList : XDRStruct { }
@@ -151,7 +136,6 @@ namespace devmgr.versioned.symbol
     public class PITViewDeletionDescriptor : XDRStruct { }
     public class PITViewParamsUpdateDescriptor : XDRStruct { }
     public class PITViewRWConversionDescriptor : XDRStruct { }
-    public class PITViewRefList : XDRStruct { }
     public class PITViewRepositoryUtilizationListReturned : XDRStruct { }
     public class PITViewRestartDescriptor : XDRStruct { }
     public class PRegistrationList : XDRStruct { }
@@ -166,15 +150,10 @@ namespace devmgr.versioned.symbol
     public class RawDataRestoreContinueDesc : XDRStruct { }
     public class RawDataRestoreResult : XDRStruct { }
     public class RawDataRestoreStartDesc : XDRStruct { }
-    public class RawDataRetrieveContinueDesc : XDRStruct { }
-    public class RawDataRetrieveResult : XDRStruct { }
-    public class RawDataRetrieveStartDesc : XDRStruct { }
-    public class RawDataRetrieveStartResult : XDRStruct { }
     public class RawDataTransferCancelDesc : XDRStruct { }
     public class RecoverVolumeDescriptor : XDRStruct { }
     public class RemoteCommunicationCheckDescriptor : XDRStruct { }
     public class RemoteCommunicationCheckSampleList : XDRStruct { }
-    public class ReserveSupportDataReturned : XDRStruct { }
     public class ResetConfigType : XDRStruct { }
     public class ReturnCodeWithOpaqueData : XDRStruct { }
     public class ReturnCodeWithRef : XDRStruct { }
@@ -191,8 +170,6 @@ namespace devmgr.versioned.symbol
     public class ScheduleUpdateDescriptorList : XDRStruct { }
     public class ScsiRemoteConnectionsReturned : XDRStruct { }
     public class SnapshotConversionDescriptor : XDRStruct { }
-    public class SnapshotRefList : XDRStruct { }
-    public class SocCommandDescriptor : XDRStruct { }
     public class SocStatisticsReturned : XDRStruct { }
     public class StorageArrayPropertiesUpdateDescriptor : XDRStruct { }
     public class SystemAttributeDefaultsReturned : XDRStruct { }
@@ -254,7 +231,6 @@ namespace devmgr.versioned.symbol
     public class MirrorSyncPriorityDescriptor : XDRStruct { }
     public class MirrorVolumeCandidateList : XDRStruct { }
     public class NVSRAMRegionIdAndHostIndex : XDRStruct { }
-    public class RLSCommandDescriptor : XDRStruct { }
     public class RLSResults : XDRStruct { }
     public class RepositoryUtilizationList : XDRStruct { }
     public class RuntimeDiagDescriptor : XDRStruct { }

@@ -35,6 +35,11 @@ namespace devmgr.versioned.symbol
         {
         }
 
+        private DplCoreDumpData dplCoreDumpData = new DplCoreDumpData();
+
+        public virtual DplCoreDumpData getDplCoreDumpData() { return dplCoreDumpData; }
+        public virtual void setDplCoreDumpData(DplCoreDumpData value) { dplCoreDumpData = value; }
+
         public virtual SAData getSaData() { return saData; }
         public virtual void setSaData(SAData value) { saData = value; }
         public virtual AccessVolume getAccessVolume() { return accessVolume; }
