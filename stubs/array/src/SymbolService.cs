@@ -97,12 +97,19 @@ namespace Stubs.StorageArray
         }
 
         /// <summary>
-        /// devmgr's DiscoveryResponse has no fields yet (only the support-bundle code, left out of
-        /// the build, reads it), so the answer is empty.
+        /// Every controller of the array, each with the array's identity.
         /// </summary>
         private static XDRType DiscoverControllers(ArrayData array)
         {
-            return new DiscoveryResponse();
+            var response = new DiscoveryResponse();
+            response.setControllers(array.Bundle.getController().Select(c =>
+            {
+                var accessible = new AccessibleController();
+                accessible.setThisController(c.getControllerRef());
+                accessible.setSaId(array.Bundle.getSa().getSaData().getSaId());
+                return accessible;
+            }).ToArray());
+            return response;
         }
 
         private static ReturnCode BindToController(ArrayData array, ControllerDescriptor descriptor)
@@ -113,11 +120,13 @@ namespace Stubs.StorageArray
         }
 
         /// <summary>
-        /// devmgr's ChangeState has no fields yet (as DiscoveryResponse), so the answer is empty.
+        /// The array's configuration generation, at once (nothing changes while it runs).
         /// </summary>
         private static XDRType ChangeState(ArrayData array, ChangeQueryDescriptor query)
         {
-            return new ChangeState();
+            var state = new ChangeState();
+            state.setConfigGeneration(array.Bundle.getConfigGeneration());
+            return state;
         }
 
         private static ControllerTime ControllerTime()

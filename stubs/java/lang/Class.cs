@@ -29,12 +29,27 @@ namespace java.lang
 
 		public object newInstance() => global::System.Activator.CreateInstance(type, true);
 
+		/// The class among the loaded assemblies, else among the assemblies of the program's folder (its class path).
 		public static Class forName(string className)
 		{
 			string clrName = className.Replace('$', '+');
 			foreach (Assembly assembly in global::System.AppDomain.CurrentDomain.GetAssemblies())
 			{
 				global::System.Type t = assembly.GetType(clrName, false);
+				if (t != null)
+					return of(t);
+			}
+			foreach (string file in global::System.IO.Directory.GetFiles(global::System.AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
+			{
+				global::System.Type t;
+				try
+				{
+					t = Assembly.Load(AssemblyName.GetAssemblyName(file)).GetType(clrName, false);
+				}
+				catch (global::System.Exception e) when (e is global::System.BadImageFormatException || e is global::System.IO.IOException)
+				{
+					continue;
+				}
 				if (t != null)
 					return of(t);
 			}

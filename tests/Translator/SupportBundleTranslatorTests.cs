@@ -1,0 +1,72 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using devmgr.sdksupport;
+using devmgr.versioned.symbol;
+using Storage.Tests.Arrays;
+using Xunit;
+
+namespace Storage.Tests.Translator
+{
+    public class SupportBundleTranslatorTests : IClassFixture<ArrayStandIn>
+    {
+        private readonly ArrayStandIn _array;
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "translator-" + Guid.NewGuid().ToString("N"));
+
+        public SupportBundleTranslatorTests(ArrayStandIn array)
+        {
+            _array = array;
+            Directory.CreateDirectory(_folder);
+        }
+
+        /// <summary>
+        /// Runs the console command in the test folder: its exit code and what it printed.
+        /// </summary>
+        private Tuple<int, string> Translate(string arguments)
+        {
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SupportBundleTranslator.exe") + "\" " + arguments)
+                { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = _folder };
+            using (var process = Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return Tuple.Create(process.ExitCode, output);
+            }
+        }
+
+        [Fact]
+        public void BundleGatheredFromTheArrayTranslatesToItsLabelWwnAndManagementVersion()
+        {
+            var client = ArrayStandIn.Client(_array.Addresses[0]);
+            SAIdentifier array = client.getSAData().getSaId();
+            client.close();
+            string bundle = Path.Combine(_folder, "bundle.zip");
+
+            int gathered = new GatherSupportData().collectSupportBundle(bundle,
+                _array.Addresses.Take(2).Select(a => java.net.InetAddress.getByAddress(a.GetAddressBytes())).ToArray(), array, "secret");
+            Tuple<int, string> run = Translate("-i bundle.zip -o out.txt");
+
+            Assert.Equal(1, gathered);
+            Assert.Equal(0, run.Item1);
+            string output = File.ReadAllText(Path.Combine(_folder, "out.txt"));
+            Assert.Contains("Storage array: Finance", output);
+            Assert.Contains("World-wide name: 600A0B800026C8A2000000004E5F1A10", output);
+            Assert.Contains("Management version: devmgr.v1083api01.Manager", output);
+        }
+
+        [Fact]
+        public void MissingInputGivesNineAndBundleWithoutManagementVersionGivesSeventeen()
+        {
+            File.WriteAllText(Path.Combine(_folder, "old.xml"), "<SUPPORT_BUNDLE SDKVersion=\"1.0\"/>");
+
+            Tuple<int, string> missing = Translate("-i missing.zip -o out.txt");
+            Tuple<int, string> noVersion = Translate("-i old.xml -o out.txt");
+
+            Assert.Equal(9, missing.Item1);
+            Assert.Contains("Error 9: The file missing.zip does not exist.", missing.Item2);
+            Assert.Equal(17, noVersion.Item1);
+            Assert.Contains("Error 17: The support bundle old.xml has no management version", noVersion.Item2);
+        }
+    }
+}
