@@ -124,6 +124,7 @@ namespace Stubs.StorageArray
             {
                 try
                 {
+                    client.NoDelay = true;
                     var stream = client.GetStream();
                     while (!m_Stopped)
                     {

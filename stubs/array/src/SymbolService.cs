@@ -55,9 +55,27 @@ namespace Stubs.StorageArray
                     case P.PROC_getCumulativeStatisticsBundle: return Statistics(array, Read<CumulativeStatisticsDescriptor>(arguments));
                     case P.PROC_resetCumulativeStatistics: return ResetStatistics(array, authenticated());
                     case P.PROC_getThinVolumeConsumedCapacity: return ThinCapacity(array, Read<ThinVolumeRefList>(arguments));
-                    default: return null;
+                    case P.PROC_stateCapture: return ShellCommand(Read<XDRstring>(arguments), authenticated());
+                    default: return Array.IndexOf(NOTHING_TO_REPORT, call.getProcedure()) >= 0 ? EmptyResult(call.getProcedure()) : null;
                 }
             }
+        }
+
+        /// <summary>
+        /// The procedures of the support data collection whose data the data file does not
+        /// describe (event log, drive logs, channel and interface statistics, debug data, raw data
+        /// transfers, ...): answered as by an array with nothing of that kind.
+        /// </summary>
+        private static readonly int[] NOTHING_TO_REPORT = { 39, 44, 51, 54, 79, 100, 102, 137, 141, 143, 153, 165, 173, 184, 190, 199, 262, 513, 549, 673, 680 };
+
+        /// <summary>
+        /// The empty value of the procedure's result type (no items, zero counts and codes): the
+        /// type that SYMbolAPIClientV1's method of the procedure returns.
+        /// </summary>
+        private static XDRType EmptyResult(int procedure)
+        {
+            string name = typeof(P).GetFields().First(f => f.IsLiteral && f.Name.StartsWith("PROC_") && (int)f.GetRawConstantValue() == procedure).Name;
+            return (XDRType)Activator.CreateInstance(typeof(P).GetMethod(name.Substring("PROC_".Length)).ReturnType);
         }
 
         private static T Read<T>(XDRInputStream arguments) where T : XDRType, new()
@@ -239,6 +257,17 @@ namespace Stubs.StorageArray
                 }
                 return group;
             }).ToArray());
+            return result;
+        }
+
+        /// <summary>
+        /// A controller shell command: the stand-in has no shell, so every command fails (once the
+        /// caller has authenticated) with no output.
+        /// </summary>
+        private static ReturnCodeWithOpaqueData ShellCommand(XDRstring command, bool authenticated)
+        {
+            var result = new ReturnCodeWithOpaqueData();
+            result.getReturnCode().setValue(authenticated ? RETCODE_ERROR : RETCODE_AUTHENTICATION_FAILED);
             return result;
         }
 

@@ -117,6 +117,9 @@ namespace devmgr.versioned.jrpc
                     ? new Socket(address.AddressFamily, SocketType.Stream, ProtocolType.Tcp)
                     : new Socket(address.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
                 socket.ReceiveTimeout = m_TimeoutMillis;
+                // The record mark and the message go out as two sends; without this the second
+                // waits for the acknowledgement of the first.
+                if (m_Stream) socket.NoDelay = true;
                 socket.Connect(address, m_Port);
                 m_Socket = socket;
             }

@@ -155,7 +155,6 @@ namespace devmgr.versioned.symbol
     public class RemoteCommunicationCheckDescriptor : XDRStruct { }
     public class RemoteCommunicationCheckSampleList : XDRStruct { }
     public class ResetConfigType : XDRStruct { }
-    public class ReturnCodeWithOpaqueData : XDRStruct { }
     public class ReturnCodeWithRef : XDRStruct { }
     public class ReturnCodeWithRefList : XDRStruct { }
     public class RloginUpdateDescriptor : XDRStruct { }

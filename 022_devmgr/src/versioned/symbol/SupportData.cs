@@ -247,6 +247,19 @@ namespace devmgr.versioned.symbol
 
     public class IOCDumpInfoReturn : XDRStruct { }
 
+    /// <summary>
+    /// A return code with the bytes a procedure gives back, such as a shell command's output.
+    /// </summary>
+    public class ReturnCodeWithOpaqueData : XDRStruct
+    {
+        private ReturnCode returnCode = new ReturnCode();
+        private byte[] data = new byte[0];
+
+        public virtual ReturnCode getReturnCode() { return returnCode; }
+        public virtual byte[] getData() { return data; }
+        public virtual void setData(byte[] value) { data = value; }
+    }
+
     public class DplCoreDumpData : XDRStruct
     {
         private int dplCoreDumpTag;
