@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Storage.Tests.Translator
 {
-    public class SupportBundleTranslatorTests : IClassFixture<ArrayStandIn>
+    public class SupportBundleTranslatorTests : IClassFixture<ArrayStandIn>, IDisposable
     {
         private readonly ArrayStandIn _array;
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "translator-" + Guid.NewGuid().ToString("N"));
@@ -18,6 +18,11 @@ namespace Storage.Tests.Translator
         {
             _array = array;
             Directory.CreateDirectory(_folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
         }
 
         /// <summary>
