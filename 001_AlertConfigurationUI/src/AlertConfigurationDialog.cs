@@ -6,8 +6,6 @@ using AlertConfigurationUI.Resources;
 using QualaTor.Dialog;
 using QualaTor.Utilities;
 using AlertConfigurationUI.Model;
-using QualaTor.dialogs;
-using QualaTor.Controls;
 using Utility;
 
 namespace AlertConfigurationUI

@@ -75,12 +75,12 @@ namespace AlertConfigurationUI
                 {
                     _StorageObjectCheckboxes = new Dictionary<OptimalArrayObject, CheckBox>()
                     {
-                        {OptimalArrayObject.StorageArray, storageSystemCheckBox}, 
-                        {OptimalArrayObject.DiskPool, diskPoolsCheckBox}, 
-                        {OptimalArrayObject.VolumeGroup, volumeGroupsCheckBox}, 
-                        {OptimalArrayObject.ThinVolume, thinVolsCheckBox}, 
-                        {OptimalArrayObject.StandardVolume, stdVolsCheckBox}, 
-                        {OptimalArrayObject.Drive, drivesCheckBox}
+                        {OptimalArrayObject.STORAGE_ARRAY, storageSystemCheckBox}, 
+                        {OptimalArrayObject.DISK_POOL, diskPoolsCheckBox}, 
+                        {OptimalArrayObject.VOLUME_GROUP, volumeGroupsCheckBox}, 
+                        {OptimalArrayObject.THIN_VOLUME, thinVolsCheckBox}, 
+                        {OptimalArrayObject.VOLUME, stdVolsCheckBox}, 
+                        {OptimalArrayObject.DISK_DRIVE, drivesCheckBox}
                     };
                 }
 
@@ -287,7 +287,7 @@ namespace AlertConfigurationUI
             this.selectAlertTypesGroupBox.SuspendLayout();
             this.setNotificationsGroupBox.SuspendLayout();
             this.dialogContentPanel.SuspendLayout();
-            ((GaldaLorDialog)this).mainContentPanel.SuspendLayout();
+            this.mainContentPanel.SuspendLayout();
             this.selectAlertTypesPanel.SuspendLayout();
             this.storageObjectChekboxesPanel.SuspendLayout();
             this.setNotificationTablePanel.SuspendLayout();
@@ -299,7 +299,7 @@ namespace AlertConfigurationUI
             this.setNotificationsGroupBox.Controls.Add(this.setNotificationTablePanel);
             resources.ApplyResources(this.setNotificationsGroupBox, "setNotificationsGroupBox");
             resources.ApplyResources(this.dialogContentPanel, "dialogContentPanel");
-            resources.ApplyResources(((GaldaLorDialog)this).mainContentPanel, "mainContentPanel");
+            resources.ApplyResources(this.mainContentPanel, "mainContentPanel");
             resources.ApplyResources(this.slectObjsLabel, "slectObjsLabel");
             this.slectObjsLabel.Name = "slectObjsLabel";
             resources.ApplyResources(this.selectAlertTypesPanel, "selectAlertTypesPanel");
@@ -383,7 +383,7 @@ namespace AlertConfigurationUI
             this.selectAlertTypesGroupBox.PerformLayout();
             this.setNotificationsGroupBox.ResumeLayout(false);
             this.dialogContentPanel.ResumeLayout(false);
-            ((GaldaLorDialog)this).mainContentPanel.ResumeLayout(false);
+            this.mainContentPanel.ResumeLayout(false);
             this.selectAlertTypesPanel.ResumeLayout(false);
             this.selectAlertTypesPanel.PerformLayout();
             this.storageObjectChekboxesPanel.ResumeLayout(false);

@@ -17,7 +17,7 @@ namespace AlertConfigurationUI.Model
 		{
 			// Starts with the whole storage array selected, so NoAlertsSelected is false on a
 			// fresh instance.
-			UpdateStorageObject(Alerting.Alerting.OptimalArrayObject.STORAGEARRAY, true);
+			UpdateStorageObject(Alerting.Alerting.OptimalArrayObject.STORAGE_ARRAY, true);
 		}
 
 		public bool NoAlertsSelected
@@ -201,10 +201,10 @@ namespace AlertConfigurationUI.Model
 			NONE = 0,
 			VOLUME = (1 << (Int32)Alerting.Alerting.OptimalArrayObject.VOLUME),
 			THIN_VOLUME = (1 << (Int32)Alerting.Alerting.OptimalArrayObject.THIN_VOLUME),
-			VOLUME_GROUP = (1 << (Int32)Alerting.Alerting.OptimalArrayObject.VOLUMEGROUP),
-			DISK_POOL = (1 << (Int32)Alerting.Alerting.OptimalArrayObject.DISKPOOL),
-			DISK_DRIVE = (1 << (Int32)Alerting.Alerting.OptimalArrayObject.DISKENCLOSUREDRIVE),
-			STORAGE_ARRAY = (1 << (Int32)Alerting.Alerting.OptimalArrayObject.STORAGEARRAY),
+			VOLUME_GROUP = (1 << (Int32)Alerting.Alerting.OptimalArrayObject.VOLUME_GROUP),
+			DISK_POOL = (1 << (Int32)Alerting.Alerting.OptimalArrayObject.DISK_POOL),
+			DISK_DRIVE = (1 << (Int32)Alerting.Alerting.OptimalArrayObject.DISK_DRIVE),
+			STORAGE_ARRAY = (1 << (Int32)Alerting.Alerting.OptimalArrayObject.STORAGE_ARRAY),
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace AlertConfigurationUI.Model
 
 	/// <summary>
 	/// Reads and writes job alert settings per JobType. All getters read from the
-	/// GENERAL_JOB_CONFIG entry, and every update is applied to all entries alike.
+	/// CONFIG entry, and every update is applied to all entries alike.
 	/// </summary>
 	public class ServerInstanceConfigurationModel: AlertConfigurationModel, IServerInstanceConfigurationModel
 	{
@@ -29,29 +29,29 @@ namespace AlertConfigurationUI.Model
 
 		public override String EmailAddress
 		{
-			get { return ((StandardAlertConfiguration)AlertConfigurations[JobType.GENERAL_JOB_CONFIG]).EmailAddress; }
+			get { return ((StandardAlertConfiguration)AlertConfigurations[JobType.CONFIG]).EmailAddress; }
 		}
 
 		public override bool EmailAlerts
 		{
-			get { return ((StandardAlertConfiguration)AlertConfigurations[JobType.GENERAL_JOB_CONFIG]).EmailAlerting; }
+			get { return ((StandardAlertConfiguration)AlertConfigurations[JobType.CONFIG]).EmailAlerting; }
 		}
 
 		public String InstanceName { get; private set; }
 
 		public bool JobFailures
 		{
-			get { return (AlertConfigurations[JobType.GENERAL_JOB_CONFIG]).HandleJobErrors; }
+			get { return (AlertConfigurations[JobType.CONFIG]).HandleJobErrors; }
 		}
 
 		public bool LongRunningJobAlerting
 		{
-			get { return (AlertConfigurations[JobType.GENERAL_JOB_CONFIG]).HandleJobTimeouts; }
+			get { return (AlertConfigurations[JobType.CONFIG]).HandleJobTimeouts; }
 		}
 
 		public TimeSpan LongRunningJobTimeoutValue
 		{
-			get { return (AlertConfigurations[JobType.GENERAL_JOB_CONFIG]).JobTimeoutValue; }
+			get { return (AlertConfigurations[JobType.CONFIG]).JobTimeoutValue; }
 		}
 
 		public override bool NoAlertsSelected
@@ -61,12 +61,12 @@ namespace AlertConfigurationUI.Model
 
 		public override bool SaveAlerts
 		{
-			get { return ((StandardAlertConfiguration)AlertConfigurations[JobType.GENERAL_JOB_CONFIG]).SaveAlertHistory; }
+			get { return ((StandardAlertConfiguration)AlertConfigurations[JobType.CONFIG]).SaveAlertHistory; }
 		}
 
 		public override TimeSpan TimeBetweenAlerts
 		{
-			get { return ((AlertConfiguration)AlertConfigurations[JobType.GENERAL_JOB_CONFIG]).TimeBetweenAlerts; }
+			get { return ((AlertConfiguration)AlertConfigurations[JobType.CONFIG]).TimeBetweenAlerts; }
 		}
 
 		/// <summary>
@@ -99,7 +99,7 @@ namespace AlertConfigurationUI.Model
 
 					// The three job types always end up present. Missing ones inherit from the
 					// last fetched entry, while their originals are built with no inheritance.
-					foreach (JobType jobType in new[] {JobType.BACKUP_JOB_CONFIG, JobType.GENERAL_JOB_CONFIG, JobType.VALIDATION_JOB_CONFIG})
+					foreach (JobType jobType in new[] {JobType.PERFORMANCE, JobType.CONFIG, JobType.ALERT})
 					{
 						if (!_AlertConfigurations.ContainsKey(jobType))
 						{
@@ -184,7 +184,7 @@ namespace AlertConfigurationUI.Model
 
 		protected override StandardAlertConfiguration GetAlertConfigurationForTestEmail()
 		{
-			return AlertConfigurations[JobType.GENERAL_JOB_CONFIG];
+			return AlertConfigurations[JobType.CONFIG];
 		}
 
 		private void ApplyToAll(Action<JobAlertConfiguration> action)
