@@ -96,7 +96,7 @@ namespace Storage.Tests.SqlServer
         {
             using (var database = _server.Connect("StorageExplorer"))
             {
-                SQLUtilities.RunNonQuery(database, "CREATE TABLE talerts_history (alerts_history_id int IDENTITY(1,1) PRIMARY KEY, "
+                SQLUtilities.RunNonQuery(database, "CREATE TABLE ttest_history (alerts_history_id int IDENTITY(1,1) PRIMARY KEY, "
                     + "alerts_id int, object_status nvarchar(32), end_ts datetime)");
                 AlertHistory first = new AlertHistory(), second = new AlertHistory();
                 first.DoCreate(database);
@@ -106,7 +106,7 @@ namespace Storage.Tests.SqlServer
                 second.DoUpdate(database);
                 first.DoDelete(database);
                 Assert.Equal(new object[] { second.ID, "OPTIMAL" }, AlertHistory.All(database).Rows.Cast<DataRow>().Single().ItemArray);
-                Assert.Equal(second.ID, SQLUtilities.GetFirstRow("SELECT alerts_history_id FROM talerts_history", database)[0]);
+                Assert.Equal(second.ID, SQLUtilities.GetFirstRow("SELECT alerts_history_id FROM ttest_history", database)[0]);
             }
         }
 
@@ -215,6 +215,26 @@ namespace Storage.Tests.SqlServer
             }
         }
 
+        [Fact]
+        public void StartedJobRunsItsStepsAsTheirActionsSayAndRecordsEachOutcome()
+        {
+            using (var msdb = _server.Connect("msdb"))
+            {
+                var job = AddJob(msdb, "vintage_SE_Test");
+                SQLUtilities.RunNonQuery(msdb, string.Format("EXEC sp_add_jobstep @job_id = '{0}', @step_name = N'Create', @subsystem = N'TSQL', "
+                    + "@database_name = N'StorageExplorer', @command = N'CREATE TABLE tjobrun (id int)', @on_success_action = 3; "
+                    + "EXEC sp_add_jobstep @job_id = '{0}', @step_name = N'Read', @command = N'SELECT id FROM tjobmissing', @on_fail_action = 2", job));
+                SQLUtilities.RunNonQuery(msdb, string.Format(DatabaseStrings.SP_RUN_JOB, "vintage_SE_Test"));
+                var history = "SELECT step_id, run_status, sql_message_id FROM sysjobhistory WHERE job_id = '" + job + "' ORDER BY instance_id";
+                var watch = Stopwatch.StartNew();
+                while (SQLUtilities.GetDataTable(history, msdb).Rows.Count < 3 && watch.Elapsed.TotalSeconds < 20) System.Threading.Thread.Sleep(100);
+                Assert.Equal(new[] { "1 1 0", "2 0 208", "0 0 0" },
+                    SQLUtilities.GetDataTable(history, msdb).Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+                using (var database = _server.Connect("StorageExplorer"))
+                    Assert.Equal(0, SQLUtilities.GetDataTable("SELECT id FROM tjobrun", database).Rows.Count);
+            }
+        }
+
         private static Guid AddJob(SqlConnection connection, string name)
         {
             var add = new SqlCommand("msdb.dbo.sp_add_job", connection) { CommandType = CommandType.StoredProcedure };
@@ -232,10 +252,10 @@ namespace Storage.Tests.SqlServer
             public override List<string> FieldNames => new List<string> { "alerts_history_id", "object_status" };
             public override int ID { get; protected set; }
             public override string IDFieldName => "alerts_history_id";
-            public override string TableName => "talerts_history";
+            public override string TableName => "ttest_history";
             public override DatabaseItemStatus DatabaseStatus { get; protected set; }
 
-            public static DataTable All(SqlConnection connection) => SelectStar(connection, "talerts_history", new[] { "alerts_history_id", "object_status" });
+            public static DataTable All(SqlConnection connection) => SelectStar(connection, "ttest_history", new[] { "alerts_history_id", "object_status" });
 
             public void Change(string status)
             {
