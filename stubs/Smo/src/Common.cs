@@ -9,13 +9,16 @@ namespace Microsoft.SqlServer.Management.Common
     public class ConnectionSettings
     {
         private readonly SqlConnection _connection;
+        private readonly string _connectionString;
 
         protected ConnectionSettings(SqlConnection connection)
         {
             _connection = connection;
+            // As given, with its password: the connection drops that once it opens.
+            _connectionString = connection.ConnectionString;
         }
 
-        public string ConnectionString => _connection.ConnectionString;
+        public string ConnectionString => _connectionString;
 
         public SqlConnection SqlConnectionObject => _connection;
     }
