@@ -27,7 +27,10 @@ namespace Logger.TraceFile
         Failed = FAILED,
         Error = FAILED,
         FAILURE = FAILED,
-        OK = SUCCESS
+        OK = SUCCESS,
+        GeneralError = FAILED,
+        GeneralInformation = SUCCESS,
+        Trace = SUCCESS
     }
 
 

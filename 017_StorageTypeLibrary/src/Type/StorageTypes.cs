@@ -6,6 +6,9 @@ namespace StorageTypeLibrary.Type
         NEEDS_ATTENTION = 2,
         REPAIRING = 3,
         UNREACHABLE = 4,
+        Ok = OPTIMAL,
+        Error = NEEDS_ATTENTION,
+        Fixing = REPAIRING,
     }  
 
     public interface Volume

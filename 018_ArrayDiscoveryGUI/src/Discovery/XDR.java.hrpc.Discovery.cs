@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Threading;
 using devmgr.versioned.jrpc;
 using System.Net;
@@ -110,7 +111,8 @@ namespace ArrayDiscoveryGUI.Discovery
             bool manual_timeout = false;
 
             // Perform broadcast with short timeout
-            broadcaster = new RPCClientBroadcast(1398361410, 1, PORT);
+            broadcaster = new RPCClientBroadcast(1398361410, 1, PORT,
+                IPAddress.Parse(ConfigurationManager.AppSettings["DiscoveryBroadcastAddress"] ?? IPAddress.Broadcast.ToString()));
             // A short first pass returns replies from nearby arrays quickly, and the longer second
             // pass catches slower ones; both send replies to processReply on this object.
             broadcaster.setTimeout(3);

@@ -5,7 +5,7 @@ using ManagedSYMbol.Utility;
 
 namespace ManagedSYMbol.Types
 {
-    class SYMbolDrive
+    public class SYMbolDrive
     {
         /// <summary>
         /// Builds one disk entry per drive in the bundle, in bundle order; an empty drive array

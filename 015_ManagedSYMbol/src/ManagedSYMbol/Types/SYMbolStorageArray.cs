@@ -6,7 +6,7 @@ using ManagedSYMbol.Utility;
 
 namespace ManagedSYMbol.Types
 {
-    class SYMbolStorageArray
+    public class SYMbolStorageArray
     {
 
         /// <summary>
@@ -24,6 +24,11 @@ namespace ManagedSYMbol.Types
             byte[] bytes = sa.getSaData().getStorageArrayLabel().getValue();
 
             ds.FriendlyName = ManagedSYMbol.Utility.SYMbolUtility.ConvertToString(bytes);
+            ds.WWN = devmgr.versioned.symbol.Convert.toHexNoSpaces(sa.getSaData().getSaId().getWorldWideName());
+
+            List<string> ips = GetManagementAddresses(bundle);
+            ds.IP1 = ips.Count > 0 ? ips[0] : null;
+            ds.IP2 = ips.Count > 1 ? ips[1] : null;
 
             // Capacities are summed as long byte counts over all drives before conversion, so the
             // totals include unassigned drives as well.
@@ -80,8 +85,8 @@ namespace ManagedSYMbol.Types
         }
 
         /// <summary>
-        /// Collects the IPv4 management addresses of every controller interface whose type value is
-        /// 2, as dotted decimal strings.
+        /// Collects the IPv4 management addresses of every controller Ethernet interface,
+        /// as dotted decimal strings.
         /// </summary>
         private static List<string> GetManagementAddresses(devmgr.versioned.symbol.ObjectBundle bundle)
         {
@@ -96,7 +101,7 @@ namespace ManagedSYMbol.Types
 
                 foreach (devmgr.versioned.symbol.NetInterfaceTypeData nitd in netIts)
                 {
-                    if (2 == nitd.getInterfaceType().getValue())
+                    if (devmgr.versioned.symbol.NetInterfaceType.NET_IF_ETHERNET == nitd.getInterfaceType().getValue())
                     {
                         string ip = "";
                         byte[] a = nitd.getEthernet().getIpv4Address().getValue();

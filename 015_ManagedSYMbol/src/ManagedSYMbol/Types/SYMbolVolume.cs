@@ -2,6 +2,8 @@ using StorageTypeLibrary.Type;
 using StorageTypeLibrary.Units;
 
 using devmgr.versioned.symbol;
+using Volume = StorageTypeLibrary.Type.Volume;
+using RAIDLevel = StorageTypeLibrary.Units.RAIDLevel;
 
 namespace ManagedSYMbol.Types
 {
