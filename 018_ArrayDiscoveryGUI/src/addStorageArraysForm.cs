@@ -837,14 +837,14 @@ namespace ArrayDiscoveryGUI
         {
             // While focus is inside the manual add group, pressing Enter triggers the manual add
             // instead of closing the dialog.
-            Form.ActiveForm.AcceptButton = this.manualAddBtn;
+            this.AcceptButton = this.manualAddBtn;
         }
 
         private void manualAddGroup_Leave(object sender, EventArgs e)
         {
             // Leaving the group restores the OK button as the default, matching the AcceptButton
             // set at design time.
-            Form.ActiveForm.AcceptButton = this.dialogOKBtn;
+            this.AcceptButton = this.dialogOKBtn;
         }
 
 
