@@ -144,19 +144,11 @@ namespace ArrayDiscoveryGUI.WebService
             webRequest = WebRequest.Create(URI) as HttpWebRequest;
             webRequest.Method = "POST";
 
-            StreamWriter writer;
-            // The body has to be written and the writer closed before Run calls GetResponse.
-            writer = new StreamWriter(webRequest.GetRequestStream());
-
-            using (writer)
-            {
-                String jsonValue = "{\"controllerAddresses\":[" + addressList + "]}";
-                writer.Write(jsonValue);
-            }
-            return Run();
+            String jsonValue = "{\"controllerAddresses\":[" + addressList + "]}";
+            return Run(jsonValue);
         }
 
-        private int Run()
+        private int Run(String body = null)
         {
             try
             {
@@ -165,6 +157,15 @@ namespace ArrayDiscoveryGUI.WebService
                 webRequest.ContentType = "application/json";
                 webRequest.Accept = "application/json";
                 webRequest.KeepAlive = true;
+
+                // The headers are set first: a request whose body has been written takes no more headers.
+                if (body != null)
+                {
+                    using (StreamWriter writer = new StreamWriter(webRequest.GetRequestStream()))
+                    {
+                        writer.Write(body);
+                    }
+                }
 
                 using (HttpWebResponse httpWebResponse = webRequest.GetResponse() as HttpWebResponse)
                 {
