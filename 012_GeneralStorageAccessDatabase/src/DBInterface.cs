@@ -51,9 +51,9 @@ ORDER BY [JobName]";
         public decimal GetDatabaseSchemaVersion(SqlConnection connection)
         {
             var schemaResults = SQLUtilities.GetFirstRow(DatabaseStrings.QUERY_STRGEEXPLORER_SCHEMA_VERSION, connection);
-            // Reads the "value" column of the first row and parses it as a decimal. A value that
+            // Reads the "Description" column of the first row and parses it as a decimal. A value that
             // is not numeric throws a FormatException.
-            var result = decimal.Parse(schemaResults["value"].ToString());
+            var result = decimal.Parse(schemaResults["Description"].ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
             return result;
         }

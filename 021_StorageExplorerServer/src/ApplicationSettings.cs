@@ -3,7 +3,6 @@ namespace StorageExplorerServer
 using System;
 using System.Collections.Generic;
 using Storage.Terms.Resources;
-using StorageExplorerServer.Shared;
 using StorageExplorerServer.Exceptions;
 using Microsoft.Win32;
 

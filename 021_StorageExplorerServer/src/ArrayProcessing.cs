@@ -11,12 +11,10 @@ namespace StorageExplorerServer
     using StorageTypeLibrary.Type;
     using StorageTypeLibrary.Credential;
     using StorageTypeLibrary.Client;
-    using StorageTypeLibrary.Exceptions;
 
 
     using Exceptions;
     using Utility;
-    using Managed.SYMbol;
     using Logger;
     using StorageExplorerServer.ArrayProcessors;
     using StorageExplorerServer.Resources;

@@ -8,12 +8,13 @@ using System.Data.SqlClient;
 using System.IO;
 using StorageTypeLibrary.Units;
 using StorageExplorerServer.DatabaseMigration;
-using ServerTypes;
+using static StorageExplorerServer.ServerTypes;
 using StorageExplorerServer.Diagnostics;
 using Alerting.Alerting;
 using Microsoft.SqlServer.Management.Smo;
 using StorageExplorerServer.ArrayProcessors;
 using Licensing;
+using StorageExplorerServer.Resources;
 
 namespace StorageExplorerServer
 {

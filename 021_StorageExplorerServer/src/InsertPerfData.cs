@@ -7,8 +7,7 @@ using Alerting;
 
 using Uti = Utilities;
 using PubStr = StorageExplorerServer.Resources.PublicStrings;
-using ServerEvents = StorageExplorerServer.Resources.Events;
-using ServerTypes = StorageExplorerServer.Types;
+using ServerTypes = StorageExplorerServer.ServerTypes;
 using ErrorStr = StorageExplorerServer.Resources.PublicStrings;
 using Strings = Storage.Terms.Resources;
 

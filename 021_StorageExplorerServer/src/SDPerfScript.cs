@@ -11,12 +11,12 @@ using Storage.Terms.Properties;
 using Storage.Terms.Resources;
 using GeneralStorageAccess.Process;
 using StorageExplorerServer.Resources;
+using Licensing;
 using StorageExplorerServer.Types.Statistics;
 using StorageTypeLibrary.Credential;
 using StorageTypeLibrary.Type;
 using StorageTypeLibrary.Units;
-using Utilities.Helpers;
-using ServerTypes = StorageExplorerServer.Types;
+using ServerTypes = StorageExplorerServer.ServerTypes;
 using TermsResources = Storage.Terms.Properties.Resources;
 
 namespace StorageExplorerServer

@@ -9,7 +9,6 @@ using Storage.Terms.Resources;
 using StorageExplorerServer.Types;
 using System.Globalization;
 using Licensing;
-using StorageExplorerServer.Utility;
 
 namespace StorageExplorerServer
 {

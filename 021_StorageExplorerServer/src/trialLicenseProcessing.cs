@@ -16,6 +16,7 @@ using PowerShellLibrary;
 using PowerShellLibrary.Commands.Array;
 
 using ManagedSYMbol.Exceptions;
+using Licensing;
 
 namespace StorageExplorerServer
 {

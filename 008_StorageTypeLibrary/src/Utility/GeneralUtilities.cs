@@ -37,6 +37,43 @@ namespace Utility
         }
 
         /// <summary>
+        /// {0x0A, 0xFF} with separator " " gives "0A FF".
+        /// </summary>
+        public static string ConvertToHexString(byte[] bytes, string separator)
+        {
+            return BitConverter.ToString(bytes).Replace("-", separator);
+        }
+
+        /// <summary>
+        /// One line per entry, "name[key] = value"; a null formatter writes the value's ToString().
+        /// </summary>
+        public static string HashToString(string name, System.Collections.IDictionary table, Func<object, string> formatValue)
+        {
+            var text = new System.Text.StringBuilder();
+            foreach (System.Collections.DictionaryEntry entry in table)
+            {
+                text.AppendLine(string.Format("{0}[{1}] = {2}", name, entry.Key, formatValue == null ? entry.Value : formatValue(entry.Value)));
+            }
+            return text.ToString();
+        }
+
+        /// <summary>
+        /// The entries of both dictionaries; a key in both gets combine(first's value, second's value).
+        /// </summary>
+        public static System.Collections.Generic.Dictionary<TKey, TValue> CombineDictionaries<TKey, TValue>(
+            System.Collections.Generic.IDictionary<TKey, TValue> first, System.Collections.Generic.IDictionary<TKey, TValue> second,
+            Func<TValue, TValue, TValue> combine)
+        {
+            var combined = new System.Collections.Generic.Dictionary<TKey, TValue>(first);
+            foreach (var entry in second)
+            {
+                TValue value;
+                combined[entry.Key] = combined.TryGetValue(entry.Key, out value) ? combine(value, entry.Value) : entry.Value;
+            }
+            return combined;
+        }
+
+        /// <summary>
         /// A label as the arrays store it: UTF-16 big-endian, padded with zeros.
         /// </summary>
         public static string ConvertToString(this byte[] bytes)

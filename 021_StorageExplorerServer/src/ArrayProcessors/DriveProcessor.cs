@@ -4,12 +4,9 @@ namespace StorageExplorerServer.ArrayProcessors
     using System.Collections.Generic;
 
     using Storage.Terms.Resources;
-    using StorageTypeLibrary.Components;
     using StorageTypeLibrary.Type;
     using StorageTypeLibrary.Units;
-    using StorageTypeLibrary.Profile;
 
-    using Managed.SYMbol;
     using Utilities.Database;
 
     using StorageExplorerServer.Resources;

@@ -3,8 +3,10 @@ using System.Data.SqlClient;
 using Utility;
 using StorageTypeLibrary.Credential;
 using StorageTypeLibrary.Type;
+using StorageTypeLibrary.Units;
 using Storage.Terms.Resources;
 using StorageExplorerServer.Resources;
+using Licensing;
 
 namespace StorageExplorerServer.ArrayProcessors
 {

@@ -61,8 +61,8 @@ namespace StorageExplorerServer.Cmdlets
          // never null.
          List<DatabaseFile> queriedDatabaseFiles = new List<DatabaseFile>();
          // First, make a database connection to get data file information
-         string connectstring = string.Format(DatabaseStrings.DB_HOST_CONNECTION_STRING,
-                                                SQLInstanceName);
+         string connectstring = string.Format(DatabaseStrings.DB_CONNECTION_STRING,
+                                                SQLInstanceName, DatabaseStrings.DB_MASTER_NAME);
          // The query text comes from DatabaseStrings. Each row it returns must have the columns
          // that the DatabaseFile constructor reads.
          string querystring = DatabaseStrings.SELECT_SQL_FILES;

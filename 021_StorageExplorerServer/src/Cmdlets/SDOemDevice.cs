@@ -9,6 +9,7 @@ using StorageTypeLibrary.Units;
 
 namespace StorageExplorerServer.Cmdlets
 {
+   using Resources = Storage.Terms.Properties.Resources;
    /// <summary>
    /// <para type="synopsis">
    /// Returns all OEM devices.

@@ -49,7 +49,7 @@ namespace StorageExplorerServer.InstanceManager
                         // The empty list stays cached after the rethrow, so later reads return it
                         // without retrying until Reset clears it.
                         _InstancesWithStorageExplorer = new List<ServerData>();
-                        Logger.LogException("Finding instances with the storage explorer databases on it", e);
+                        Logger.LogException("Finding instances with the storage explorer databases on it", e, e.Message);
                         throw;
                     }
                 }
@@ -136,7 +136,7 @@ namespace StorageExplorerServer.InstanceManager
                 }
                 catch (Exception e)
                 {
-                    Logger.LogException("Finding instances with the storage explorer databases on it", e);
+                    Logger.LogException("Finding instances with the storage explorer databases on it", e, e.Message);
                 }
             }
 
@@ -163,7 +163,7 @@ namespace StorageExplorerServer.InstanceManager
                 foreach (Job job in seServer.Server.JobServer.Jobs)
                 {
                     // The job name is compared ordinally and case-sensitively.
-                    if (job.Name.Equals(DatabaseStrings.SQL_RUN_PERF_JOBNAME))
+                    if (job.Name.Equals(DatabaseStrings.JOB_PERFORMANCE_BASENAME))
                         return true;
                 }
 

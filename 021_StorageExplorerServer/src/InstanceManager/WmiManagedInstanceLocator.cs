@@ -17,6 +17,7 @@ using Utility;
 
 namespace StorageExplorerServer.InstanceManager
 {
+    using Resources = StorageExplorerServer.Properties.Resources;
     /// <summary>
     /// Finds installed database server instances through WMI, merging standalone and clustered
     /// results into one Server object per instance, and skips Express editions.

@@ -4,10 +4,9 @@ namespace StorageExplorerServer.Types
     using System.Data.SqlClient;
     using System.Management.Automation;
 
-    using ServerTypes = global::StorageExplorerServer.Types.Database;
+    using ServerTypes = global::StorageExplorerServer.ServerTypes;
     using Utilities.Database;
     using StorageTypeLibrary.Type;
-    using PsUtilities;
 
     using Storage.Terms.Resources;
     using StorageExplorerServer.Resources;

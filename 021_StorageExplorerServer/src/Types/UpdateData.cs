@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Logger;
 using Utilities;
-using StorageTypeLibrary.Helpers;
 
 namespace StorageExplorerServer.Types
 {

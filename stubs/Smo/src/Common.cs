@@ -98,3 +98,20 @@ namespace Microsoft.SqlServer.Management.Common
         }
     }
 }
+
+namespace Microsoft.SqlServer.Management.Common
+{
+    public class ConnectionException : Exception
+    {
+        public ConnectionException(string message, Exception innerException) : base(message, innerException)
+        {
+        }
+    }
+
+    public class ConnectionFailureException : ConnectionException
+    {
+        public ConnectionFailureException(string message, Exception innerException) : base(message, innerException)
+        {
+        }
+    }
+}

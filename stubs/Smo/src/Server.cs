@@ -3,6 +3,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using Microsoft.SqlServer.Management.Common;
 using Microsoft.SqlServer.Management.Smo.Agent;
@@ -18,8 +20,26 @@ namespace Microsoft.SqlServer.Management.Smo
         Dropped
     }
 
-    public class Server
+    /// <summary>The default folders of an instance's data and log files.</summary>
+    public interface IServerInformation
     {
+        string MasterDBLogPath { get; }
+
+        string MasterDBPath { get; }
+    }
+
+    public class Server : IServerInformation
+    {
+        /// <summary>The local default instance, signed in with integrated security.</summary>
+        public Server() : this(".")
+        {
+        }
+
+        /// <summary>The named instance (host[\instance][,port]), signed in with integrated security.</summary>
+        public Server(string name) : this(new ServerConnection(new SqlConnection(new SqlConnectionStringBuilder { DataSource = name, IntegratedSecurity = true }.ConnectionString)))
+        {
+        }
+
         public Server(ServerConnection serverConnection)
         {
             ConnectionContext = serverConnection;
@@ -34,7 +54,20 @@ namespace Microsoft.SqlServer.Management.Smo
 
         public JobServer JobServer { get; }
 
-        public string Name => (string)ConnectionContext.ExecuteScalar("SELECT @@SERVERNAME");
+        public string ComputerNamePhysicalNetBIOS => (string)ConnectionContext.ExecuteScalar("SELECT CONVERT(nvarchar(128), SERVERPROPERTY('ComputerNamePhysicalNetBIOS'))");
+
+        public string Edition => (string)ConnectionContext.ExecuteScalar("SELECT CONVERT(nvarchar(128), SERVERPROPERTY('Edition'))");
+
+        public bool IsClustered => System.Convert.ToInt32(ConnectionContext.ExecuteScalar("SELECT CONVERT(int, SERVERPROPERTY('IsClustered'))")) == 1;
+
+        /// <summary>The folder of master's log file.</summary>
+        public string MasterDBLogPath => Path.GetDirectoryName((string)ConnectionContext.ExecuteScalar("SELECT physical_name FROM sys.master_files WHERE database_id = 1 AND type = 1"));
+
+        /// <summary>The folder of master's data file.</summary>
+        public string MasterDBPath => Path.GetDirectoryName((string)ConnectionContext.ExecuteScalar("SELECT physical_name FROM sys.master_files WHERE database_id = 1 AND type = 0"));
+
+        /// <summary>The instance as the connection names it (its data source).</summary>
+        public string Name => new SqlConnectionStringBuilder(ConnectionContext.ConnectionString).DataSource;
 
         public UserDefinedMessageCollection UserDefinedMessages { get; }
     }
@@ -151,6 +184,32 @@ namespace Microsoft.SqlServer.Management.Smo
                 Severity = System.Convert.ToInt32(row["severity"]),
                 IsLogged = System.Convert.ToBoolean(row["is_event_logged"])
             };
+        }
+    }
+}
+
+namespace Microsoft.SqlServer.Management.Smo
+{
+    public static class SmoApplication
+    {
+        /// <summary>The instances that answer the SQL Browser's broadcast (Name, Server, Instance, IsClustered, Version, IsLocal);
+        /// with localOnly, those on this machine.</summary>
+        public static DataTable EnumAvailableSqlServers(bool localOnly)
+        {
+            var table = new DataTable();
+            foreach (var column in new[] { "Name", "Server", "Instance", "IsClustered", "Version", "IsLocal" })
+                table.Columns.Add(column, column == "IsClustered" || column == "IsLocal" ? typeof(bool) : typeof(string));
+            var sources = System.Data.Sql.SqlDataSourceEnumerator.Instance.GetDataSources();
+            foreach (DataRow source in sources.Rows)
+            {
+                var server = source["ServerName"].ToString();
+                var instance = source["InstanceName"].ToString();
+                var isLocal = string.Equals(server, System.Environment.MachineName, System.StringComparison.OrdinalIgnoreCase);
+                if (localOnly && !isLocal) continue;
+                table.Rows.Add(instance.Length == 0 ? server : server + "\\" + instance, server, instance,
+                    "Yes".Equals(source["IsClustered"]), source["Version"].ToString(), isLocal);
+            }
+            return table;
         }
     }
 }

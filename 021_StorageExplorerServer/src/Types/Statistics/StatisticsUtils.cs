@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using PowerShellCmdletsLibrary.Util;
 using StorageTypeLibrary;
 using StorageTypeLibrary.Units;
 using StorageTypeLibrary.Type;
