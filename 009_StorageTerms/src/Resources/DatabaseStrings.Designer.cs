@@ -1169,6 +1169,7 @@ namespace Storage.Terms.Resources {
         /// <summary>
         ///   Looks up a localized string similar to INSERT INTO dbo.Controller (Controller_ID, Storage_Device_ID, Controller_UID, Controller_IP1, Controller_IP2, Controller_Password)
         ///VALUES (&apos;{0}&apos;,&apos;{1}&apos;,&apos;{2}&apos;,&apos;{3}&apos;,&apos;{4}&apos;,&apos;{5}&apos;).
+        ///   Mended in the .resx to take the values its callers give: INSERT INTO dbo.Controller (Controller_IP1, Controller_IP2, Storage_Device_ID) VALUES (&apos;{0}&apos;,&apos;{1}&apos;,{2})
         /// </summary>
         public static string INSERT_CONTROLLER {
             get {
@@ -1182,6 +1183,7 @@ namespace Storage.Terms.Resources {
         ///INSERT INTO dbo.Drive (Drive_ID, Tray_ID,Volume_Group_ID,Physical_Drive_ID, World_Wide_Name, Serial_Number, Slot_Number)
         ///VALUES (&apos;{0}&apos;,&apos;{2}&apos;,&apos;{3}&apos;,&apos;{4}&apos;,&apos;{5}&apos;,&apos;{6}&apos;,&apos;{7}&apos;)
         ///END.
+        ///   Mended in the .resx to take the values its callers give: IF NOT EXISTS (SELECT 1 FROM dbo.Drive WHERE World_Wide_Name = &apos;{0}&apos;) BEGIN INSERT INTO dbo.Drive (World_Wide_Name, Serial_Number, Slot_Number, Volume_Group_ID, Tray_ID, Drawer_Number) VALUES (&apos;{0}&apos;,&apos;{1}&apos;,{2},{3},{4},{5}) END
         /// </summary>
         public static string INSERT_DRIVE {
             get {
@@ -1192,6 +1194,7 @@ namespace Storage.Terms.Resources {
         /// <summary>
         ///   Looks up a localized string similar to INSERT INTO dbo.Host (Host_ID, Server_Name)
         ///VALUES (&apos;{0}&apos;,&apos;{1}&apos;).
+        ///   Mended in the .resx to take the values its callers give: INSERT INTO dbo.Host (Host_Name, Server_Name, IP_Address) VALUES (&apos;{0}&apos;,&apos;{0}&apos;,&apos;{1}&apos;)
         /// </summary>
         public static string INSERT_HOST {
             get {
@@ -1223,6 +1226,7 @@ namespace Storage.Terms.Resources {
         /// <summary>
         ///   Looks up a localized string similar to INSERT INTO dbo.Storage_Device (Storage_Device_ID, Safe_ID, Volume_Group_WWN, Volume_WWN, License_Key_ID, Volume_Group_Label, Volume_Group_Type, Drawer_Number, Serial_Number)
         ///VALUES (&apos;{0}&apos;,&apos;{1}&apos;,&apos;{2}&apos;,&apos;{3}&apos;,&apos;{4}&apos;,&apos;{5}&apos;,&apos;{6}&apos;,&apos;{7}&apos;,&apos;{8}&apos;).
+        ///   Mended in the .resx to take the values its callers give: INSERT INTO dbo.Storage_Device (Volume_Group_WWN, Volume_Group_Label, Nonce, Controller_Password, License_Key_ID, Host_ID) VALUES (&apos;{0}&apos;,&apos;{1}&apos;,{2},&apos;{3}&apos;,{4},{5})
         /// </summary>
         public static string INSERT_STGDVC {
             get {
@@ -1286,6 +1290,7 @@ namespace Storage.Terms.Resources {
         
         /// <summary>
         ///   Looks up a localized string similar to Get-StgrExp_Configuration.
+        ///   Mended in the .resx to take the values its callers give: Get-SDConfigScript
         /// </summary>
         public static string JOB_CONFIG_CMDLET {
             get {
@@ -1331,6 +1336,7 @@ namespace Storage.Terms.Resources {
         
         /// <summary>
         ///   Looks up a localized string similar to Get-StgrExp_Performance.
+        ///   Mended in the .resx to take the values its callers give: Get-SDPerfScript
         /// </summary>
         public static string JOB_PERFORMANCE_CMDLET {
             get {
@@ -1594,6 +1600,7 @@ namespace Storage.Terms.Resources {
         ///		@on_fail_action=2, 
         ///		@on_fail_step_id=0, 
         ///		@retry_att [rest of string was truncated]&quot;;.
+        ///   Completed in the .resx: the PowerShell step running {2}, the schedule ({3} for the generic job, else {4}) and the job server.
         /// </summary>
         public static string SCRIPT_CREATE_A_GENERIC_JOB {
             get {
@@ -1619,6 +1626,7 @@ namespace Storage.Terms.Resources {
         ///		@on_fail_action=2, 
         ///		@on_fail_step_id=0, 
         ///		@retry_att [rest of string was truncated]&quot;;.
+        ///   Completed in the .resx: the PowerShell step running {2}, the schedule ({3} for the generic job, else {4}) and the job server.
         /// </summary>
         public static string SCRIPT_CREATE_ALERTS_JOB {
             get {
@@ -1644,6 +1652,7 @@ namespace Storage.Terms.Resources {
         ///		@on_fail_action=2, 
         ///		@on_fail_step_id=0, 
         ///		@retry_att [rest of string was truncated]&quot;;.
+        ///   Completed in the .resx: the PowerShell step running {2}, the schedule ({3} for the generic job, else {4}) and the job server.
         /// </summary>
         public static string SCRIPT_CREATE_CONFIG_JOB {
             get {
@@ -1699,6 +1708,7 @@ namespace Storage.Terms.Resources {
         ///)WITH (PAD_INDEX  = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS  = ON, ALLOW_PAGE_LOCKS  = ON) ON [PRIMARY]
         ///) ON [PRIMARY]
         ///GO.
+        ///   Extended in the .resx with the tables and views of the whole schema.
         /// </summary>
         public static string SCRIPT_CREATE_DB_TABLES {
             get {
@@ -1772,6 +1782,7 @@ namespace Storage.Terms.Resources {
         ///		@on_fail_action=2, 
         ///		@on_fail_step_id=0, 
         ///		@retry_att [rest of string was truncated]&quot;;.
+        ///   Completed in the .resx: the PowerShell step running {2}, the schedule ({3} for the generic job, else {4}) and the job server.
         /// </summary>
         public static string SCRIPT_CREATE_PERF_JOB {
             get {
@@ -1797,6 +1808,7 @@ namespace Storage.Terms.Resources {
         ///		@on_fail_action=2, 
         ///		@on_fail_step_id=0, 
         ///		@retry_att [rest of string was truncated]&quot;;.
+        ///   Completed in the .resx: the PowerShell step running {2}, the schedule ({3} for the generic job, else {4}) and the job server.
         /// </summary>
         public static string SCRIPT_CREATE_UPGRADESCHEMA_JOB {
             get {
@@ -2241,6 +2253,7 @@ namespace Storage.Terms.Resources {
         
         /// <summary>
         ///   Looks up a localized string similar to SELECT DISTINCT p.Host_Volume_Label, p.Host_Mount_Point, p.SQL_Database_File_Name, p.Host_Vol_Size, p.MTPT_Size, p.MTPT_Free_Space, p.Host_Volume_Instance_ID FROM DBMS_Files p WITH (NOLOCK) LEFT OUTER JOIN HMF_Host_Fdd_Space_Info F WITH (NOLOCK) ON F.Host_ID = p.Host_ID AND F.FD_Object_ID = p.Host_FDD_Object_ID WHERE p.Host_Disk_Object_ID IS NULL.
+        ///   Mended in the .resx to take the values its callers give: SELECT CONVERT(nvarchar(128), SERVERPROPERTY(&apos;ServerName&apos;)) AS SQL_Host, d.database_id AS Database_ID, f.file_guid AS File_GUID, d.name AS SQL_Database_Name, f.name AS SQL_Database_Log_File_Name, f.physical_name AS SQL_Database_Physical_File_Name FROM sys.master_files f INNER JOIN sys.databases d ON f.database_id = d.database_id ORDER BY d.name
         /// </summary>
         public static string SELECT_SQL_FILES {
             get {
