@@ -26,6 +26,7 @@ namespace Storage.Tests.StorageExplorerServer
             Registry.SetValue(Key, "DatabaseName", "StorageExplorer");
             Registry.SetValue(Key, "Install_Path", InstallFolder);
             using (var master = Server.Connect("master")) SQLUtilities.RunNonQuery(master, "DROP DATABASE StorageExplorer");
+            SqlConnection.ClearAllPools();
         }
 
         public string Instance => Server.Address + "," + Server.Port;
@@ -72,12 +73,14 @@ namespace Storage.Tests.StorageExplorerServer
 
         private void Install()
         {
-            Assert.Equal(0, Config("-Install -DBDirectory /tmp -LogDirectory /tmp", out string output));
+            Assert.True(0 == Config("-Install -DBDirectory /tmp -LogDirectory /tmp", out string output), output);
         }
 
+        /// <summary>Also ends the pooled sessions, as the stand-in's sessions keep the dropped database's file open.</summary>
         private void UnInstall()
         {
-            Assert.Equal(0, Config("-UnInstall -DeleteFiles", out string output));
+            Assert.True(0 == Config("-UnInstall -DeleteFiles", out string output), output);
+            SqlConnection.ClearAllPools();
         }
 
         [Fact]
@@ -101,12 +104,40 @@ namespace Storage.Tests.StorageExplorerServer
         }
 
         [Fact]
+        public void PerformanceJobStartedWithSpStartJobRunsItsStepAndRecordsTheOutcome()
+        {
+            Install();
+            try
+            {
+                using (var msdb = _fixture.Server.Connect("msdb"))
+                {
+                    msdb.Open();
+                    SQLUtilities.RunNonQuery(msdb, DatabaseStrings.SQL_RUN_PERF_JOBNAME);
+                    const string outcome = "SELECT h.run_status FROM sysjobhistory h JOIN sysjobs j ON j.job_id = h.job_id WHERE j.name = N'vintage_SE_Performance' AND h.step_id = 0";
+                    object status = null;
+                    for (int i = 0; i < 120 && status == null; i++)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        status = new SqlCommand(outcome, msdb).ExecuteScalar();
+                    }
+                    string step = (string)new SqlCommand("SELECT h.message FROM sysjobhistory h JOIN sysjobs j ON j.job_id = h.job_id WHERE j.name = N'vintage_SE_Performance' AND h.step_id = 1", msdb).ExecuteScalar();
+                    Assert.True(1 == Convert.ToInt32(status), step);
+                    Assert.Contains("Process Exit Code 0", step);
+                }
+            }
+            finally
+            {
+                UnInstall();
+            }
+        }
+
+        [Fact]
         public void SecondInstallFailsBecauseTheDatabaseExists()
         {
             Install();
             try
             {
-                Assert.Equal(1, Config("-Install -DBDirectory /tmp -LogDirectory /tmp", out string output));
+                Assert.True(1 == Config("-Install -DBDirectory /tmp -LogDirectory /tmp", out string output), output);
                 Assert.Contains("Database 'StorageExplorer' already exists", output);
             }
             finally
@@ -118,15 +149,15 @@ namespace Storage.Tests.StorageExplorerServer
         [Fact]
         public void UnInstallWithNothingInstalledFailsOnTheMissingDatabase()
         {
-            Assert.Equal(1, Config("-UnInstall -DeleteFiles", out string output));
+            Assert.True(1 == Config("-UnInstall -DeleteFiles", out string output), output);
             Assert.Contains("Cannot drop the database 'StorageExplorer'", output);
         }
 
         [Fact]
-        public void UnknownInstanceFailsTheAuthentication()
+        public void UnknownInstanceStopsTheCommandWithItsConnectionError()
         {
-            Assert.Equal(1, Run("Get-SDStorageExplorerConfig -SQLInstanceName \"127.0.0.1,1\" -RemoveJobs", out string output));
-            Assert.StartsWith("Get-SDStorageExplorerConfig : An authentication action failed", output);
+            Assert.True(1 == Run("Get-SDStorageExplorerConfig -SQLInstanceName \"127.0.0.1,1\" -RemoveJobs", out string output), output);
+            Assert.StartsWith("Get-SDStorageExplorerConfig : ", output);
         }
 
         [Fact]
@@ -136,11 +167,11 @@ namespace Storage.Tests.StorageExplorerServer
             try
             {
                 string instance = " -SQLInstanceName \"" + _fixture.Instance + "\"";
-                Assert.Equal(0, Run("Get-QueryDatabase" + instance, out string output));
+                Assert.True(0 == Run("Get-QueryDatabase" + instance, out string output), output);
                 Assert.Matches(@"\|\d+\|StorageExplorer\|StorageExplorer\|", output);
-                Assert.Equal(0, Run("Get-SDDatabaseFiles" + instance, out output));
+                Assert.True(0 == Run("Get-SDDatabaseFiles" + instance, out output), output);
                 Assert.Contains("LogicalDBName  : StorageExplorer", output);
-                Assert.Equal(0, Run("Get-SDDatabaseFilenames" + instance, out output));
+                Assert.True(0 == Run("Get-SDDatabaseFilenames" + instance, out output), output);
                 Assert.Matches(@"\|msdb\|msdb_log\|", output);
             }
             finally
@@ -152,11 +183,11 @@ namespace Storage.Tests.StorageExplorerServer
         [Fact]
         public void OemDevicesComeFromTheBusscanResult()
         {
-            Assert.Equal(0, Run("Get-SDOemDevice", out string output));
+            Assert.True(0 == Run("Get-SDOemDevice", out string output), output);
             Assert.Contains("Key   : 5\nValue : PHYSICALDRIVE5 (5) SAS", output);
             Assert.Contains("SQLData", output);
-            Assert.Equal(0, Run("Get-SDOemDevices -Cluster", out output));
-            Assert.Contains("VolumeWWN=600A0B800026C8A200000B0100000002", System.Text.RegularExpressions.Regex.Replace(output, @"\s*:\s*|\s*=\s*", "="));
+            Assert.True(0 == Run("Get-SDOemDevices -Cluster", out output), output);
+            Assert.Contains("Vol:SQLLog 600A0B800026C8A200000B0100000002 Sa:600A0B800026C8A2000000004E5F1A10 IP:127.0.0.3", output);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System.Data.SqlClient;
 using System.IO;
+using System.Text.RegularExpressions;
 using Storage.Terms.Resources;
 using Utilities.Database;
 
@@ -72,7 +73,12 @@ namespace StorageExplorerServer.InstanceManager
                 connection.Open();
                 SQLUtilities.RunNonQuery(connection, DatabaseStrings.SCRIPT_CREATE_DB);
                 connection.ChangeDatabase(DatabaseName);
-                SQLUtilities.RunNonQuery(connection, DatabaseStrings.SCRIPT_CREATE_DB_TABLES);
+                // The script's batches end at GO lines, which SQL Server does not take inside a batch.
+                foreach (string batch in Regex.Split(DatabaseStrings.SCRIPT_CREATE_DB_TABLES, @"^\s*GO\s*$", RegexOptions.Multiline))
+                {
+                    if (batch.Trim().Length > 0)
+                        SQLUtilities.RunNonQuery(connection, batch);
+                }
             }
             ExecuteCreateJobs();
         }

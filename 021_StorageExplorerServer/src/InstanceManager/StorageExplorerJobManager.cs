@@ -74,7 +74,7 @@ namespace StorageExplorerServer.InstanceManager
         /// {4} the schedule's frequency arguments. Quotes in them are doubled, as they stand in N'' literals.</summary>
         private void CreateJob(SqlConnection connection, string script, string jobName, string description, string cmdlet, string interval)
         {
-            string command = string.Format("{0} -SQLInstanceName {1}", cmdlet, _ServerData.Name);
+            string command = string.Format("{0} -SQLInstanceName \"{1}\"", cmdlet, _ServerData.Name);
             SQLUtilities.RunNonQuery(connection, JOB_SCRIPT_HEADER + string.Format(script, Quote(jobName), Quote(description), Quote(command),
                                                                                    Quote(jobName + "_Step"), interval));
         }
