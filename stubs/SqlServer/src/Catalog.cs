@@ -1,6 +1,6 @@
 // Stands in for SQL Server's instance catalog: the databases (one SQLite file each in the data folder, listed in
-// master), CREATE/ALTER/DROP DATABASE, the views sys.databases, sys.master_files, sys.objects and sys.tables, and
-// the built-in functions the project calls (DB_NAME, SERVERPROPERTY, OBJECT_ID, GETDATE, NEWID, CHARINDEX, …).
+// master), CREATE/ALTER/DROP DATABASE, the views sys.databases, sys.master_files, sys.objects, sys.tables, sys.messages and
+// sys.server_principals, and the built-in functions the project calls (DB_NAME, SERVERPROPERTY, OBJECT_ID, GETDATE, NEWID, …).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -183,8 +183,8 @@ namespace Stubs.SqlServer
                 case "instancename": return session.InstanceName == "" ? null : session.InstanceName;
                 case "productversion": return TdsServer.Version;
                 case "productlevel": return "RTM";
-                case "edition": return "Developer Edition (64-bit)";
-                case "engineedition": return 3L;
+                case "edition": return session.Settings.Edition;
+                case "engineedition": return session.Settings.Edition.StartsWith("Express") ? 4L : session.Settings.Edition.StartsWith("Standard") ? 2L : 3L;
                 case "collation": return "SQL_Latin1_General_CP1_CI_AS";
                 case "isclustered": case "isfulltextinstalled": case "isintegratedsecurityonly": case "issingleuser": return 0L;
                 case "processid": return (long)System.Diagnostics.Process.GetCurrentProcess().Id;
