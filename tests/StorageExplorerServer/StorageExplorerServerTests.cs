@@ -181,6 +181,20 @@ namespace Storage.Tests.StorageExplorerServer
         }
 
         [Fact]
+        public void ListPrintsTheLocalInstancesThatWmiNames()
+        {
+            Assert.True(0 == Config("-List", out string output), output);
+            Assert.Matches(@"\nName +: " + Environment.MachineName, output);
+        }
+
+        [Fact]
+        public void WmiDataPrintsTheHostsPartitions()
+        {
+            Assert.True(0 == Run("Get-SDWmiData", out string output), output);
+            Assert.Matches(@"PhysDevNum +: 1\nDriveLetter +: E:\nVolumeLabel +: SQLData", output);
+        }
+
+        [Fact]
         public void OemDevicesComeFromTheBusscanResult()
         {
             Assert.True(0 == Run("Get-SDOemDevice", out string output), output);

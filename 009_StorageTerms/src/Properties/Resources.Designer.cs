@@ -746,6 +746,7 @@ namespace Storage.Terms.Properties {
         
         /// <summary>
         ///   Looks up a localized string similar to Exception while executing the object handle for {0}. Exception: {1}..
+        ///   Mended in the .resx to take the one value its caller gives: Exception while reading the partitions through WMI. Exception: {0}.
         /// </summary>
         public static string ERROR_EXECUTE_WMIDATA {
             get {
