@@ -132,6 +132,25 @@ namespace Storage.Tests.StorageExplorerServer
         }
 
         [Fact]
+        public void RemoveJobsThenCreateJobsLeaveTheDatabaseAndRemakeTheJobs()
+        {
+            Install();
+            try
+            {
+                const string jobs = "SELECT COUNT(*) FROM sysjobs WHERE name LIKE N'vintage_SE_%'";
+                Assert.True(0 == Config("-RemoveJobs", out string output), output);
+                Assert.Equal(0, Convert.ToInt32(Scalar("msdb", jobs)));
+                Assert.True(0 == Config("-CreateJobs", out output), output);
+                Assert.Equal(3, Convert.ToInt32(Scalar("msdb", jobs)));
+                Assert.Equal("1.26", Scalar("StorageExplorer", DatabaseStrings.QUERY_STRGEEXPLORER_SCHEMA_VERSION));
+            }
+            finally
+            {
+                UnInstall();
+            }
+        }
+
+        [Fact]
         public void SecondInstallFailsBecauseTheDatabaseExists()
         {
             Install();
