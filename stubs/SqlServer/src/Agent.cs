@@ -1,6 +1,6 @@
 // Stands in for SQL Server Agent's data in msdb: the tables sysjobs, sysjobsteps, sysschedules, sysjobschedules,
 // sysjobservers and sysjobhistory, and the procedures sp_add_job, sp_add_jobstep, sp_add_jobschedule,
-// sp_add_jobserver, sp_update_job, sp_start_job (Jobs runs the job) and sp_delete_job that keep them.
+// sp_add_jobserver, sp_update_job, sp_start_job (Jobs runs the job) and sp_delete_job that keep them; and sp_detach_db.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,6 +27,7 @@ namespace Stubs.SqlServer
                 "notify_level_eventlog", "notify_level_email", "notify_level_netsend", "notify_level_page", "notify_email_operator_name",
                 "notify_netsend_operator_name", "notify_page_operator_name", "delete_level", "automatic_post" },
             ["sp_delete_job"] = new[] { "job_id", "job_name", "originating_server", "delete_history", "delete_unused_schedule" },
+            ["sp_detach_db"] = new[] { "dbname", "skipchecks", "keepfulltextindexfile" },
         };
 
         public static void CreateTables(SqliteConnection msdb)
@@ -133,6 +134,11 @@ CREATE TABLE IF NOT EXISTS sysjobhistory (instance_id INTEGER PRIMARY KEY AUTOIN
                             + "(SELECT schedule_id FROM sysjobschedules WHERE job_id <> @job)", "@job", job);
                     Catalog.Run(msdb, "DELETE FROM sysjobschedules WHERE job_id = @job; DELETE FROM sysjobservers WHERE job_id = @job; "
                         + "DELETE FROM sysjobsteps WHERE job_id = @job; DELETE FROM sysjobs WHERE job_id = @job", "@job", job);
+                    break;
+                case "sp_detach_db":
+                    // The database's file stays in the data folder; the server forgets it.
+                    var detached = session.Catalog.Canonical((string)get("dbname")) ?? throw new SqlError(15010, string.Format("The database '{0}' does not exist. Supply a valid database name.", get("dbname")));
+                    session.Catalog.Master("DELETE FROM databases WHERE name = @name", "@name", detached);
                     break;
             }
             return 0;
