@@ -43,7 +43,7 @@ namespace StorageExplorer.Common
 
                 sqlConnection.Open();
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 AppLogger.Warning("Cannot establish connection to SQL Server.  Exception is " + e);
 
@@ -83,7 +83,7 @@ namespace StorageExplorer.Common
                         i = cmd.ExecuteNonQuery();
                         return i;
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
                         Trace.Write(string.Format("Error running non-query. sql <{0}> message <{1}> stack trace <{2}> connection <{3}>", sql, ex.Message, ex.StackTrace, conn.ConnectionString));
 
@@ -125,7 +125,7 @@ namespace StorageExplorer.Common
                         conn.Open();
                         cmd.ExecuteNonQuery();
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
                         string pSql = GetParameterString(parameters);
 
@@ -181,7 +181,7 @@ namespace StorageExplorer.Common
                             function_result = function.Invoke(rdr);
                         }
                     }
-                    catch (Exception)
+                    catch (System.Exception)
                     {
                         string pSql = GetParameterString(parameters);
                         var log = new SSMS_ClientLogger();
@@ -232,7 +232,7 @@ namespace StorageExplorer.Common
                 // below runs before control returns.
                 return cmd.ExecuteReader();
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 string pSql = GetParameterString(parameters);
                 var log = new SSMS_ClientLogger();
@@ -269,11 +269,11 @@ namespace StorageExplorer.Common
                         // Rows are appended to the caller's table; existing rows are not cleared.
                         ads.Fill(dataTable);
                     }
-                    catch (Exception)
+                    catch (System.Exception)
                     {
                         var log = new SSMS_ClientLogger();
                         log.LogError(Resources.PublicStrings.Strings.OPERATION_DATABASE_CONNCTING,
-                            TraceFile.TraceStatus.Error,
+                            Logger.TraceFile.TraceStatus.Error,
                             string.Format(Storage.Terms.Properties.Resources.ERROR_DB_CONNECTION_DETAIL, conn.ConnectionString));
 
                         Trace.WriteLine(conn, "Connection");
@@ -311,11 +311,11 @@ namespace StorageExplorer.Common
                         }
                         ads.Fill(dataTable);
                     }
-                    catch (Exception)
+                    catch (System.Exception)
                     {
                         var log = new SSMS_ClientLogger();
                         log.LogError(Resources.PublicStrings.Strings.OPERATION_DATABASE_CONNCTING,
-                            TraceFile.TraceStatus.Error,
+                            Logger.TraceFile.TraceStatus.Error,
                             string.Format(Storage.Terms.Properties.Resources.ERROR_DB_CONNECTION_DETAIL, conn.ConnectionString));
 
                         Trace.WriteLine(conn, "Connection");
@@ -361,11 +361,11 @@ namespace StorageExplorer.Common
                         conn.ChangeDatabase(databaseName);
                         ads.Fill(dataTable);
                     }
-                    catch (Exception)
+                    catch (System.Exception)
                     {
                         var log = new SSMS_ClientLogger();
                         log.LogError(Resources.PublicStrings.Strings.OPERATION_DATABASE_CONNCTING,
-                            TraceFile.TraceStatus.Error,
+                            Logger.TraceFile.TraceStatus.Error,
                             string.Format(Storage.Terms.Properties.Resources.ERROR_DB_CONNECTION_DETAIL, conn.ConnectionString));
 
                         Trace.WriteLine(conn, "Connection");
@@ -424,7 +424,7 @@ namespace StorageExplorer.Common
                         cmd.Dispose();
                         return result;
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
                         var log = new SSMS_ClientLogger();
                         log.LogError(Storage.Terms.Properties.Resources.OPERATION_DB_EXECUTESCALAR,

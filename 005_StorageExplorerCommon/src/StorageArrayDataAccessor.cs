@@ -61,7 +61,7 @@ namespace StorageExplorer.Common
 			// half built.
 			if (dt.Rows.Count != 1)
 			{
-				throw new Exception(PublicStrings.ERROR_DB_LOCATING_IPADDRS_FOR_WWN);
+				throw new System.Exception(PublicStrings.ERROR_DB_LOCATING_IPADDRS_FOR_WWN);
 			}
 
 			DataRow dr = dt.Rows[0];
@@ -191,7 +191,7 @@ namespace StorageExplorer.Common
 
 			if (arrays.Count != 1)
 			{
-				throw new Exception(string.Format("When querying for the storage system information, there were {0} found, was expecting 1", arrays.Count));
+				throw new System.Exception(string.Format("When querying for the storage system information, there were {0} found, was expecting 1", arrays.Count));
 			}
 
 			var arrayType = arrays[0];

@@ -423,10 +423,10 @@ namespace StorageExplorer
                     toolWindow.Visible = true;
 
                     //Close window if error occurred while creating treeview
-                    if (ExplorerTree.explorerTreeState != ExplorerTreeState.empty)
+                    if ((ExplorerTreeState)ExplorerTree.explorerTreeState != ExplorerTreeState.empty)
                     {
                         string errorMessage = string.Empty;
-                        switch (ExplorerTree.explorerTreeState)
+                        switch ((ExplorerTreeState)ExplorerTree.explorerTreeState)
                         {
                             case ExplorerTreeState.state_database:
                                 errorMessage = Strings.ERROR_EXPLORER_TREE_DATABASE;
@@ -441,7 +441,7 @@ namespace StorageExplorer
                         
                         // Treeview can't be created, therefore close the window:
                         SSMS_ClientLogger cLogger = new SSMS_ClientLogger();
-                        cLogger.LogError(Strings.OPERATION_TREEVIEW_CREATION, TraceFile.TraceStatus.ERROR, errorMessage);
+                        cLogger.LogError(Strings.OPERATION_TREEVIEW_CREATION, Logger.TraceFile.TraceStatus.ERROR, errorMessage);
 						// The window is closed without prompting to save. The closed window is
 						// still what this method returns.
 						toolWindow.Close(vsSaveChanges.vsSaveChangesNo);           
@@ -453,7 +453,7 @@ namespace StorageExplorer
                     // entry is written afterwards.
                     HandleSSMSAddInException(Strings.ERROR_VIEWMENU_CREATION, e);
                     SSMS_ClientLogger cLogger = new SSMS_ClientLogger();
-                    cLogger.LogError(Strings.OPERATION_TREEVIEW_CREATION, TraceFile.TraceStatus.ERROR, string.Format(e.Message));
+                    cLogger.LogError(Strings.OPERATION_TREEVIEW_CREATION, Logger.TraceFile.TraceStatus.ERROR, string.Format(e.Message));
                 }
           		Trace.WriteLine("* * * INFO: After CreateExplorerWindow");						
             }

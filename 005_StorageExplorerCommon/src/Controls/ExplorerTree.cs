@@ -10,7 +10,6 @@ using Microsoft.SqlServer.Management.Common;
 using Microsoft.SqlServer.Management.Smo;
 using System.Data.Common;
 using System.Management.Automation;
-using Storage.Type.Library;
 using TermsResources = Storage.Terms.Properties.Resources;
 using GeneralStorageAccess.Database;
 using Storage.Terms.Resources;
@@ -954,7 +953,7 @@ namespace StorageExplorer.Common.Controls
             SqlParameter JobNameParam = new SqlParameter(PrivateStrings.SQL_PARAM_JOBNAME, System.Data.SqlDbType.VarChar);
             SqlParameter JobAspectParam = new SqlParameter(PrivateStrings.SQL_PARAM_JOBASPECT, System.Data.SqlDbType.VarChar);
 
-            JobNameParam.Value = TermsResources.CONFIG_SCRIPT_NAME;
+            JobNameParam.Value = DatabaseStrings.JOB_CONFIG_BASENAME;
             // Sent together with the job name as the procedure's aspect parameter.
             JobAspectParam.Value = "JOB";
 
@@ -1003,7 +1002,7 @@ namespace StorageExplorer.Common.Controls
             // The second wait, after the start, blocks until the refreshed data is there to query.
             WaitForJobToFinish();
             SqlParameter param = new SqlParameter(PrivateStrings.SQL_PARAM_JOBNAME, System.Data.SqlDbType.VarChar);
-            param.Value = DatabaseStrings.SQL_RUN_CONFIG_JOBNAME;
+            param.Value = DatabaseStrings.JOB_CONFIG_BASENAME;
 
             try
             {

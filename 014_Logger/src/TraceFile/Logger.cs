@@ -27,7 +27,10 @@ namespace Logger.TraceFile
         Failed = FAILED,
         Error = FAILED,
         FAILURE = FAILED,
-        OK = SUCCESS
+        OK = SUCCESS,
+        WARNING = 4,
+        Warning = WARNING,
+        Completed = SUCCESS
     }
 
 

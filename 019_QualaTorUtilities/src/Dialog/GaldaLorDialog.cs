@@ -2,6 +2,8 @@ using System.Windows.Forms;
 
 namespace QualaTor.Dialog
 {
+    using Panel = System.Windows.Forms.Panel;
+
     /// <summary>
     /// Dialog frame: a white header band over the main content panel that derived dialogs fill.
     /// </summary>

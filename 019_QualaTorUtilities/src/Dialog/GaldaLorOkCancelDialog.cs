@@ -3,6 +3,8 @@ using System.Windows.Forms;
 
 namespace QualaTor.Dialog
 {
+    using Panel = System.Windows.Forms.Panel;
+
     /// <summary>
     /// The dialog frame with OK and Cancel buttons under the dialog content panel. The buttons call
     /// OnOK and OnCancel, which close the dialog unless a derived dialog does otherwise.

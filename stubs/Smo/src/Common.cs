@@ -55,6 +55,11 @@ namespace Microsoft.SqlServer.Management.Common
             }
         }
 
+        public void Disconnect()
+        {
+            SqlConnectionObject.Close();
+        }
+
         public DataSet ExecuteWithResults(string sqlCommand)
         {
             var set = new DataSet();

@@ -89,7 +89,7 @@ namespace Microsoft.SqlServer.Management.Smo
         protected abstract IEnumerable<T> Read(string name);
     }
 
-    public class Database
+    public partial class Database
     {
         internal Database(Server parent, string name, int id)
         {

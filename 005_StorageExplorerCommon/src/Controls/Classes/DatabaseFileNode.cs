@@ -66,7 +66,7 @@ namespace StorageExplorer.Common.Controls.Classes
                 // With no dot in the name, LastIndexOf returns -1, so the whole name becomes the
                 // icon key; "data.mdf" gives "mdf".
                 string ext = DatabaseFileName.Substring(DatabaseFileName.LastIndexOf('.') + 1);
-                Logger.Debug("DatabaseFileNode.cs: File {0}   Extension: {1}", DatabaseFileName, ext);
+                Debug.WriteLine("DatabaseFileNode.cs: File {0}   Extension: {1}", DatabaseFileName, ext);
                 return ext.ToLower();
             }
         }
@@ -90,7 +90,7 @@ namespace StorageExplorer.Common.Controls.Classes
             // LogFile; throws when the database is not Normal or no file matches.
             var sqlConnection = DataAccess.CreateServerConnection();
             var server = new Server(sqlConnection);
-            Database database = server.Databases[DatabaseName];
+            Microsoft.SqlServer.Management.Smo.Database database = server.Databases[DatabaseName];
             FileGroupCollection fileGroups = database.FileGroups;
 
             // Checked before walking file groups, because SMO file collections are not read for a

@@ -33,7 +33,7 @@ namespace StorageExplorer.Common.Controls.Classes
             var server = new Server(sqlConnection);
             // The status comes from SMO, not from the query result above; a name missing from the
             // server gives no database here and the next line fails.
-            Database database = server.Databases[DatabaseName];
+            Microsoft.SqlServer.Management.Smo.Database database = server.Databases[DatabaseName];
             DatabaseStatus retVal = database.Status;
             // Disconnected only on the success path; an exception before this line leaves the
             // connection open.

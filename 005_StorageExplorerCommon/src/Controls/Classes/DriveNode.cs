@@ -2,7 +2,6 @@ using Microsoft.SqlServer.Management.Common;
 using StorageExplorer.Common.Alerting;
 using StorageExplorer.Common.Resources.PrivateStrings;
 using StorageExplorer.Common.Resources.PublicStrings;
-using StorageTypeLibrary.Inventory;
 using StorageTypeLibrary.Models;
 using StorageTypeLibrary.Type;
 using StorageTypeLibrary.Units;
@@ -65,7 +64,7 @@ namespace StorageExplorer.Common.Controls.Classes
 
         protected override OptimalArrayObject OptimalArrayObject
         {
-            get { return OptimalArrayObject.Disks; }
+            get { return OptimalArrayObject.DISK_DRIVE; }
         }
 
         private int DrawerNumber { get; set; }
@@ -80,7 +79,7 @@ namespace StorageExplorer.Common.Controls.Classes
         {
             // Properties are looked up by serial number, so two drives sharing one serial would
             // show the same details.
-            return StorageArrayDataAccessor.GetDrive(DriveSN);
+            return ArrayDataAccessor.GetDrive(DriveSN);
         }
 
         /// <summary>

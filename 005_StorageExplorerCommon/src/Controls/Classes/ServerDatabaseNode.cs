@@ -108,7 +108,7 @@ namespace StorageExplorer.Common.Controls.Classes
         {
             var sqlConnection = DataAccess.CreateServerConnection();
             var server = new Server(sqlConnection);
-            Database database = server.Databases[DatabaseName];
+            Microsoft.SqlServer.Management.Smo.Database database = server.Databases[DatabaseName];
             // The SMO Database is fetched before the status check, but it is returned only when
             // the status is Normal.
             DatabaseStatus status = GetDatabaseStatus();

@@ -62,7 +62,7 @@ namespace StorageExplorer.Common.Controls.Classes
 
         protected override OptimalArrayObject OptimalArrayObject
         {
-            get { return OptimalArrayObject.Trays; }
+            get { return OptimalArrayObject.UNKNOWN; }
         }
 
         private string SerialNumber { get; set; }
@@ -70,7 +70,7 @@ namespace StorageExplorer.Common.Controls.Classes
 
         internal override object CreatePropertiesObject()
         {
-            return StorageArrayDataAccessor.GetTray(SerialNumber);
+            return ArrayDataAccessor.GetTray(SerialNumber);
         }
 
         protected override List<AbstractTreeNode> ConstructChildren()

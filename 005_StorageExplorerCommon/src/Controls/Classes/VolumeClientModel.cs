@@ -1,4 +1,3 @@
-using StorageTypeLibrary.Inventory;
 using StorageTypeLibrary.Models;
 using StorageTypeLibrary.Type;
 

@@ -13,9 +13,12 @@ using System.Threading;
 using System.Windows.Forms;
 using Utilities.Database;
 using Storage.Terms.Resources;
+using PublicStrings = StorageExplorer.Common.Resources.PublicStrings;
 
 namespace StorageExplorer.Common.Controls.Reports
 {
+    using Exception = System.Exception;
+
     public partial class ExportDataMeter : Form
     {
         /// <summary>

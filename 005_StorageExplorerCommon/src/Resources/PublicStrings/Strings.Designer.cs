@@ -855,7 +855,7 @@ namespace StorageExplorer.Common.Resources.PublicStrings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Error occurred building user interface for explorer tree..
+        ///   Looks up a localized string similar to Error occurred building user interface for explorer tree: {0}.
         /// </summary>
         public static string ERROR_EXPLORER_TREE_CREATION {
             get {
@@ -1080,7 +1080,7 @@ namespace StorageExplorer.Common.Resources.PublicStrings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Error occurred while downloading schema, select for more details..
+        ///   Looks up a localized string similar to The StorageExplorer database has schema version {0}; this client supports versions up to {1}..
         /// </summary>
         public static string ERROR_SERVERSCHEMA_DLG_MSG {
             get {
@@ -1377,7 +1377,7 @@ namespace StorageExplorer.Common.Resources.PublicStrings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to An error occurred while getting storage system properties. If the selected storage interface object is not tied to a specific storage system, it may send queries to an unintended storage system or cause identification of a storage system to fail..
+        ///   Looks up a localized string similar to An error occurred while getting storage system properties: {0}.
         /// </summary>
         public static string GET_PROPERTIES_ERROR_MSG {
             get {
@@ -1449,7 +1449,7 @@ namespace StorageExplorer.Common.Resources.PublicStrings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Drive.
+        ///   Looks up a localized string similar to Drive {0}.
         /// </summary>
         public static string LABEL_DRIVE {
             get {
@@ -1458,7 +1458,7 @@ namespace StorageExplorer.Common.Resources.PublicStrings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Drive:.
+        ///   Looks up a localized string similar to Drive {0}, drawer {1}.
         /// </summary>
         public static string LABEL_DRIVE_IN_DRAWER {
             get {
@@ -1584,7 +1584,7 @@ namespace StorageExplorer.Common.Resources.PublicStrings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No Storage Systems Available. Use Common Storage Management to add or discover a storage system..
+        ///   Looks up a localized string similar to No Storage Systems Available on {0}. Use Common Storage Management to add or discover a storage system..
         /// </summary>
         public static string NO_STRGSYS_TEXT {
             get {
@@ -1620,7 +1620,7 @@ namespace StorageExplorer.Common.Resources.PublicStrings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Drive:.
+        ///   Looks up a localized string similar to Drive {0}, drawer {1}.
         /// </summary>
         public static string NODE_DRIVE_IN_DRAWER_TEXT {
             get {
@@ -1629,7 +1629,7 @@ namespace StorageExplorer.Common.Resources.PublicStrings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Drive.
+        ///   Looks up a localized string similar to Drive {0}.
         /// </summary>
         public static string NODE_DRIVE_TEXT {
             get {
@@ -1674,7 +1674,7 @@ namespace StorageExplorer.Common.Resources.PublicStrings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Mount Point.
+        ///   Looks up a localized string similar to Mount Point {0}.
         /// </summary>
         public static string NODE_MOINTPOINT_TEXT {
             get {
@@ -1692,7 +1692,7 @@ namespace StorageExplorer.Common.Resources.PublicStrings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Tray.
+        ///   Looks up a localized string similar to Tray {0}.
         /// </summary>
         public static string NODE_TRAY_TEXT {
             get {
@@ -1917,7 +1917,7 @@ namespace StorageExplorer.Common.Resources.PublicStrings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Building Properties Dialog Box......
+        ///   Looks up a localized string similar to Building {0} Properties Dialog Box......
         /// </summary>
         public static string OPERATION_PROPS_DIALOG_CREATION {
             get {
@@ -2178,7 +2178,7 @@ namespace StorageExplorer.Common.Resources.PublicStrings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to An {0} error has occured executing a SQL Server statement..
+        ///   Looks up a localized string similar to An error has occured executing a SQL Server statement on {0}..
         /// </summary>
         public static string SQL_ERROR_TEXT {
             get {
@@ -2448,7 +2448,7 @@ namespace StorageExplorer.Common.Resources.PublicStrings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Schema could not be downloaded for selected database..
+        ///   Looks up a localized string similar to The StorageExplorer database has schema version {0}; version {1} is recommended..
         /// </summary>
         public static string WARN_SERVERSCHEMA_DLG_MSG {
             get {

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using PrivateStrings = StorageExplorer.Common.Resources.PrivateStrings;
+using PublicStrings = StorageExplorer.Common.Resources.PublicStrings;
 
 namespace StorageExplorer.Common.Controls.Reports.Export
 {
