@@ -26,6 +26,8 @@ namespace Stubs.SqlServer
             ["sp_update_job"] = new[] { "job_id", "job_name", "new_name", "enabled", "description", "start_step_id", "category_name", "owner_login_name",
                 "notify_level_eventlog", "notify_level_email", "notify_level_netsend", "notify_level_page", "notify_email_operator_name",
                 "notify_netsend_operator_name", "notify_page_operator_name", "delete_level", "automatic_post" },
+            ["sp_help_job"] = new[] { "job_id", "job_name", "job_aspect", "job_type", "owner_login_name", "subsystem", "category_name", "enabled",
+                "execution_status", "date_comparator", "date_created", "date_last_modified", "description" },
             ["sp_delete_job"] = new[] { "job_id", "job_name", "originating_server", "delete_history", "delete_unused_schedule" },
         };
 
@@ -123,6 +125,23 @@ CREATE TABLE IF NOT EXISTS sysjobhistory (instance_id INTEGER PRIMARY KEY AUTOIN
                     Alerts.Update(msdb, "sysjobs", job, values, new[] { "enabled", "description", "start_step_id", "notify_level_eventlog", "notify_level_email",
                         "notify_level_netsend", "notify_level_page", "delete_level" }, "job_id");
                     Catalog.Run(msdb, "UPDATE sysjobs SET date_modified = @now, version_number = version_number + 1 WHERE job_id = @job", "@now", now, "@job", job);
+                    break;
+                case "sp_help_job":
+                    // The job's row (job aspect), its current_execution_status at ordinal 25: 1 executing, 4 idle.
+                    job = Job(msdb, get("job_id"), get("job_name"));
+                    using (var command = msdb.CreateCommand())
+                    {
+                        command.CommandText = "SELECT j.job_id, '(local)' AS originating_server, j.name, j.enabled, j.description, j.start_step_id, "
+                            + "'[Uncategorized (Local)]' AS category, 'sa' AS owner, j.notify_level_eventlog, j.notify_level_email, j.notify_level_netsend, "
+                            + "j.notify_level_page, '' AS notify_email_operator, '' AS notify_netsend_operator, '' AS notify_page_operator, j.delete_level, "
+                            + "j.date_created, j.date_modified, j.version_number, COALESCE(s.last_run_date, 0) AS last_run_date, COALESCE(s.last_run_time, 0) AS last_run_time, "
+                            + "COALESCE(s.last_run_outcome, 5) AS last_run_outcome, 0 AS next_run_date, 0 AS next_run_time, 0 AS next_run_schedule_id, "
+                            + "@status AS current_execution_status FROM sysjobs j LEFT JOIN sysjobservers s ON s.job_id = j.job_id WHERE j.job_id = @job";
+                        command.Parameters.AddWithValue("@job", job);
+                        command.Parameters.AddWithValue("@status", Jobs.IsRunning(job) ? 1 : 4);
+                        using (var reader = command.ExecuteReader())
+                            writer.StatementDone(TdsWriter.DoneCount, TdsWriter.CmdSelect, Results.Send(reader, writer));
+                    }
                     break;
                 case "sp_delete_job":
                     job = Job(msdb, get("job_id"), get("job_name"));

@@ -16,6 +16,11 @@ namespace Stubs.SqlServer
     {
         private static readonly HashSet<string> Running = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
+        public static bool IsRunning(string job)
+        {
+            lock (Running) return Running.Contains(job);
+        }
+
         /// <summary>sp_start_job: the job starts at its start step (or @step_name) unless it is running already.</summary>
         public static void Start(TdsServer server, SqliteConnection msdb, string job, object stepName, string invokedBy)
         {

@@ -43,8 +43,8 @@ namespace StorageExplorer.Common.Controls.Classes
         }
 
         /// <summary>
-        /// The performance chart window of the object; the nodes with charts give it
-        /// (ArrayNode, VolumeGroupNode and VolumeNode in their *.Performance.cs files).
+        /// The performance chart window of the object; the nodes with charts (array, volume group,
+        /// volume) give it once the chart windows are built.
         /// </summary>
         internal virtual PrimaryPerformanceForm GetPerformanceForm(ServerConnection connection, string nodeLabel)
         {
