@@ -37,6 +37,22 @@ namespace Storage.Tests.StorageExplorer
         {
             Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Logs"));
             Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Path.Combine(Path.GetTempPath(), "eventlog-" + Guid.NewGuid().ToString("N")));
+            try
+            {
+                Fill();
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
+            UseDatabase(Database);
+        }
+
+        public string Server => Sql.Address + "," + Sql.Port;
+
+        private void Fill()
+        {
             using (var db = Sql.Connect(Database))
             {
                 // The schema that StorageExplorerServer installs.
@@ -69,10 +85,7 @@ namespace Storage.Tests.StorageExplorer
                 Run(msdb, "EXEC sp_add_jobstep @job_name = @name, @step_name = @step, @subsystem = @subsystem, @command = @command",
                     "@name", Terms.Resources.DatabaseStrings.JOB_CONFIG_BASENAME, "@step", "Collect", "@subsystem", "TSQL", "@command", "SELECT 1");
             }
-            UseDatabase(Database);
         }
-
-        public string Server => Sql.Address + "," + Sql.Port;
 
         /// <summary>Names the StorageExplorer database in the registry.</summary>
         public void UseDatabase(string name)
