@@ -30,7 +30,10 @@ namespace Logger.TraceFile
         OK = SUCCESS,
         GeneralError = FAILED,
         GeneralInformation = SUCCESS,
-        Trace = SUCCESS
+        Trace = SUCCESS,
+        WARNING = 4,
+        Warning = WARNING,
+        Completed = SUCCESS
     }
 
 
