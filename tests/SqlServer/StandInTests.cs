@@ -25,23 +25,28 @@ namespace Storage.Tests.SqlServer
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
         private readonly Process _process;
 
-        public StandIn()
+        public StandIn() : this(RandomAddressSettings())
+        {
+        }
+
+        /// <summary>The stand-in with the given address settings; without them, at those of its config file.</summary>
+        internal StandIn(string addressSettings)
         {
             Directory.CreateDirectory(_folder);
             var users = Users("Secret1");
             Environment.SetEnvironmentVariable("NTLM_USER_FILE", users);
             Environment.SetEnvironmentVariable("NTLMUSER", "tester");
-            var random = new Random();
-            Address = string.Format("127.{0}.{1}.{2}", random.Next(1, 255), random.Next(1, 255), random.Next(2, 255));
             MailFolder = Path.Combine(_folder, "mail");
-            var start = new ProcessStartInfo("mono", string.Format("SqlServer.exe Address={0} Port=0 InstanceName={1} \"DataFolder={2}\" \"MailFolder={3}\" SqlLogins=sa:sa "
-                + "PowerShellHost=../../../../stubs/PowerShell/Host/bin/Debug/net48/PowerShellHost.exe", Address, Instance, Path.Combine(_folder, "data"), MailFolder))
+            var start = new ProcessStartInfo("mono", string.Format("SqlServer.exe {0} \"DataFolder={1}\" \"MailFolder={2}\" SqlLogins=sa:sa "
+                + "PowerShellHost=../../../../stubs/PowerShell/Host/bin/Debug/net48/PowerShellHost.exe", addressSettings, Path.Combine(_folder, "data"), MailFolder))
                 { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory };
             start.EnvironmentVariables["NTLM_USER_FILE"] = users;
             _process = Process.Start(start);
             try
             {
-                Port = int.Parse(Regex.Match(_process.StandardOutput.ReadLine() ?? "", @":(\d+)").Groups[1].Value);
+                var listening = Regex.Match(_process.StandardOutput.ReadLine() ?? "", @"on ([\d.]+):(\d+)");
+                Address = listening.Groups[1].Value;
+                Port = int.Parse(listening.Groups[2].Value);
                 using (var master = Connect("master")) SQLUtilities.RunNonQuery(master, DatabaseStrings.SCRIPT_CREATE_DB);
             }
             catch
@@ -49,6 +54,12 @@ namespace Storage.Tests.SqlServer
                 Dispose();
                 throw;
             }
+        }
+
+        private static string RandomAddressSettings()
+        {
+            var random = new Random();
+            return string.Format("Address=127.{0}.{1}.{2} Port=0 InstanceName={3}", random.Next(1, 255), random.Next(1, 255), random.Next(2, 255), Instance);
         }
 
         public string Users(string password)

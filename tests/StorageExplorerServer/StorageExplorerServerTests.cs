@@ -1,6 +1,8 @@
 using System;
+using System.Configuration;
 using System.Data.SqlClient;
 using System.IO;
+using System.Text.RegularExpressions;
 using Microsoft.Win32;
 using Storage.Tests.SqlServer;
 using Storage.Terms.Resources;
@@ -184,7 +186,8 @@ namespace Storage.Tests.StorageExplorerServer
         public void ListPrintsTheLocalInstancesThatWmiNames()
         {
             Assert.True(0 == Config("-List", out string output), output);
-            Assert.Matches(@"\nName +: " + Environment.MachineName, output);
+            var standIn = ConfigurationManager.OpenExeConfiguration(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SqlServer.exe"));
+            Assert.Matches(@"\nName +: " + Regex.Escape(standIn.AppSettings.Settings["Address"].Value), output);
         }
 
         [Fact]

@@ -79,7 +79,8 @@ namespace System.Management
             return classes;
         }
 
-        /// <summary>SqlServiceAdvancedProperty: SKUNAME (the edition), VSNAME (no virtual server), INSTANCEID and CLUSTERED of the
+        /// <summary>SqlServiceAdvancedProperty: SKUNAME (the edition), VSNAME (the stand-in's address: Mono resolves this
+        /// machine's own name to its network interfaces, where no stand-in listens), INSTANCEID and CLUSTERED of the
         /// SQL Server service (type 1) and SKUNAME and VSNAME of its Agent (type 2).</summary>
         private static Dictionary<string, List<Dictionary<string, object>>> SqlServices()
         {
@@ -91,10 +92,12 @@ namespace System.Management
                 string instance, edition;
                 if (!settings.TryGetValue("InstanceName", out instance) || instance == "") instance = "MSSQLSERVER";
                 if (!settings.TryGetValue("Edition", out edition) || edition == "") edition = "Developer Edition (64-bit)";
+                string address;
+                if (!settings.TryGetValue("Address", out address) || address == "") address = "127.0.0.1";
                 var named = instance != "MSSQLSERVER";
                 foreach (var (service, type) in new[] { (named ? "MSSQL$" + instance : instance, 1u), (named ? "SQLAgent$" + instance : "SQLSERVERAGENT", 2u) })
                 {
-                    var values = new List<(string, object)> { ("SKUNAME", edition), ("VSNAME", "") };
+                    var values = new List<(string, object)> { ("SKUNAME", edition), ("VSNAME", address) };
                     if (type == 1) values.AddRange(new[] { ("INSTANCEID", (object)("MSSQL11." + instance)), ("CLUSTERED", (object)0u) });
                     properties.AddRange(values.Select((v, i) => Instance("ServiceName", service, "SqlServiceType", type, "PropertyName", v.Item1, "PropertyIndex", (uint)i,
                         "PropertyValueType", v.Item2 is string ? 0u : 1u, "PropertyStrValue", v.Item2 as string, "PropertyNumValue", v.Item2 as uint?, "IsReadOnly", true)));
