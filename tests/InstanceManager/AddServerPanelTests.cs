@@ -67,7 +67,7 @@ namespace Storage.Tests.InstanceManager
             // Listed no more: the instance has the jobs now.
             Assert.Equal(0, listedAfter);
             using (var master = _server.Connect("master"))
-                Assert.Equal(1, SQLUtilities.GetDataTable("SELECT name FROM sys.databases WHERE name = 'StorageExplorer'", "", master).Rows.Count);
+                Assert.Contains("StorageExplorer", SQLUtilities.GetDataTable("SELECT name FROM sys.databases", "", master).Rows.Cast<DataRow>().Select(r => r[0]));
             using (var msdb = _server.Connect("msdb"))
             {
                 var jobs = SQLUtilities.GetDataTable("SELECT name FROM sysjobs", "", msdb).Rows.Cast<DataRow>().Select(r => (string)r[0]).ToList();
