@@ -35,6 +35,7 @@ namespace Storage.Tests.AlertConfigurationUI
         public void Dispose() => Sql.Dispose();
     }
 
+    [Collection("WinForms")]
     public class AlertDialogTests : IClassFixture<AlertDialogStandIn>
     {
         private readonly AlertDialogStandIn _standIn;

@@ -34,6 +34,7 @@ namespace Storage.Tests.InstanceManager
 
     /// <summary>AddServerPanel on a form, against the SQL Server stand-in that the WMI stand-in lists as this machine's
     /// instance. The form runs on its own thread, as a host program's would; message boxes are closed and their titles kept.</summary>
+    [Collection("WinForms")]
     public class AddServerPanelTests : IClassFixture<LocalStandIn>
     {
         private readonly StandIn _server;
@@ -99,14 +100,21 @@ namespace Storage.Tests.InstanceManager
             Assert.Contains(_instance, HostDBQuery.Instance.LocalInstances.Select(s => s.Name));
         }
 
-        /// <summary>The thread of every panel: Mono's WinForms synchronization context serves the first UI thread only, and a
-        /// host program has one UI thread too.</summary>
+        /// <summary>The thread of every panel, as a host program has one UI thread. Its background workers report through
+        /// Mono's WindowsFormsSynchronizationContext, which posts through one control made on the first thread that used it
+        /// (another test's, maybe): the panels' thread puts a control of its own there.</summary>
         private static readonly BlockingCollection<Action> UiThread = StartUiThread();
 
         private static BlockingCollection<Action> StartUiThread()
         {
             var work = new BlockingCollection<Action>();
-            var thread = new Thread(() => { foreach (var action in work.GetConsumingEnumerable()) action(); }) { IsBackground = true };
+            var thread = new Thread(() =>
+            {
+                var poster = new Control();
+                poster.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, poster);
+                foreach (var action in work.GetConsumingEnumerable()) action();
+            }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             return work;
