@@ -14,7 +14,8 @@ using Xunit;
 namespace Storage.Tests.SqlServer
 {
     /// <summary>The SQL Server stand-in as a child mono process on a random loopback address, with a free port and
-    /// instance SEINST; NTLM users for both sides in files; the StorageExplorer database made by SCRIPT_CREATE_DB.</summary>
+    /// instance SEINST; NTLM users for both sides in files; mails in a folder of its own; PowerShell job steps run by the host's
+    /// build output (with the snap-ins its config names); the StorageExplorer database made by SCRIPT_CREATE_DB.</summary>
     public sealed class StandIn : IDisposable
     {
         public const string Instance = "SEINST";
@@ -33,8 +34,8 @@ namespace Storage.Tests.SqlServer
             var random = new Random();
             Address = string.Format("127.{0}.{1}.{2}", random.Next(1, 255), random.Next(1, 255), random.Next(2, 255));
             MailFolder = Path.Combine(_folder, "mail");
-            var start = new ProcessStartInfo("mono", string.Format("SqlServer.exe Address={0} Port=0 InstanceName={1} \"DataFolder={2}\" \"MailFolder={3}\" SqlLogins=sa:sa",
-                Address, Instance, Path.Combine(_folder, "data"), MailFolder))
+            var start = new ProcessStartInfo("mono", string.Format("SqlServer.exe Address={0} Port=0 InstanceName={1} \"DataFolder={2}\" \"MailFolder={3}\" SqlLogins=sa:sa "
+                + "PowerShellHost=../../../../stubs/PowerShell/Host/bin/Debug/net48/PowerShellHost.exe", Address, Instance, Path.Combine(_folder, "data"), MailFolder))
                 { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory };
             start.EnvironmentVariables["NTLM_USER_FILE"] = users;
             _process = Process.Start(start);
@@ -96,7 +97,7 @@ namespace Storage.Tests.SqlServer
         {
             using (var database = _server.Connect("StorageExplorer"))
             {
-                SQLUtilities.RunNonQuery(database, "CREATE TABLE talerts_history (alerts_history_id int IDENTITY(1,1) PRIMARY KEY, "
+                SQLUtilities.RunNonQuery(database, "CREATE TABLE ttest_history (alerts_history_id int IDENTITY(1,1) PRIMARY KEY, "
                     + "alerts_id int, object_status nvarchar(32), end_ts datetime)");
                 AlertHistory first = new AlertHistory(), second = new AlertHistory();
                 first.DoCreate(database);
@@ -106,7 +107,7 @@ namespace Storage.Tests.SqlServer
                 second.DoUpdate(database);
                 first.DoDelete(database);
                 Assert.Equal(new object[] { second.ID, "OPTIMAL" }, AlertHistory.All(database).Rows.Cast<DataRow>().Single().ItemArray);
-                Assert.Equal(second.ID, SQLUtilities.GetFirstRow("SELECT alerts_history_id FROM talerts_history", database)[0]);
+                Assert.Equal(second.ID, SQLUtilities.GetFirstRow("SELECT alerts_history_id FROM ttest_history", database)[0]);
             }
         }
 
@@ -252,10 +253,10 @@ namespace Storage.Tests.SqlServer
             public override List<string> FieldNames => new List<string> { "alerts_history_id", "object_status" };
             public override int ID { get; protected set; }
             public override string IDFieldName => "alerts_history_id";
-            public override string TableName => "talerts_history";
+            public override string TableName => "ttest_history";
             public override DatabaseItemStatus DatabaseStatus { get; protected set; }
 
-            public static DataTable All(SqlConnection connection) => SelectStar(connection, "talerts_history", new[] { "alerts_history_id", "object_status" });
+            public static DataTable All(SqlConnection connection) => SelectStar(connection, "ttest_history", new[] { "alerts_history_id", "object_status" });
 
             public void Change(string status)
             {
