@@ -207,7 +207,7 @@ namespace StorageExplorer.Common
         /// depends on them. The caller takes ownership of the reader and of the open connection
         /// behind it.
         /// </summary>
-        public static SqlDataReader ExecuteStoredProcedure(string storedProcedureName, SqlParameter[] parameters)
+        public static SqlDataReader ExecuteStoredProcedure(string storedProcedureName, params SqlParameter[] parameters)
         {
             var conn = new SqlConnection(ConnectionString());
 

@@ -17,6 +17,8 @@ using PublicStrings = StorageExplorer.Common.Resources.PublicStrings;
 
 namespace StorageExplorer.Common.Controls.Reports.Charts
 {
+   using Exception = System.Exception;
+
    /// <summary>
    /// Chart settings passed to an XSLT stylesheet that turns the data schema into a report layout.
    /// Subclasses pick the stylesheet and add their own parameters.

@@ -104,7 +104,7 @@ namespace StorageExplorer.Common.Controls.Reports.Volume {
                             Label = PublicStrings.CHART_FLD_RW_IOPS,
                             DBField = DatabaseStrings.VOLPERFFLD_COMBINED_PHY_IOPS,
                         };
-                    (_PrimaryVolChartInfo as ChartDisplayInformation).
+                    (_PrimaryVolChartInfo as StaticChartDisplayInformation).
                         addField(readData).
                         addField(writeData).
                         addField(combinedData);
@@ -142,7 +142,7 @@ namespace StorageExplorer.Common.Controls.Reports.Volume {
                         }
                         ;
 
-                    (_ReadCacheHitChartInfo as ChartDisplayInformation).
+                    (_ReadCacheHitChartInfo as StaticChartDisplayInformation).
                         addField(readData);
                 }
                 return _ReadCacheHitChartInfo;
@@ -177,7 +177,7 @@ namespace StorageExplorer.Common.Controls.Reports.Volume {
                         }
                         ;
 
-                    (_ReadWriteOPSChartInfo as ChartDisplayInformation).
+                    (_ReadWriteOPSChartInfo as StaticChartDisplayInformation).
                         addField(readData).
                         addField(writeData);
                 }
@@ -211,7 +211,7 @@ namespace StorageExplorer.Common.Controls.Reports.Volume {
                         }
                         ;
 
-                    (_ReadWriteThroughputChartInfo as ChartDisplayInformation).
+                    (_ReadWriteThroughputChartInfo as StaticChartDisplayInformation).
                         addField(readData).
                         addField(writeData);
                 }
