@@ -1708,7 +1708,7 @@ namespace Storage.Terms.Resources {
         ///)WITH (PAD_INDEX  = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS  = ON, ALLOW_PAGE_LOCKS  = ON) ON [PRIMARY]
         ///) ON [PRIMARY]
         ///GO.
-        ///   Extended in the .resx with the tables and views of the whole schema.
+        ///   Extended in the .resx with the tables and views of the whole schema, and the procedures of the performance forms' scorecards.
         /// </summary>
         public static string SCRIPT_CREATE_DB_TABLES {
             get {

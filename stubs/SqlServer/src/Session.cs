@@ -7,7 +7,7 @@ using Microsoft.Data.Sqlite;
 
 namespace Stubs.SqlServer
 {
-    public class Session : IDisposable
+    public partial class Session : IDisposable
     {
         private class Scope
         {
@@ -336,12 +336,18 @@ namespace Stubs.SqlServer
             if (tokens.Count > 2 && tokens[1].Is("DATABASE"))
             {
                 Catalog.Change(verb, tokens[2].Text, tokens.Skip(3).ToList(), this);
+                if (verb == "DROP") ForgetProcedures(tokens[2].Text);
                 if (verb == "DROP" && _connections.TryGetValue(tokens[2].Text, out var dropped))
                 {
                     _connections.Remove(tokens[2].Text);
                     dropped.Dispose();
                 }
                 writer.StatementDone(0, 0, 0);
+                return;
+            }
+            if (tokens.Count > 2 && (verb == "CREATE" || verb == "DROP") && (tokens[1].Is("PROCEDURE") || tokens[1].Is("PROC")))
+            {
+                KeepProcedure(verb, tokens, writer);
                 return;
             }
             if (tokens.Count > 1 && new[] { "PROCEDURE", "PROC", "FUNCTION", "TRIGGER" }.Any(tokens[1].Is))
@@ -432,6 +438,8 @@ namespace Stubs.SqlServer
                 ExecuteSql(arguments, writer);
                 return 0;
             }
+            int status;
+            if (CallProcedure(name, arguments, writer, out status)) return status;
             return Agent.Call(this, name, arguments, writer);
         }
 

@@ -72,7 +72,7 @@ namespace StorageExplorer.Common.Controls.Reports
             _RangeBox.Items.AddRange(TimeRange.All);
             _RangeBox.SelectedIndex = 1;
             SetRange((TimeRange)_RangeBox.SelectedItem);
-            _RangeBox.SelectionChangeCommitted += (sender, e) =>
+            _RangeBox.SelectedIndexChanged += (sender, e) =>
             {
                 SetRange((TimeRange)_RangeBox.SelectedItem);
                 UpdatePerformanceForm();
