@@ -6,114 +6,58 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using SsmsExample;
-using Storage.Tests.SqlServer;
 using StorageExplorer.Common.Controls;
 using StorageExplorer.Common.Controls.Reports;
 using StorageTypeLibrary.Units;
 using Xunit;
-using DatabaseStrings = Storage.Terms.Resources.DatabaseStrings;
 using Strings = StorageExplorer.Common.Resources.PublicStrings.Strings;
-using TermsResources = Storage.Terms.Properties.Resources;
 
 namespace Storage.Tests.StorageExplorer
 {
     /// <summary>
-    /// The stand-in SQL Server with a StorageExplorer database whose host database Payroll has its file on volume SQLData
-    /// of volume group Data (drives 1-3 in tray 99) of array Finance, the statistics tables and scorecard procedures of
-    /// SCRIPT_CREATE_DB_TABLES, and three samples of each object 3, 2.5 and 2 hours ago, sample i with read IOPS 100 i,
-    /// write IOPS 10 i, combined IOPS 110 i, read throughput 1000 i, write throughput 100 i, read cache hit 50 + i,
-    /// response times i and 2 i; the configuration job in msdb; the registry names the database.
+    /// The tree's data (ExplorerFixture: volume SQLData of volume group Data, drives 1-3 in tray 99, of array Finance,
+    /// in the installed schema with the scorecard procedures), and three samples of each object 3, 2.5 and 2 hours ago
+    /// in the statistics tables, sample i with read IOPS 100 i, write IOPS 10 i, combined IOPS 110 i, read throughput
+    /// 1000 i, write throughput 100 i, read cache hit 50 + i, response times i and 2 i; drive d with IOPS 10 d i.
     /// </summary>
     public sealed class PerformanceFixture : IDisposable
     {
-        public static readonly string ArrayWWN = new WWN("600A0B800026C8A2000000004E5F1A10").ToString();
         public static readonly string VolumeGroupWWN = new WWN("600A0B800026C8A200000A0100000001").ToString();
         public static readonly string VolumeWWN = new WWN("600A0B800026C8A200000B0100000001").ToString();
-        public readonly StandIn Sql = new StandIn();
+        public readonly ExplorerFixture Explorer = new ExplorerFixture();
 
         public PerformanceFixture()
         {
-            Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Logs"));
-            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Path.Combine(Path.GetTempPath(), "eventlog-" + Guid.NewGuid().ToString("N")));
-            using (var db = Sql.Connect("StorageExplorer"))
+            try
             {
-                foreach (string create in new[]
+                using (var db = Explorer.Sql.Connect(ExplorerFixture.Database))
                 {
-                    "Configuration (Configuration_ID int PRIMARY KEY, Description nvarchar(64))",
-                    "Host_Database (Database_ID_TFR int PRIMARY KEY, Database_ID int, Database_Name nvarchar(128))",
-                    "HostDbmsfile (File_ID int PRIMARY KEY, Database_ID_TFR int, Physical_Name nvarchar(260), File_Name nvarchar(128), Host_Volume_ID int)",
-                    "Host_Volume (Host_Volume_ID int PRIMARY KEY, Host_Volume_Label nvarchar(128), Host_Mount_Point nvarchar(260))",
-                    "Host_Volume_Physical_Drive_Junction (HOST_VOL_PHYS_DRV_JUNCTION_ID int PRIMARY KEY, Physical_Drive_ID int, Host_Volume_ID int)",
-                    "Physical_Drive (Physical_Drive_ID int PRIMARY KEY, Physical_Drive nvarchar(64), logical_unit_number int, Volume_ID int)",
-                    "Volume (Volume_ID int PRIMARY KEY, World_Wide_Name nvarchar(64), Volume_Label nvarchar(128), Volume_Type nvarchar(32), Volume_Group_ID int)",
-                    "Volume_Group (Volume_Group_ID int PRIMARY KEY, World_Wide_Name nvarchar(64), Volume_Group_Label nvarchar(128), Volume_Group_Type nvarchar(32), Storage_Device_ID int)",
-                    "Storage_Device (Storage_Device_ID int PRIMARY KEY, World_Wide_Name nvarchar(64), Volume_Group_Label nvarchar(128))",
-                    "Drive (Drive_ID int PRIMARY KEY, World_Wide_Name nvarchar(64), Serial_Number nvarchar(64), Slot_Number int, Tray_ID int, Drawer_Number int, Volume_Group_ID int)",
-                    "Tray (Tray_ID int PRIMARY KEY, Tray_Number nvarchar(16), Tray_Serial_Number nvarchar(64))",
-                })
-                    Run(db, "CREATE TABLE " + create);
-                foreach (string script in DatabaseStrings.SCRIPT_CREATE_DB_TABLES.Split(new[] { "\nGO" }, StringSplitOptions.None)
-                    .Where(s => s.Contains("CREATE TABLE talerts") || s.Contains("_Stats] (") || s.Contains("CREATE PROCEDURE")))
-                    Run(db, script);
-
-                Run(db, "INSERT INTO Configuration VALUES (2, @v)", "@v", "1.26");
-                Run(db, "INSERT INTO Host_Database VALUES (1, 7, @name)", "@name", "Payroll");
-                Run(db, "INSERT INTO HostDbmsfile VALUES (1, 1, @path, @name, 1)", "@path", @"E:\SQLData\Payroll.mdf", "@name", "Payroll");
-                Run(db, "INSERT INTO Host_Volume VALUES (1, @label, @mount)", "@label", "SQLDATA", "@mount", @"E:\");
-                Run(db, "INSERT INTO Host_Volume_Physical_Drive_Junction VALUES (1, 1, 1)");
-                Run(db, "INSERT INTO Physical_Drive VALUES (1, @drive, 0, 1)", "@drive", @"\\.\PHYSICALDRIVE1");
-                Run(db, "INSERT INTO Volume VALUES (1, @wwn, @label, @type, 1)", "@wwn", VolumeWWN, "@label", "SQLData", "@type", "STANDARD");
-                Run(db, "INSERT INTO Volume_Group VALUES (1, @wwn, @label, @type, 1)", "@wwn", VolumeGroupWWN, "@label", "Data", "@type", "RAID5");
-                Run(db, "INSERT INTO Storage_Device VALUES (1, @wwn, @label)", "@wwn", ArrayWWN, "@label", "Finance");
-                Run(db, "INSERT INTO Tray VALUES (1, @number, @sn)", "@number", "99", "@sn", "SN0000TRAY1");
-                for (var slot = 1; slot <= 3; slot++)
-                    Run(db, "INSERT INTO Drive VALUES (@slot, @wwn, @sn, @slot, 1, NULL, 1)", "@slot", slot, "@wwn", DriveWWN(slot), "@sn", "SN0000DRV0" + slot);
-
-                for (var i = 1; i <= 3; i++)
-                {
-                    string timestamp = DateTime.Now.AddMinutes(-210 + 30 * i).ToString("yyyyMMdd HH:mm");
-                    foreach (var table in new[] { "Controller_Stats", "Volume_Stats", "Volume_Group_Stats" })
-                        Run(db, "INSERT INTO " + table + " (Host_Timestamp, World_Wide_Name, READ_PHY_IOPS, WRITE_IOPS, COMBINED_PHY_IOPS, READ_THROUGHPUT, "
-                            + "WRITE_THROUGHPUT, READ_CACHEHIT_PERCENTAGE, READ_RESPONSE_TIME, WRITE_RESPONSE_TIME) VALUES (@t, @wwn, @r, @w, @c, @rt, @wt, @hit, @rr, @wr)",
-                            "@t", timestamp, "@wwn", table == "Controller_Stats" ? ArrayWWN : table == "Volume_Stats" ? VolumeWWN : VolumeGroupWWN,
-                            "@r", 100 * i, "@w", 10 * i, "@c", 110 * i, "@rt", 1000.0 * i, "@wt", 100.0 * i, "@hit", 50.0 + i, "@rr", 1.0 * i, "@wr", 2.0 * i);
-                    for (var slot = 1; slot <= 3; slot++)
-                        Run(db, "INSERT INTO Drive_Stats (Host_Timestamp, World_Wide_Name, COMBINED_IOPS, COMBINED_RESPONSE_TIME) VALUES (@t, @wwn, @iops, @time)",
-                            "@t", timestamp, "@wwn", DriveWWN(slot), "@iops", 10 * slot * i, "@time", 1.0 * slot);
+                    for (var i = 1; i <= 3; i++)
+                    {
+                        string timestamp = DateTime.Now.AddMinutes(-210 + 30 * i).ToString("yyyyMMdd HH:mm");
+                        foreach (var table in new[] { "Controller_Stats", "Volume_Stats", "Volume_Group_Stats" })
+                            ExplorerFixture.Run(db, "INSERT INTO " + table + " (Host_Timestamp, World_Wide_Name, READ_PHY_IOPS, WRITE_IOPS, COMBINED_PHY_IOPS, READ_THROUGHPUT, "
+                                + "WRITE_THROUGHPUT, READ_CACHEHIT_PERCENTAGE, READ_RESPONSE_TIME, WRITE_RESPONSE_TIME) VALUES (@t, @wwn, @r, @w, @c, @rt, @wt, @hit, @rr, @wr)",
+                                "@t", timestamp, "@wwn", table == "Controller_Stats" ? ExplorerFixture.ArrayWWN : table == "Volume_Stats" ? VolumeWWN : VolumeGroupWWN,
+                                "@r", 100 * i, "@w", 10 * i, "@c", 110 * i, "@rt", 1000.0 * i, "@wt", 100.0 * i, "@hit", 50.0 + i, "@rr", 1.0 * i, "@wr", 2.0 * i);
+                        for (var slot = 1; slot <= 3; slot++)
+                            ExplorerFixture.Run(db, "INSERT INTO Drive_Stats (Host_Timestamp, World_Wide_Name, COMBINED_IOPS, COMBINED_RESPONSE_TIME) VALUES (@t, @wwn, @iops, @time)",
+                                "@t", timestamp, "@wwn", new WWN("5000C5000000000" + slot).ToString(), "@iops", 10 * slot * i, "@time", 1.0 * slot);
+                    }
+                    ExplorerFixture.Run(db, "UPDATE Volume_Stats SET Volume_Label = @label, READ_OPS_DELTA = READ_PHY_IOPS * 60, WRITE_OPS_DELTA = WRITE_IOPS * 60", "@label", "SQLData");
                 }
-                Run(db, "UPDATE Volume_Stats SET Volume_Label = @label, READ_OPS_DELTA = READ_PHY_IOPS * 60, WRITE_OPS_DELTA = WRITE_IOPS * 60", "@label", "SQLData");
             }
-            using (var msdb = Sql.Connect("msdb"))
+            catch
             {
-                Run(msdb, "EXEC sp_add_job @job_name = @name", "@name", DatabaseStrings.JOB_CONFIG_BASENAME);
-                Run(msdb, "EXEC sp_add_jobstep @job_name = @name, @step_name = @step, @subsystem = @subsystem, @command = @command",
-                    "@name", DatabaseStrings.JOB_CONFIG_BASENAME, "@step", "Collect", "@subsystem", "TSQL", "@command", "SELECT 1");
-            }
-            Registry.SetValue(TermsResources.REGISTRY_PATH_ROOT, TermsResources.REGISTRY_KEY_DATABASENAME, "StorageExplorer");
-        }
-
-        public string Server => Sql.Address + "," + Sql.Port;
-
-        public static string DriveWWN(int slot) => new WWN("5000C5000000000" + slot).ToString();
-
-        public static void Run(SqlConnection connection, string sql, params object[] namesAndValues)
-        {
-            if (connection.State != ConnectionState.Open) connection.Open();
-            using (var command = new SqlCommand(sql, connection))
-            {
-                for (var i = 0; i < namesAndValues.Length; i += 2)
-                    command.Parameters.AddWithValue((string)namesAndValues[i], namesAndValues[i + 1] ?? DBNull.Value);
-                command.ExecuteNonQuery();
+                Dispose();
+                throw;
             }
         }
 
         public void Dispose()
         {
-            using (var key = Registry.LocalMachine.OpenSubKey(TermsResources.REGISTRY_PATH_ROOT.Substring("HKEY_LOCAL_MACHINE\\".Length), true))
-                key?.DeleteValue(TermsResources.REGISTRY_KEY_DATABASENAME, false);
-            Sql.Dispose();
+            Explorer.Dispose();
         }
     }
 
@@ -188,15 +132,15 @@ namespace Storage.Tests.StorageExplorer
                 Assert.EndsWith(",330.00", lines[3]);
 
                 // Cancel as soon as the meter shows, with the rows of a week: the export stops and the file goes.
-                using (var db = _fixture.Sql.Connect("StorageExplorer"))
+                using (var db = _fixture.Explorer.Sql.Connect(ExplorerFixture.Database))
                     for (var batch = 0; batch < 60; batch++)
                     {
                         var values = Enumerable.Range(0, 50).Select(i => "(@t" + i + ", @wwn, 1, 1, 1, 1, 1, 1, 1, 1)");
                         var parameters = Enumerable.Range(0, 50).SelectMany(i => new object[]
                             { "@t" + i, DateTime.Now.AddDays(-2).AddMinutes(-(batch * 50 + i)).ToString("yyyyMMdd HH:mm") });
-                        PerformanceFixture.Run(db, "INSERT INTO Controller_Stats (Host_Timestamp, World_Wide_Name, READ_PHY_IOPS, WRITE_IOPS, COMBINED_PHY_IOPS, "
+                        ExplorerFixture.Run(db, "INSERT INTO Controller_Stats (Host_Timestamp, World_Wide_Name, READ_PHY_IOPS, WRITE_IOPS, COMBINED_PHY_IOPS, "
                             + "READ_THROUGHPUT, WRITE_THROUGHPUT, READ_CACHEHIT_PERCENTAGE, READ_RESPONSE_TIME, WRITE_RESPONSE_TIME) VALUES " + string.Join(", ", values),
-                            parameters.Concat(new object[] { "@wwn", PerformanceFixture.ArrayWWN }).ToArray());
+                            parameters.Concat(new object[] { "@wwn", ExplorerFixture.ArrayWWN }).ToArray());
                     }
                 var range = Controls(form).OfType<ComboBox>().Single();
                 Assert.Empty(RunUi(() => range.SelectedIndex = 2, null));
@@ -238,8 +182,7 @@ namespace Storage.Tests.StorageExplorer
             Session session = null;
             try
             {
-                // The tree's own messages (its configuration job) are not these tests' concern.
-                RunUi(() => session = Session.Open(_fixture.Server, "sa", "sa"), null);
+                Assert.Empty(RunUi(() => session = Session.Open(_fixture.Explorer.Server, "sa", "sa"), null));
                 ExplorerTree explorer = ((global::StorageExplorer.AddinControl)session.Window.Controls[0]).explorerTree1;
                 var tree = (TreeView)Field(explorer, "explorerTreeView");
                 tree.SelectedNode = node(tree.Nodes[0].Nodes[0].Nodes[0].Nodes[0].Nodes[2]);
