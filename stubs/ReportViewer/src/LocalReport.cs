@@ -11,16 +11,6 @@ namespace Microsoft.Reporting.WinForms
     /// <summary>Data for one data set of a report: its name in the definition and the rows (a list, list source or enumerable).</summary>
     public class ReportDataSource
     {
-        public ReportDataSource()
-        {
-        }
-
-        public ReportDataSource(string name, object dataSourceValue)
-        {
-            Name = name;
-            Value = dataSourceValue;
-        }
-
         public string Name { get; set; }
 
         public object Value { get; set; }
@@ -53,8 +43,6 @@ namespace Microsoft.Reporting.WinForms
         }
 
         public ReportDataSourceCollection DataSources { get; private set; }
-
-        public string DisplayName { get; set; }
 
         /// <summary>The loaded definition; null before LoadReportDefinition.</summary>
         internal XDocument Definition { get; private set; }
