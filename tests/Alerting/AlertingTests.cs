@@ -29,8 +29,8 @@ namespace Storage.Tests.Alerting
                 SQLUtilities.RunNonQuery(database, DatabaseStrings.SCRIPT_CREATE_DB_TABLES);
                 var insert = new SqlCommand("INSERT INTO Host_Database (Database_ID, Database_Name) VALUES (@id, N'Sales'); "
                     + "INSERT INTO HostDbmsfile (Database_ID_TFR, Physical_Name, Host_Volume_ID) VALUES (@@IDENTITY, N'E:\\Sales.mdf', 1); "
+                    + "INSERT INTO Host_Volume (Host_Volume_Label, Host_Mount_Point, Volume_WWN) VALUES (N'SQLData', N'E:', N'600A0B800026C8A200000B0100000001'); "
                     + "INSERT INTO Controller (Storage_Device_ID, Controller_IP1, Controller_IP2) VALUES (1, @ip1, @ip2); "
-                    + "INSERT INTO Host_Volume (Host_Mount_Point, Volume_WWN) VALUES (N'E:\\', N'600A0B800026C8A200000B0100000001'); "
                     + "INSERT INTO Volume (World_Wide_Name, Volume_Label, Controller_ID) VALUES (N'600A0B800026C8A200000B0100000001', N'SQLData', 1)",
                     database);
                 insert.Parameters.AddWithValue("@id", DatabaseID);
