@@ -73,7 +73,7 @@ namespace StorageExplorerServer
                 if (storagedeviceIDFromDB != storagedeviceID)
                 {
                     Debug(string.Format("Storage System change:  {0} <> {1}", storagedeviceIDFromDB, storagedeviceID));
-                    string updateStoragedeviceid = string.Format(DatabaseStrings.UPDATE_STGDEVICEID_IN_CONTROLLER_BY_CNTRLRID, storagedeviceID, controllerId);
+                    string updateStoragedeviceid = string.Format(DatabaseStrings.UPDATE_STGDEVICEID_IN_CONTROLLER_BY_CNTRLRID, controllerId, storagedeviceID);
                     SqlCommon.RunNonQuery(myConnection, updateStoragedeviceid, debug);
                 }
             }
@@ -173,7 +173,7 @@ namespace StorageExplorerServer
                 foreach (int id in tableidsNotFiltered)
                 {
                     string icName = GetIdStringFromTableName(tableName);
-                    string deleteFromTable = string.Format(DatabaseStrings.DELETE_IN_A_TABLE_BY_A_ID, tableName, icName, id);
+                    string deleteFromTable = string.Format(DatabaseStrings.DELETE_IN_A_TABLE_BY_A_ID, tableName, tableName, icName, id);
 
                     Debug("SQL CMD: " + deleteFromTable);
                     SqlCommand cmd = new SqlCommand(deleteFromTable, myConnection);
@@ -668,7 +668,7 @@ namespace StorageExplorerServer
                 string databaseNameFromDB = (string)resultTable.Rows[0][DatabaseStrings.FIELD_DATABASE_NAME];
                 if (!databaseName.Equals(databaseNameFromDB))
                 {
-                    string updateDbName = string.Format(DatabaseStrings.UPDATE_DBNAME_IN_HOSTDB_BY_DBIDTFR, EscapeQuotes(databaseName), hostDatabaseId);
+                    string updateDbName = string.Format(DatabaseStrings.UPDATE_DBNAME_IN_HOSTDB_BY_DBIDTFR, hostDatabaseId, EscapeQuotes(databaseName));
                     SqlCommand cmd = new SqlCommand(updateDbName, myConnection);
 
                     int updatedRows;
@@ -841,7 +841,7 @@ namespace StorageExplorerServer
                 if (!lunFromDB.Equals(lun))
                 {
                     Debug("Lun change:  " + lunFromDB + " <> " + lun);
-                    string updateLun = string.Format(DatabaseStrings.UPDATE_LUN_IN_PHYSDRIVE_BY_PHYSDRVIUD, EscapeQuotes(lun), ret);
+                    string updateLun = string.Format(DatabaseStrings.UPDATE_LUN_IN_PHYSDRIVE_BY_PHYSDRVIUD, ret, EscapeQuotes(lun));
                     SqlCommon.RunNonQuery(myConnection, updateLun, debug);
                 }
             }

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Management.Automation;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Storage.Tests")]
 
 namespace StorageExplorerServer
 {

@@ -25,7 +25,10 @@ namespace Storage.Tests.SqlServer
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
         private readonly Process _process;
 
-        public StandIn()
+        public StandIn() : this(new string[0]) { }
+
+        /// <param name="settings">further Key=value settings of the stand-in.</param>
+        internal StandIn(params string[] settings)
         {
             Directory.CreateDirectory(_folder);
             var users = Users("Secret1");
@@ -35,7 +38,8 @@ namespace Storage.Tests.SqlServer
             Address = string.Format("127.{0}.{1}.{2}", random.Next(1, 255), random.Next(1, 255), random.Next(2, 255));
             MailFolder = Path.Combine(_folder, "mail");
             var start = new ProcessStartInfo("mono", string.Format("SqlServer.exe Address={0} Port=0 InstanceName={1} \"DataFolder={2}\" \"MailFolder={3}\" SqlLogins=sa:sa "
-                + "PowerShellHost=../../../../stubs/PowerShell/Host/bin/Debug/net48/PowerShellHost.exe", Address, Instance, Path.Combine(_folder, "data"), MailFolder))
+                + "PowerShellHost=../../../../stubs/PowerShell/Host/bin/Debug/net48/PowerShellHost.exe {4}", Address, Instance, Path.Combine(_folder, "data"), MailFolder,
+                string.Join(" ", settings.Select(v => "'" + v + "'"))))
                 { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory };
             start.EnvironmentVariables["NTLM_USER_FILE"] = users;
             _process = Process.Start(start);

@@ -48,7 +48,7 @@ namespace Storage.Tests.StorageExplorerServer
             _fixture = fixture;
         }
 
-        private int Run(string line, out string output)
+        internal static int Run(string line, out string output)
         {
             var text = new StringWriter();
             var shell = new Shell(text, text);

@@ -1920,6 +1920,7 @@ namespace Storage.Terms.Resources {
         
         /// <summary>
         ///   Looks up a localized string similar to SELECT {0} FROM {1} WHERE {2} = &apos;{3}&apos;.
+        ///   Mended in the .resx to take the values its callers give (the field and the table, all rows): SELECT {0} FROM {1}
         /// </summary>
         public static string SELECT_A_FIELD_IN_A_TABLE {
             get {
@@ -2073,6 +2074,7 @@ namespace Storage.Terms.Resources {
         
         /// <summary>
         ///   Looks up a localized string similar to SELECT DISTINCT dv.Serial_Number, d.Drive_ID FROM Drive d INNER JOIN Drive_Stats ds ON ds.Drive_WWN=d.World_Wide_Name INNER JOIN Volume_Group Vg ON Vg.Volume_Group_ID=d.Volume_Group_ID INNER JOIN Storage_Device st ON st.Volume_Group_WWN=Vg.Volume_Group_WWN INNER JOIN Drive dv ON dv.Volume_Group_ID=Vg.Volume_Group_ID WHERE ds.Drive_WWN = &apos;{0}&apos; ORDER BY Drive_ID ASC.
+        ///   Mended in the .resx to find the drive its caller (DriveProcessor) inserts, stats or not: SELECT Drive_ID FROM Drive WHERE World_Wide_Name = &apos;{0}&apos;
         /// </summary>
         public static string SELECT_DRIVEID_IN_DRIVE_BY_DRIVEWWN {
             get {

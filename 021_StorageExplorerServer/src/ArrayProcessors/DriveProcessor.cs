@@ -55,7 +55,7 @@ namespace StorageExplorerServer.ArrayProcessors
                 if (old_volumegroup_id != volumegroup_id)
                 {
                     Debug(@"Volume Group ID change:  " + old_volumegroup_id + @" <> " + volumegroup_id);
-                    string new_sql = string.Format(DatabaseStrings.UPDATE_VOLGRPID_IN_DRIVE_BY_DRIVEID, volumegroup_id, ret_val);
+                    string new_sql = string.Format(DatabaseStrings.UPDATE_VOLGRPID_IN_DRIVE_BY_DRIVEID, TableName, volumegroup_id, ret_val);
                     SqlCommon.RunNonQuery(SQLConnection, new_sql, false);
                 }
                 sql = string.Format(DatabaseStrings.SELECT_TRAYID_IN_DRIVE_BY_DRIVEID, ret_val);
@@ -67,7 +67,7 @@ namespace StorageExplorerServer.ArrayProcessors
                 {
                     Debug(@" tray id change:  " + old_tray_id + @" <> " + tray_id);
                     string new_sql = string.Empty;
-                    new_sql = string.Format(DatabaseStrings.UPDATE_TRAYID_IN_DRIVE_BY_DRIVEID, tray_id, ret_val);
+                    new_sql = string.Format(DatabaseStrings.UPDATE_TRAYID_IN_DRIVE_BY_DRIVEID, ret_val, tray_id);
                     SqlCommon.RunNonQuery(SQLConnection, new_sql, false);
                 }
                 UpdateIfChanged(DatabaseStrings.FIELD_DRIVEID, ret_val, DatabaseStrings.FIELD_SLOTNUM, slotNum.ToString());

@@ -51,7 +51,7 @@ namespace StorageExplorerServer.ArrayProcessors
                 {
                     Processor.Logger.Debug(@"Array label change:  " + old_array_label + @" <> " + StorageSystem.UserLabel);
                     string new_array_label = StorageSystem.UserLabel;
-                    string new_array_sql = string.Format(DatabaseStrings.UPDATE_ARRAYLBL_IN_STRGDVC_BY_STRDVCID, EscapeSqlString(new_array_label), ret_val);
+                    string new_array_sql = string.Format(DatabaseStrings.UPDATE_ARRAYLBL_IN_STRGDVC_BY_STRDVCID, ret_val, EscapeSqlString(new_array_label));
                     SqlCommon.RunNonQuery(SQLConnection, new_array_sql, notify);
                 }
             }

@@ -53,7 +53,7 @@ namespace StorageExplorerServer.ArrayProcessors
                 {
                     Debug(string.Format("Volume Group label change:  {0} <> {1}", old_rg_label, VolumeGroup.UserLabel));
                     string new_rg_label = VolumeGroup.UserLabel;
-                    string new_rg_sql = string.Format(DatabaseStrings.UPDATE_VOLGRPLABEL_IN_VOLGRP_BY_VOLGRPID, EscapeSqlString(new_rg_label), ret_val);
+                    string new_rg_sql = string.Format(DatabaseStrings.UPDATE_VOLGRPLABEL_IN_VOLGRP_BY_VOLGRPID, ret_val, EscapeSqlString(new_rg_label));
                     SqlCommon.RunNonQuery(SQLConnection, new_rg_sql, false);
                 }
             }

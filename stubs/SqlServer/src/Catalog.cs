@@ -1,5 +1,6 @@
 // Stands in for SQL Server's instance catalog: the databases (one SQLite file each in the data folder, listed in
-// master), CREATE/ALTER/DROP DATABASE, the views sys.databases, sys.master_files, sys.objects, sys.tables, sys.messages and
+// master), CREATE/ALTER/DROP DATABASE, the views sys.databases, sys.master_files (the SQLite files, or the file paths of the
+// settings DataFilePath and LogFilePath), sys.objects, sys.tables, sys.messages and
 // sys.server_principals, and the built-in functions the project calls (DB_NAME, SERVERPROPERTY, OBJECT_ID, GETDATE, NEWID, …).
 using System;
 using System.Collections.Generic;
@@ -258,9 +259,11 @@ namespace Stubs.SqlServer
                 {
                     var path = PathOf((string)database[1]);
                     var pages = File.Exists(path) ? (new FileInfo(path).Length + 8191) / 8192 : 0;
+                    var settings = session.Settings;
                     Run(connection, "INSERT INTO temp.\"sys.master_files\" VALUES (@id, 1, NULL, 0, 'ROWS', 1, @name, @path, 'ONLINE', @pages, -1, 128, 0), "
-                        + "(@id, 2, NULL, 1, 'LOG', 0, @name || '_log', @path || '-journal', 'ONLINE', 0, -1, 10, 1)",
-                        "@id", database[0], "@name", database[1], "@path", path, "@pages", pages);
+                        + "(@id, 2, NULL, 1, 'LOG', 0, @name || '_log', @log, 'ONLINE', 0, -1, 10, 1)", "@id", database[0], "@name", database[1],
+                        "@path", settings.DataFilePath == "" ? path : settings.DataFilePath + database[1] + ".mdf", "@pages", pages,
+                        "@log", settings.LogFilePath == "" ? path + "-journal" : settings.LogFilePath + database[1] + "_log.ldf");
                 }
             }
         }

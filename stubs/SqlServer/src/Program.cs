@@ -17,6 +17,8 @@ namespace Stubs.SqlServer
         public string Edition = "Developer Edition (64-bit)";
         public string DataFolder = "data";
         public string MailFolder = "mail";
+        public string DataFilePath = "";
+        public string LogFilePath = "";
         public string PowerShellHost = "../../../../PowerShell/Host/bin/Debug/net48/PowerShellHost.exe";
         public Dictionary<string, string> SqlLogins = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
@@ -36,6 +38,8 @@ namespace Stubs.SqlServer
             if (values.TryGetValue("Edition", out value)) settings.Edition = value;
             if (values.TryGetValue("DataFolder", out value)) settings.DataFolder = value;
             if (values.TryGetValue("MailFolder", out value)) settings.MailFolder = value;
+            if (values.TryGetValue("DataFilePath", out value)) settings.DataFilePath = value;
+            if (values.TryGetValue("LogFilePath", out value)) settings.LogFilePath = value;
             if (values.TryGetValue("PowerShellHost", out value)) settings.PowerShellHost = value;
             settings.PowerShellHost = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, settings.PowerShellHost));
             if (values.TryGetValue("SqlLogins", out value))
