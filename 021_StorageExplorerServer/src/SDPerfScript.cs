@@ -503,7 +503,7 @@ namespace StorageExplorerServer
         /// <param name="adjustedStats">previous stats</param>
         /// <param name="volume">The IVolume volume to calculate Volume Statistics upon.</param>
         /// <returns>StatsData object containing all the calculated values</returns>
-        private ServerTypes.StatsData CalculateVolumeStatistics(StatisticsVolume adjustedStats,
+        internal ServerTypes.StatsData CalculateVolumeStatistics(StatisticsVolume adjustedStats,
             IVolume volume)
         {
             var operation = String.Format(PublicStrings.OPERATION_PERF_DATA_FROM_VOLUME, 
@@ -776,7 +776,7 @@ namespace StorageExplorerServer
         /// <param name="myConnection">database connection/ </param>
         /// <param name="volume">The volume.</param>
         /// <returns>adjusted stats</returns>
-        private StatisticsVolume GetAdjustedVolumeStats(SqlConnection myConnection,
+        internal StatisticsVolume GetAdjustedVolumeStats(SqlConnection myConnection,
             IVolume volume)
         {
             var operation = String.Format(PublicStrings.OPERATION_ADJ_PERF_DATA_FROM_VOLUME,

@@ -1254,6 +1254,7 @@ namespace Storage.Terms.Resources {
         
         /// <summary>
         ///   Looks up a localized string similar to Get-StgrExp_ReportStatus.
+        ///   Mended in the .resx to name the alert job's cmdlet: Get-SDAlertScript
         /// </summary>
         public static string JOB_ALERT_CMDLET {
             get {
@@ -1627,6 +1628,7 @@ namespace Storage.Terms.Resources {
         ///		@on_fail_step_id=0, 
         ///		@retry_att [rest of string was truncated]&quot;;.
         ///   Completed in the .resx: the PowerShell step running {2}, the schedule ({3} for the generic job, else {4}) and the job server.
+        ///   The step's failure goes to step 2 ({5}), which runs {6}, the job-failure alert cmdlet, and quits reporting failure.
         /// </summary>
         public static string SCRIPT_CREATE_ALERTS_JOB {
             get {
@@ -1653,6 +1655,7 @@ namespace Storage.Terms.Resources {
         ///		@on_fail_step_id=0, 
         ///		@retry_att [rest of string was truncated]&quot;;.
         ///   Completed in the .resx: the PowerShell step running {2}, the schedule ({3} for the generic job, else {4}) and the job server.
+        ///   The step's failure goes to step 2 ({5}), which runs {6}, the job-failure alert cmdlet, and quits reporting failure.
         /// </summary>
         public static string SCRIPT_CREATE_CONFIG_JOB {
             get {
@@ -1783,6 +1786,7 @@ namespace Storage.Terms.Resources {
         ///		@on_fail_step_id=0, 
         ///		@retry_att [rest of string was truncated]&quot;;.
         ///   Completed in the .resx: the PowerShell step running {2}, the schedule ({3} for the generic job, else {4}) and the job server.
+        ///   The step's failure goes to step 2 ({5}), which runs {6}, the job-failure alert cmdlet, and quits reporting failure.
         /// </summary>
         public static string SCRIPT_CREATE_PERF_JOB {
             get {
@@ -1993,6 +1997,7 @@ namespace Storage.Terms.Resources {
         
         /// <summary>
         ///   Looks up a localized string similar to SELECT c.Controller_IP1, c.Controller_IP2 FROM Volume v INNER JOIN Volume_Group vg ON vg.VOLUME_GROUP_WWN = v.VOLUME_GROUP_WWN INNER JOIN Storage_Device sd ON sd.VOLUME_GROUP_WWN = vg.VOLUME_GROUP_WWN INNER JOIN CONTROLLER c ON c.STORAGE_DEVICE_ID = sd.STORAGE_DEVICE_ID WHERE v.VOLUME_WWN = &apos;{0}&apos;.
+        ///   Mended in the .resx to join the volume to the controller its row names (Controller_ID, as the configuration collection writes it): SELECT c.Controller_IP1, c.Controller_IP2 FROM Volume v INNER JOIN Controller c ON c.Controller_ID = v.Controller_ID WHERE v.Volume_WWN = &apos;{0}&apos;
         /// </summary>
         public static string SELECT_CNTLRIP_IN_CONTROLLER_BY_VOLWWN {
             get {
@@ -2274,6 +2279,7 @@ namespace Storage.Terms.Resources {
         
         /// <summary>
         ///   Looks up a localized string similar to SELECT Volume_Stats_ID FROM Volume_Stats WHERE Host_Timestamp = &apos;{0}&apos; AND Volume_WWN = &apos;{1}&apos;.
+        ///   Mended in the .resx to take the values its callers give (the ID field, the stats table, the host timestamp): SELECT {0} FROM {1} WHERE Host_Timestamp = &apos;{2}&apos;
         /// </summary>
         public static string SELECT_STATSID_IN_STATSTBL_BY_HOSTTIMESTAMP {
             get {
@@ -2320,6 +2326,7 @@ namespace Storage.Terms.Resources {
         
         /// <summary>
         ///   Looks up a localized string similar to SELECT TOP 1 Drive_WWN FROM Drive_Stats WHERE Drive_WWN = &apos;{0}&apos;.
+        ///   Mended in the .resx to give its caller the last stored row, whose counters it reads: SELECT TOP 1 * FROM Drive_Stats WHERE Drive_WWN = &apos;{0}&apos; ORDER BY Drive_Stats_ID DESC
         /// </summary>
         public static string SELECT_TOP1_IN_DRVSTATS_BY_WWN {
             get {
@@ -2329,6 +2336,7 @@ namespace Storage.Terms.Resources {
         
         /// <summary>
         ///   Looks up a localized string similar to SELECT TOP 1 Volume_WWN FROM Volume_Stats WHERE Volume_WWN = &apos;{0}&apos;.
+        ///   Mended in the .resx to give its caller the last stored row, whose counters it reads: SELECT TOP 1 * FROM Volume_Stats WHERE Volume_WWN = &apos;{0}&apos; ORDER BY Volume_Stats_ID DESC
         /// </summary>
         public static string SELECT_TOP1_IN_VOLSTATS_BY_WWN {
             get {
@@ -2401,6 +2409,7 @@ namespace Storage.Terms.Resources {
         
         /// <summary>
         ///   Looks up a localized string similar to SELECT Volume_WWN FROM dbo.Volume WITH (NOLOCK).
+        ///   Mended in the .resx to give the column its caller reads (FIELD_VOLUME_WWN): SELECT World_Wide_Name FROM dbo.Volume WITH (NOLOCK)
         /// </summary>
         public static string SELECT_VOLWWN_IN_VOLUME {
             get {

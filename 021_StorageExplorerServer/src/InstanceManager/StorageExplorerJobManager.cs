@@ -1,5 +1,7 @@
 using System.Data.SqlClient;
+using Alerting.Entity;
 using Storage.Terms.Resources;
+using StorageExplorerServer.Cmdlets;
 using Utilities.Database;
 
 namespace StorageExplorerServer.InstanceManager
@@ -35,11 +37,11 @@ namespace StorageExplorerServer.InstanceManager
             using (var connection = OpenMsdb())
             {
                 CreateJob(connection, DatabaseStrings.SCRIPT_CREATE_CONFIG_JOB, CONFIG_JOB, DatabaseStrings.JOB_CONFIG_JOBDESCRIPTION,
-                          DatabaseStrings.JOB_CONFIG_CMDLET, Interval(DatabaseStrings.JOB_CONFIG_INTERVAL, CONFIG_SUBDAY_MINUTES));
+                          DatabaseStrings.JOB_CONFIG_CMDLET, Interval(DatabaseStrings.JOB_CONFIG_INTERVAL, CONFIG_SUBDAY_MINUTES), JobType.CONFIG);
                 CreateJob(connection, DatabaseStrings.SCRIPT_CREATE_PERF_JOB, PERFORMANCE_JOB, DatabaseStrings.JOB_PERFORMANCE_JOBDESCRIPTION,
-                          DatabaseStrings.JOB_PERFORMANCE_CMDLET, Interval(DatabaseStrings.JOB_PERFORMANCE_INTERVAL, PERFORMANCE_SUBDAY_MINUTES));
+                          DatabaseStrings.JOB_PERFORMANCE_CMDLET, Interval(DatabaseStrings.JOB_PERFORMANCE_INTERVAL, PERFORMANCE_SUBDAY_MINUTES), JobType.PERFORMANCE);
                 CreateJob(connection, DatabaseStrings.SCRIPT_CREATE_ALERTS_JOB, ALERT_JOB, DatabaseStrings.JOB_ALERT_JOBDESCRIPTION,
-                          DatabaseStrings.JOB_ALERT_CMDLET, Interval(DatabaseStrings.JOB_ALERT_INTERVAL, null));
+                          DatabaseStrings.JOB_ALERT_CMDLET, Interval(DatabaseStrings.JOB_ALERT_INTERVAL, null), JobType.ALERT);
             }
         }
 
@@ -71,12 +73,15 @@ namespace StorageExplorerServer.InstanceManager
         }
 
         /// <summary>The script's values: {0} job name, {1} description, {2} the step's command line, {3} step name,
-        /// {4} the schedule's frequency arguments. Quotes in them are doubled, as they stand in N'' literals.</summary>
-        private void CreateJob(SqlConnection connection, string script, string jobName, string description, string cmdlet, string interval)
+        /// {4} the schedule's frequency arguments, {5} and {6} the name and command line of the step that raises the job-failure
+        /// alert of the job's type. Quotes in them are doubled, as they stand in N'' literals.</summary>
+        private void CreateJob(SqlConnection connection, string script, string jobName, string description, string cmdlet, string interval, JobType jobType)
         {
             string command = string.Format("{0} -SQLInstanceName \"{1}\"", cmdlet, _ServerData.Name);
+            string failCommand = string.Format("Get-{0} -SQLInstanceName \"{1}\" -JobType {2}", SDJobAlertConstants.CMDLETNAME_JOB_FAIL_ALERT_NOTIFICATION,
+                                               _ServerData.Name, jobType);
             SQLUtilities.RunNonQuery(connection, JOB_SCRIPT_HEADER + string.Format(script, Quote(jobName), Quote(description), Quote(command),
-                                                                                   Quote(jobName + "_Step"), interval));
+                                                                                   Quote(jobName + "_Step"), interval, Quote(jobName + "_Failed"), Quote(failCommand)));
         }
 
         private static string Interval(string interval, string subdayMinutes)

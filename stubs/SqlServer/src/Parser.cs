@@ -80,7 +80,9 @@ namespace Stubs.SqlServer
                 else if (char.IsDigit(c) || c == '.' && char.IsDigit(next))
                 {
                     var start = i;
-                    while (i < text.Length && (char.IsLetterOrDigit(text[i]) || text[i] == '.')) i++;
+                    while (i < text.Length && (char.IsLetterOrDigit(text[i]) || text[i] == '.'
+                        || (text[i] == '-' || text[i] == '+') && (text[i - 1] == 'E' || text[i - 1] == 'e') && char.IsDigit(text[start])
+                           && !(i > start + 1 && (text[start + 1] == 'x' || text[start + 1] == 'X')))) i++;
                     token.Kind = TokenKind.Number;
                     token.Text = text.Substring(start, i - start);
                 }
