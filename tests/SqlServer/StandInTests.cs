@@ -29,8 +29,9 @@ namespace Storage.Tests.SqlServer
         {
         }
 
-        /// <summary>The stand-in with the given address settings; without them, at those of its config file.</summary>
-        internal StandIn(string addressSettings)
+        /// <summary>The stand-in with the given address settings (without them, at those of its config file) and further
+        /// Key=value settings.</summary>
+        internal StandIn(string addressSettings, params string[] settings)
         {
             Directory.CreateDirectory(_folder);
             var users = Users("Secret1");
@@ -38,7 +39,8 @@ namespace Storage.Tests.SqlServer
             Environment.SetEnvironmentVariable("NTLMUSER", "tester");
             MailFolder = Path.Combine(_folder, "mail");
             var start = new ProcessStartInfo("mono", string.Format("SqlServer.exe {0} \"DataFolder={1}\" \"MailFolder={2}\" SqlLogins=sa:sa "
-                + "PowerShellHost=../../../../stubs/PowerShell/Host/bin/Debug/net48/PowerShellHost.exe", addressSettings, Path.Combine(_folder, "data"), MailFolder))
+                + "PowerShellHost=../../../../stubs/PowerShell/Host/bin/Debug/net48/PowerShellHost.exe {3}", addressSettings, Path.Combine(_folder, "data"), MailFolder,
+                string.Join(" ", settings.Select(v => "'" + v + "'"))))
                 { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory };
             start.EnvironmentVariables["NTLM_USER_FILE"] = users;
             _process = Process.Start(start);
@@ -56,7 +58,7 @@ namespace Storage.Tests.SqlServer
             }
         }
 
-        private static string RandomAddressSettings()
+        internal static string RandomAddressSettings()
         {
             var random = new Random();
             return string.Format("Address=127.{0}.{1}.{2} Port=0 InstanceName={3}", random.Next(1, 255), random.Next(1, 255), random.Next(2, 255), Instance);
