@@ -33,7 +33,7 @@ namespace Utility
         /// </summary>
         public static string ConvertToHexString(byte[] bytes)
         {
-            return BitConverter.ToString(bytes).Replace("-", string.Empty);
+            return ConvertToHexString(bytes, string.Empty);
         }
 
         /// <summary>
