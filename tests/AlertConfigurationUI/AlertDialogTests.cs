@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -11,7 +12,7 @@ using Xunit;
 
 namespace Storage.Tests.AlertConfigurationUI
 {
-    /// <summary>The SQL Server stand-in with the StorageExplorer tables and host database 3 ("Payroll").</summary>
+    /// <summary>The SQL Server stand-in with the StorageExplorer tables and host databases 3 ("Payroll") and 4 ("Finance").</summary>
     public sealed class AlertDialogStandIn : IDisposable
     {
         public readonly StandIn Sql = new StandIn();
@@ -21,7 +22,7 @@ namespace Storage.Tests.AlertConfigurationUI
             using (var database = Sql.Connect("StorageExplorer"))
             {
                 SQLUtilities.RunNonQuery(database, DatabaseStrings.SCRIPT_CREATE_DB_TABLES);
-                SQLUtilities.RunNonQuery(database, "INSERT INTO Host_Database (Database_ID, Database_Name) VALUES (3, N'Payroll')");
+                SQLUtilities.RunNonQuery(database, "INSERT INTO Host_Database (Database_ID, Database_Name) VALUES (3, N'Payroll'), (4, N'Finance')");
             }
         }
 
@@ -31,6 +32,8 @@ namespace Storage.Tests.AlertConfigurationUI
         {
             using (var database = Sql.Connect("StorageExplorer")) return SQLUtilities.GetFirstRow(query, database)?[0];
         }
+
+        public string[] Mails => Directory.Exists(Sql.MailFolder) ? Directory.GetFiles(Sql.MailFolder).OrderBy(f => f).ToArray() : new string[0];
 
         public void Dispose() => Sql.Dispose();
     }
@@ -95,6 +98,20 @@ namespace Storage.Tests.AlertConfigurationUI
                 ((Button)control("cancelButton")).PerformClick();
             });
             Assert.Equal("dba@mail.example", _standIn.Scalar("SELECT email_address FROM talerts WHERE database_id = 3"));
+        }
+
+        [Fact]
+        public void TestEmailOfANewDatabaseConfigurationGoesToTheStoredAddressAndThenToTheChangedOne()
+        {
+            var model = new DatabaseConfigurationModel(4, "Finance", _standIn.ConnectionString);
+            model.UpdateEmailAlerts(true);
+            foreach (var address in new[] { "finance.dba@mail.example", "finance.ops@mail.example" })
+            {
+                model.UpdateEmailAddress(address);
+                int before = _standIn.Mails.Length;
+                model.SendTestEmail();
+                Assert.Contains("To: " + address + "\r\n", File.ReadAllText(_standIn.Mails.Skip(before).Single()));
+            }
         }
 
         [Fact]

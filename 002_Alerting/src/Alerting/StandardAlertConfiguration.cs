@@ -96,7 +96,8 @@ namespace Alerting.Alerting
         }
 
         /// <summary>
-        /// Writes the row: inserted when new, else rewritten with its current settings.
+        /// Writes the row: inserted when new, else rewritten with its current settings; the
+        /// operator on the server then carries the stored e-mail address.
         /// </summary>
         public void StoreAlertConfigurations(SqlConnection sqlConnection)
         {
@@ -108,6 +109,8 @@ namespace Alerting.Alerting
             {
                 AlertConfigurationItem.DoCreate(sqlConnection);
             }
+            DefaultOperator.UpdateEmail(EmailAddress);
+            DefaultOperator.CreateOnServer();
         }
 
         public void UpdateEmailAddress(string emailAddress)

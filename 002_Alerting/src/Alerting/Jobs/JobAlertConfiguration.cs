@@ -80,8 +80,8 @@ namespace Alerting.Alerting.Jobs
 			{
 				if (_DefaultOperator == null)
 				{
-					// The operator is created once per instance and keeps the e-mail address read
-					// at that moment; a later address change does not reach it.
+					// The operator is created once per instance with the e-mail address read at
+					// that moment; StoreAlertConfigurations gives it each address stored later.
 					_DefaultOperator = new ServerOperator(Server.JobServer, OperatorName);
 					_DefaultOperator.UpdateEmail(AlertConfigurationItem.EmailAddress);
 				}
