@@ -73,7 +73,7 @@ namespace Storage.Tests.PowerShell
 
         [Theory]
         [InlineData("{0} | Get-StorageDevice", "FriendlyName : Finance", "SerialNumbers : Controller (Controller A.): SN0000CTL01 and Controller (Controller B.): SN0000CTL02",
-            "FirmwareVersion : Controller (Controller A., Controller B.): 08.14.03.00")]
+            "FirmwareVersion : Controller (Controller A., Controller B.): 08.14.03.00", "SafeID : 60 0A 0B 80 00 26 C8 A2 00 00 00 00 53 AF E0 10")]
         [InlineData("{0} | Get-SDDisk -SerialNumber SN0000DRV09", "SerialNumber : SN0000DRV09", "Location : Tray 99, Slot 9", "MediaType : HDD (",
             "InterfaceType : SAS (", "SpinSpeed : 10000 RPM", "CurrentInterfaceSpeed : 6 Gb/s")]
         [InlineData("{0} | Get-SDTray", "SerialNumber : SN0000TRAY1")]
@@ -82,7 +82,7 @@ namespace Storage.Tests.PowerShell
         [InlineData("{0} | Get-SDDisk -RawOutput | Get-SDDiskPerformanceStatistics", "ReadOperations :")]
         [InlineData("{0} | Get-SDArrayIOStatistics", "CoreObject : Finance")]
         [InlineData("{0} | Get-SDControllerCPUStatistics -SampleTime 1", "Controller")]
-        [InlineData("Search-StorageDevice -IPAddress {1}", "FriendlyName : Archive")]
+        [InlineData("Search-StorageDevice -IPAddress {1}", "FriendlyName : Archive", "SafeID : 60 0A 0B 80 00 26 C8 A2 00 00 00 00 53 AF E0 20")]
         [InlineData("Search-StorageDevice", "FriendlyName : Archive")]
         [InlineData("Get-SDSupportData", "EventLogName : SPEvents")]
         public void EachCmdletWritesTheArraysData(string line, params string[] expected)
@@ -97,8 +97,8 @@ namespace Storage.Tests.PowerShell
         {
             System.Func<double> hostDataIn = () => {
                 Assert.Equal(0, Run(NewCredential("secret") + " | Get-SDArrayIOStatistics", out string output));
-                var size = System.Text.RegularExpressions.Regex.Match(output, @"HostDataIn\s*: ([0-9.]+) (\w+)").Groups;
-                return double.Parse(size[1].Value, System.Globalization.CultureInfo.InvariantCulture)
+                var size = System.Text.RegularExpressions.Regex.Match(output, @"HostDataIn\s*: ([0-9.,]+) (\w+)").Groups;
+                return double.Parse(size[1].Value.Replace(",", ""), System.Globalization.CultureInfo.InvariantCulture)
                     * System.Math.Pow(1024, System.Array.IndexOf(new[] { "B", "KB", "MB", "GB", "TB" }, size[2].Value));
             };
             double first = hostDataIn();

@@ -40,24 +40,27 @@ namespace Storage.Tests.Translator
             }
         }
 
-        [Fact]
-        public void BundleGatheredFromTheArrayTranslatesToItsLabelWwnAndManagementVersion()
+        [Theory]
+        [InlineData(0, "secret", "Finance", "600A0B800026C8A2000000004E5F1A10")]
+        [InlineData(2, "archive", "Archive", "600A0B800026C8A2000000004E5F1A20")]
+        public void BundleGatheredFromTheArrayTranslatesToItsLabelWwnManagementAndFirmwareVersion(int controller, string password, string label, string wwn)
         {
-            var client = ArrayStandIn.Client(_array.Addresses[0]);
+            var client = ArrayStandIn.Client(_array.Addresses[controller]);
             SAIdentifier array = client.getSAData().getSaId();
             client.close();
             string bundle = Path.Combine(_folder, "bundle.zip");
 
             int gathered = new GatherSupportData().collectSupportBundle(bundle,
-                _array.Addresses.Take(2).Select(a => java.net.InetAddress.getByAddress(a.GetAddressBytes())).ToArray(), array, "secret");
+                _array.Addresses.Skip(controller).Take(2).Select(a => java.net.InetAddress.getByAddress(a.GetAddressBytes())).ToArray(), array, password);
             Tuple<int, string> run = Translate("-i bundle.zip -o out.txt");
 
             Assert.Equal(1, gathered);
             Assert.Equal(0, run.Item1);
             string output = File.ReadAllText(Path.Combine(_folder, "out.txt"));
-            Assert.Contains("Storage array: Finance", output);
-            Assert.Contains("World-wide name: 600A0B800026C8A2000000004E5F1A10", output);
+            Assert.Contains("Storage array: " + label, output);
+            Assert.Contains("World-wide name: " + wwn, output);
             Assert.Contains("Management version: devmgr.v1083api01.Manager", output);
+            Assert.Contains("Firmware version: 08.14.03.00", output);
         }
 
         [Fact]

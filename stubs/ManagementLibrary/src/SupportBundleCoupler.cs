@@ -85,7 +85,7 @@ namespace devmgr.v1083api01.sdksupport
             text.AppendLine("Storage array: " + UnicodeTranslator.getString(saData.getStorageArrayLabel().getValue()));
             text.AppendLine("World-wide name: " + devmgr.versioned.symbol.Convert.toHexNoSpaces(saData.getSaId().getWorldWideName()));
             text.AppendLine("Management version: " + m_Source.readMgmtVersion());
-            text.AppendLine("Firmware version: " + Encoding.ASCII.GetString(saData.getFwVersion()));
+            text.AppendLine("Firmware version: " + devmgr.versioned.symbol.Convert.toVersionString(saData.getFwVersion()));
             if (bundle != null)
             {
                 text.AppendLine("Controllers: " + bundle.getController().Length);
