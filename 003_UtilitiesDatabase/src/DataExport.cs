@@ -120,6 +120,11 @@ namespace Utilities.Database
                         {
                             strValue = rawValue.ToString();
                         }
+                        // A value holding the separator (a number's group separator, say) or a quote is quoted, so it stays one field.
+                        if (strValue.IndexOfAny(new[] { ',', '"' }) >= 0)
+                        {
+                            strValue = "\"" + strValue.Replace("\"", "\"\"") + "\"";
+                        }
                         writer.Write(strValue);
                         if (colCount < columnCount)
                         {

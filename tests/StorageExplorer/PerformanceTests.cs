@@ -125,11 +125,14 @@ namespace Storage.Tests.StorageExplorer
             WithForm(volume => volume.Nodes[1], "cachePerformanceReport", form =>
             {
                 Button export = Controls(form).OfType<Button>().Single(b => b.Text == Strings.BUTTON_EXPORTDATA_TEXT);
-                Assert.Empty(RunUi(() => export.PerformClick(), dialog => ChooseFieldsAndFile(dialog, file, 3)));
+                Assert.Empty(RunUi(() => export.PerformClick(), dialog => ChooseFieldsAndFile(dialog, file, 4)));
                 string[] lines = File.ReadAllLines(file);
-                Assert.Equal(Strings.DATAXPORT_TIMESTAMP + "," + Strings.DATAXPORT_CMBND_RW_IO_S, lines[0]);
+                Assert.Equal(Strings.DATAXPORT_TIMESTAMP + "," + Strings.DATAXPORT_READ_THRGHPUT, lines[0]);
                 Assert.Equal(4, lines.Length);
-                Assert.EndsWith(",330.00", lines[3]);
+                // Read throughput 3000 is one field, read back as 3000.00 by a CSV reader (commas outside quotes split).
+                string[] last = System.Text.RegularExpressions.Regex.Split(lines[3], ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");
+                Assert.Equal(2, last.Length);
+                Assert.Equal(3000.00m, decimal.Parse(last[1].Trim('"'), System.Globalization.NumberStyles.Number));
 
                 // Cancel as soon as the meter shows, with the rows of a week: the export stops and the file goes.
                 using (var db = _fixture.Explorer.Sql.Connect(ExplorerFixture.Database))
