@@ -33,8 +33,6 @@ namespace Storage.Tests.AlertConfigurationUI
             using (var database = Sql.Connect("StorageExplorer")) return SQLUtilities.GetFirstRow(query, database)?[0];
         }
 
-        public string[] Mails => Directory.Exists(Sql.MailFolder) ? Directory.GetFiles(Sql.MailFolder).OrderBy(f => f).ToArray() : new string[0];
-
         public void Dispose() => Sql.Dispose();
     }
 
@@ -108,9 +106,9 @@ namespace Storage.Tests.AlertConfigurationUI
             foreach (var address in new[] { "finance.dba@mail.example", "finance.ops@mail.example" })
             {
                 model.UpdateEmailAddress(address);
-                int before = _standIn.Mails.Length;
+                int before = _standIn.Sql.Mails.Length;
                 model.SendTestEmail();
-                Assert.Contains("To: " + address + "\r\n", File.ReadAllText(_standIn.Mails.Skip(before).Single()));
+                Assert.Contains("To: " + address + "\r\n", File.ReadAllText(_standIn.Sql.Mails.Skip(before).Single()));
             }
         }
 

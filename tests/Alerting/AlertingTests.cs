@@ -40,8 +40,6 @@ namespace Storage.Tests.Alerting
             }
         }
 
-        public string[] Mails => Directory.Exists(Sql.MailFolder) ? Directory.GetFiles(Sql.MailFolder).OrderBy(f => f).ToArray() : new string[0];
-
         /// <summary>A fresh AlertManager on the server, as each run of the alert job or the dialog makes it.</summary>
         public void StartAlertManager()
         {
@@ -81,27 +79,27 @@ namespace Storage.Tests.Alerting
         public void NonOptimalAlertMailsTheFailedDriveOnceWithinTimeBetweenAlerts()
         {
             StoreDatabaseConfiguration("dba@mail.example");
-            int before = _standIns.Mails.Length;
+            int before = _standIns.Sql.Mails.Length;
             _standIns.StartAlertManager();
             var sent = AlertManager.get().StandardAlertManager.ProcessUpdates();
-            var mails = _standIns.Mails.Skip(before).Select(File.ReadAllText).ToList();
+            var mails = _standIns.Sql.Mails.Skip(before).Select(File.ReadAllText).ToList();
             Assert.Contains(sent, n => n.ObjectName == "Tray 99, Slot 9" && n.UpdateType == NotificationUpdateType.NEW);
             Assert.Contains(mails, m => m.Contains("To: dba@mail.example\r\n") && m.Contains("Storage Explorer alert for database Sales: Drive Tray 99, Slot 9 is Offline"));
 
-            int after = _standIns.Mails.Length;
+            int after = _standIns.Sql.Mails.Length;
             _standIns.StartAlertManager();
             Assert.Empty(AlertManager.get().StandardAlertManager.ProcessUpdates());
-            Assert.Equal(after, _standIns.Mails.Length);
+            Assert.Equal(after, _standIns.Sql.Mails.Length);
         }
 
         [Fact]
         public void TestNotificationMailsTheTestText()
         {
             var configuration = StoreDatabaseConfiguration("tester@mail.example");
-            int before = _standIns.Mails.Length;
+            int before = _standIns.Sql.Mails.Length;
             using (var conn = _standIns.Sql.Connect("StorageExplorer"))
                 configuration.NotifyOne(conn, new NonOptimalTestNotification(configuration));
-            var mail = File.ReadAllText(_standIns.Mails.Skip(before).Single());
+            var mail = File.ReadAllText(_standIns.Sql.Mails.Skip(before).Single());
             Assert.Contains("To: tester@mail.example\r\n", mail);
             Assert.Contains(": This is a test e-mail of the Storage Explorer alerts.\r\n", mail);
         }
@@ -115,12 +113,12 @@ namespace Storage.Tests.Alerting
             configuration.UpdateEmailAlerting(true);
             configuration.EnsureOnServer();
             AlertManager.get().UsingSQLConnection(conn => configuration.StoreAlertConfigurations(conn));
-            int before = _standIns.Mails.Length;
+            int before = _standIns.Sql.Mails.Length;
 
             _standIns.StartAlertManager();
             var jobs = AlertManager.get().JobAlertManager;
             Assert.NotNull(jobs.DoJobFailed(JobType.CONFIG));
-            var mail = File.ReadAllText(_standIns.Mails.Skip(before).Single());
+            var mail = File.ReadAllText(_standIns.Sql.Mails.Skip(before).Single());
             Assert.Contains("To: jobs@mail.example\r\n", mail);
             Assert.Contains("Storage Explorer Job Alert : The job StorageExplorer_" + DatabaseStrings.JOB_CONFIG_BASENAME + " on ", mail);
             Assert.Contains(": failed\r\n", mail);

@@ -71,6 +71,9 @@ namespace Storage.Tests.SqlServer
             return path;
         }
 
+        /// <summary>The mails sent so far, oldest first.</summary>
+        public string[] Mails => Directory.Exists(MailFolder) ? Directory.GetFiles(MailFolder).OrderBy(f => f).ToArray() : new string[0];
+
         public SqlConnection Connect(string database) =>
             new SqlConnection(string.Format(DatabaseStrings.DB_CONNECTION_STRING, Address + "," + Port, database));
 

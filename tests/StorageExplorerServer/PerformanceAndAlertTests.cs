@@ -61,8 +61,6 @@ namespace Storage.Tests.StorageExplorerServer
 
         private int Count(string table) => Convert.ToInt32(_fixture.Scalar("StorageExplorer", "SELECT COUNT(*) FROM " + table));
 
-        private string[] Mails => Directory.Exists(_fixture.Server.MailFolder) ? Directory.GetFiles(_fixture.Server.MailFolder).OrderBy(f => f).ToArray() : new string[0];
-
         /// <summary>The alert manager on this fixture's server, as each process of the jobs makes it once.</summary>
         private void StartAlertManager()
         {
@@ -134,10 +132,10 @@ namespace Storage.Tests.StorageExplorerServer
                 configuration.EnsureOnServer();
                 AlertManager.get().UsingSQLConnection(conn => configuration.StoreAlertConfigurations(conn));
             }
-            int before = Mails.Length;
+            int before = _fixture.Server.Mails.Length;
             Assert.True(0 == _fixture.Run("Get-SDAlertScript" + Instance, out string output), output);
             Assert.Contains("ObjectName", output);
-            Assert.Contains(Mails.Skip(before).Select(File.ReadAllText), m => m.Contains("To: dba@mail.example\r\n") && m.Contains("Drive Tray 99, Slot 9 is Offline"));
+            Assert.Contains(_fixture.Server.Mails.Skip(before).Select(File.ReadAllText), m => m.Contains("To: dba@mail.example\r\n") && m.Contains("Drive Tray 99, Slot 9 is Offline"));
         }
 
         [Fact]
@@ -145,7 +143,7 @@ namespace Storage.Tests.StorageExplorerServer
         {
             StartAlertManager();
             Assert.True(0 == _fixture.Run("Get-SDJobAlertConfig" + Instance + " -JobType CONFIG -EmailAddress jobs@mail.example -JobFailAlerts", out string output), output);
-            int before = Mails.Length;
+            int before = _fixture.Server.Mails.Length;
             using (var msdb = _fixture.Server.Connect("msdb"))
             {
                 msdb.Open();
@@ -161,7 +159,7 @@ namespace Storage.Tests.StorageExplorerServer
                 }
                 Assert.Equal(0, Convert.ToInt32(status));
             }
-            var mail = File.ReadAllText(Mails.Skip(before).Single());
+            var mail = File.ReadAllText(_fixture.Server.Mails.Skip(before).Single());
             Assert.Contains("To: jobs@mail.example\r\n", mail);
             Assert.Contains(": failed\r\n", mail);
 
