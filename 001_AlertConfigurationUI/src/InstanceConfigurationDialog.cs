@@ -45,13 +45,16 @@ namespace AlertConfigurationUI
             // raises ValueChanged, and that handler casts this.Model.
             this.Model = instanceModel;
 
-            // Value is assigned while the designer-set Minimum and Maximum still apply.
-            // NumericUpDown rejects a Value outside the current range.
-            this.jobTimeoutUpDown.Value = (int) instanceModel.LongRunningJobTimeoutValue.TotalMinutes;
+            // Value is assigned after Minimum and Maximum are set, and the model value is read
+            // first because changing the range can raise ValueChanged.
+            // NumericUpDown rejects a Value outside the current range, so the model value is
+            // brought into it.
+            int initialTimeout = (int) instanceModel.LongRunningJobTimeoutValue.TotalMinutes;
             this.jobTimeoutUpDown.Minimum = (int) JobAlertConfiguration.JOB_TIMEOUT_VAL_MIN.TotalMinutes;
             // The upper bound is the smaller of the job configuration maximum and
             // FOUR_DIGIT_MAXIMUM.
             this.jobTimeoutUpDown.Maximum = Math.Min((int) JobAlertConfiguration.JOB_TIMEOUT_VAL_MAX.TotalMinutes, FOUR_DIGIT_MAXIMUM);
+            this.jobTimeoutUpDown.Value = Math.Max(this.jobTimeoutUpDown.Minimum, Math.Min(this.jobTimeoutUpDown.Maximum, initialTimeout));
 
             FinishInitializing();
         }
@@ -117,7 +120,7 @@ namespace AlertConfigurationUI
 
             // Fractional minutes are truncated, so 90.5 minutes is shown as 90.
             int jobTimeout = (int) model.LongRunningJobTimeoutValue.TotalMinutes;
-            this.jobTimeoutUpDown.Value = jobTimeout;
+            this.jobTimeoutUpDown.Value = Math.Max(this.jobTimeoutUpDown.Minimum, Math.Min(this.jobTimeoutUpDown.Maximum, jobTimeout));
         }
 
         #endregion

@@ -140,6 +140,11 @@ namespace Storage.Tests.AlertConfigurationUI
             });
             Assert.Equal(3, Convert.ToInt32(_standIn.Scalar("SELECT COUNT(*) FROM talerts WHERE database_id < 0 AND email_address = 'jobs@mail.example' "
                 + "AND job_fail_alerts = 1 AND job_timeout_alerts = 1 AND job_timeout_value = 2700")));
+
+            // A time-out stored longer than the dialog's range (as Set-SDJobAlertConfig may store it) opens at the range's end.
+            using (var database = _standIn.Sql.Connect("StorageExplorer")) SQLUtilities.RunNonQuery(database, "UPDATE talerts SET job_timeout_value = 7200 WHERE database_id < 0");
+            WithDialog(() => new InstanceConfigurationDialog(new ServerInstanceConfigurationModel(StandIn.Instance, _standIn.ConnectionString)),
+                control => Assert.Equal(99, ((NumericUpDown)control("jobTimeoutUpDown")).Value));
         }
     }
 }
