@@ -35,10 +35,15 @@ namespace Alerting.Alerting
     public Alert TestAlert {
       get {
         if (_TestAlert == null) {
-          // Creating the alert here means reading the property changes the server on first use.
+          // Creating the alert here means reading the property changes the server on first use; an
+          // alert of that name left from an earlier run is dropped first.
+          Alert existingAlert = Server.JobServer.Alerts["Alert For Testing"];
+          if (existingAlert != null) {
+            existingAlert.Drop();
+          }
           _TestAlert = new Alert( Server.JobServer, "Alert For Testing" );
           _TestAlert.DatabaseName = "StorageExplorer";
-          _TestAlert.MessageID = ALERT_ID_TEST_MSG;
+          _TestAlert.MessageID = TestAlertMessage.ID;
           _TestAlert.IncludeEventDescription = NotifyMethods.NotifyEmail;
           _TestAlert.Create();
         }
@@ -123,6 +128,7 @@ namespace Alerting.Alerting
           {
             command.Parameters.Add("@arguments", SqlDbType.NVarChar, -1).Value = (object)arguments ?? DBNull.Value;
             command.Connection.Open();
+            command.Connection.ChangeDatabase(TestAlert.DatabaseName);
             command.ExecuteNonQuery();
           }
         }
