@@ -120,8 +120,8 @@ namespace Utilities.Database
                         {
                             strValue = rawValue.ToString();
                         }
-                        // A value holding the separator (a number's group separator, say) or a quote is quoted, so it stays one field.
-                        if (strValue.IndexOfAny(new[] { ',', '"' }) >= 0)
+                        // A value holding the separator (a number's group separator, say), a quote or a line break is quoted, so it stays one field.
+                        if (strValue.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
                         {
                             strValue = "\"" + strValue.Replace("\"", "\"\"") + "\"";
                         }
