@@ -170,7 +170,7 @@ namespace Utilities.Database
             if (obj == null) return false;
             var other = obj as EntityItem;
             if (other == null) return false;
-            return TableName == other.TableName && IDFieldName == other.IDFieldName && DatabaseStatus == other.DatabaseStatus;
+            return TableName == other.TableName && IDFieldName == other.IDFieldName && ID == other.ID && DatabaseStatus == other.DatabaseStatus;
         }
         #endregion Methods
     }
