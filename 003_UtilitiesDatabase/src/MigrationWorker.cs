@@ -88,7 +88,7 @@ namespace Utilities.Database
         {
             List<MigrationPath> chain = MigrationChain;
             // Potentially "complete" migration requests from older versions
-            if (chain.Count == 0 || ToVersion.Minor != chain[chain.Count - 1].To.Minor)
+            if (chain.Count == 0 || ToVersion != chain[chain.Count - 1].To)
             {
                 throw new Exception("No migration found from " + FromVersion + " to " + ToVersion);
             }
@@ -113,8 +113,8 @@ namespace Utilities.Database
             // First, obtain a list of paths where the target version is within range, 
             // and the source version is within range
             List<MigrationPath> pathList =
-                AllMigrationPaths.FindAll(path => path.From.Minor >= FromVersion.Minor &&
-                                                                              path.To.Minor <= ToVersion.Minor);
+                AllMigrationPaths.FindAll(path => path.From >= FromVersion &&
+                                                                              path.To <= ToVersion);
 
             Version fromVersion = pathList.First().From;
             foreach (MigrationPath path in pathList)
@@ -131,9 +131,9 @@ namespace Utilities.Database
                 Logger.Debug("Best Path So far: {0}", bestTo[path.From]);
             }
             var migrationChain = new List<MigrationPath>();
-            Version currentPath = new Version(fromVersion.Major, FromVersion.Minor);
+            Version currentPath = new Version(FromVersion.Major, FromVersion.Minor);
 
-            while (currentPath.Minor < ToVersion.Minor)
+            while (currentPath < ToVersion)
             {
                 var migration = bestTo[currentPath];
 
