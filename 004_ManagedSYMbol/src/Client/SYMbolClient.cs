@@ -503,9 +503,18 @@ namespace ManagedSYMbol.Client
                 }
                 if (authenticate)
                 {
-                    // AddAuthentication reads SYMClient, which is still null until Connect assigns
-                    // it, so this path relies on that property.
-                    AddAuthentication(); //this is because the flash cache doesn't seem to like the multiple
+                    // AddAuthentication reads SYMClient, so it points at this connection while
+                    // authenticating; Connect assigns it for good afterwards.
+                    _SYMClient = retClient;
+                    initalConnectIPAddr = ipAddress;
+                    try
+                    {
+                        AddAuthentication(); //this is because the flash cache doesn't seem to like the multiple
+                    }
+                    finally
+                    {
+                        _SYMClient = null;
+                    }
                 } //gets in a quick connection.
                 return retClient;
             }
