@@ -42,6 +42,10 @@ namespace ManagedSYMbol.Types
             // The stream must be activated before sampling and deactivated after, since both later
             // calls use the StreamId set here.
             Activate(samplingDuration);
+            if (StreamId == null)
+            {
+                return null;
+            }
             int[] cpuStats = CpuUtilization(samplingDuration);
             Deactivate();
             return cpuStats;
@@ -76,8 +80,8 @@ namespace ManagedSYMbol.Types
             // The stream is asked to last twice the sampling time, so it is still alive when the
             // bundle is read after the sleep, e.g. 10 s asks for 20.
             desc.setDuration((short)samplingDuration * 2);
-            // A failed activation is swallowed and StreamId stays as it was; Deactivate checks for
-            // null, but CpuUtilization still calls the array with it.
+            // A failed activation is logged and leaves StreamId null, so Start skips sampling and
+            // returns null.
             try
             {
                 StatStreamIdReturned streamRet = Controller.GetClient().CallStorageSystem(cl => cl.activateDiscreteTimeSeries(desc), true);
@@ -86,9 +90,11 @@ namespace ManagedSYMbol.Types
                 Tracer.Debug("Activation return code: {0}", SYMbolUtility.RetCodeToString(returnCode));
                 Tracer.Debug("StatStreamId: {0}", streamRet.getStreamId().getValue());
             }
-            catch
+            catch (Exception ex)
             {
                 // It is okay to stop sending the call to the array if we have encountered a problem so just catch any exceptions.
+                StreamId = null;
+                Tracer.Error("CPU stats activation failed: " + ex.Message);
             }
         }
 
