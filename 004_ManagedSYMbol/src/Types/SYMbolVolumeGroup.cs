@@ -153,6 +153,7 @@ namespace ManagedSYMbol.Types
                 case RAIDLevel.RAIDLevelType.RAID_0:
                     return new Size(SharedDriveCapacity.Bytes * NumberOfDrivesInArray);
                 case RAIDLevel.RAIDLevelType.RAID_1:
+                case RAIDLevel.RAIDLevelType.RAID_10:
                     // Integer division drops half a drive when the count is odd. For example, 3
                     // drives of 1 TB give 1.5 TB here, truncated at byte level.
                     return new Size(SharedDriveCapacity.Bytes * NumberOfDrivesInArray / 2);
