@@ -10,10 +10,10 @@ namespace ManagedSYMbol.Utility {
 
         /// <summary>
         /// The result always ends in a backslash. If the key is missing, GetValue returns null and
-        /// the result is just "\".
+        /// the default is used instead.
         /// </summary>
         public static string GetConnectionDirectory(string key, string valueName, string defaultReturn) {
-            var strPath = (string) Registry.GetValue(key, valueName, defaultReturn);
+            var strPath = (string) Registry.GetValue(key, valueName, defaultReturn) ?? defaultReturn;
             return string.Format("{0}\\", strPath);
         }
     }

@@ -9,7 +9,7 @@ namespace StorageTypeLibrary.Utility {
 
         public static string GetConnectionDirectory(string key, string valueName, string defaultReturn) {
             string wValue =
-                (string) Registry.GetValue(key, valueName, defaultReturn);
+                (string) Registry.GetValue(key, valueName, defaultReturn) ?? defaultReturn;
 
             return string.Format("{0}\\", wValue);
         }
