@@ -20,7 +20,7 @@ namespace ManagedSYMbol.Utility.Types
         /// </summary>
         public static LockKey CreateNullLockKey()
         {
-            return new LockKey(new SYMbolReference(EMPTY_BYTE_ARRAY), new ByteArray(EMPTY_BYTE_ARRAY));
+            return new LockKey(new SYMbolReference(EMPTY_BYTE_ARRAY), new ByteArray(EMPTY_BYTE_ARRAY)) { IsNull = true };
         }
 
         public LockKey(SYMbolReference keyRef, ByteArray lockKeyId)
