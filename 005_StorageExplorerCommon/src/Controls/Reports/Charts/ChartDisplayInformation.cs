@@ -47,7 +47,7 @@ namespace StorageExplorer.Common.Controls.Reports.Charts
 
       /// <summary>
       /// Optional values are passed only when non-empty so the stylesheet's own defaults apply; the
-      /// axis label, caption, table name and time axis settings are always passed, even if null.
+      /// axis label, caption, table name and time axis settings are always passed, a null one as an empty string.
       /// </summary>
       public XsltArgumentList AddXSLTArguments(XsltArgumentList xslArg, string datasetname)
       {
@@ -72,13 +72,13 @@ namespace StorageExplorer.Common.Controls.Reports.Charts
                    Resources.PrivateStrings.Resources.CHART_XSLT_PARAM_ADDITIONAL_INFO_HIDE_WHEN);
         }
 
-         AddParam(xslArg, AxisLabel, 
+         AddParam(xslArg, AxisLabel ?? string.Empty, 
                   PrivateStrings.Resources.CHART_XSLT_PARAM_AXIS_LABEL                  );
          
-         AddParam(xslArg, Caption,   
+         AddParam(xslArg, Caption ?? string.Empty,   
                   PrivateStrings.Resources.CHART_XSLT_PARAM_CAPTION                     );
          
-         AddParam(xslArg, DataTableName, 
+         AddParam(xslArg, DataTableName ?? string.Empty, 
                   PrivateStrings.Resources.CHART_XSLT_PARAM_DATATABLENAME               );
 
          AddParam(xslArg, datasetname,   
