@@ -122,7 +122,15 @@ namespace StorageExplorer.Common.Controls.Reports
             // 203 of 500 reports 40%, which sets Value to 200.
             int progressPct = e.ProgressPercentage * progressBar1.Maximum / 100;
 
-            SetProgressBarValue(progressBar1, (pb) => pb.Value = progressPct);
+            // Reports arrive on pool threads in no order, so one can come after the completion
+            // handler has closed the meter; it is dropped then.
+            try
+            {
+                SetProgressBarValue(progressBar1, (pb) => pb.Value = progressPct);
+            }
+            catch (Exception) when (IsDisposed)
+            {
+            }
         }
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
