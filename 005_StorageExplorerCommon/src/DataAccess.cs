@@ -203,9 +203,8 @@ namespace StorageExplorer.Common
         }
 
         /// <summary>
-        /// The connection and command are not disposed here because the returned reader still
-        /// depends on them. The caller takes ownership of the reader and of the open connection
-        /// behind it.
+        /// Closing the returned reader closes its connection (CommandBehavior.CloseConnection), so the
+        /// caller disposes only the reader. On failure the command and connection are disposed here.
         /// </summary>
         public static SqlDataReader ExecuteStoredProcedure(string storedProcedureName, params SqlParameter[] parameters)
         {
@@ -230,7 +229,7 @@ namespace StorageExplorer.Common
                 conn.Open();
                 // On success the connection is left open for the reader. Only the failure path
                 // below runs before control returns.
-                return cmd.ExecuteReader();
+                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (System.Exception)
             {
@@ -242,6 +241,9 @@ namespace StorageExplorer.Common
                         storedProcedureName, pSql, conn.ConnectionString));
 
                 Trace.WriteLine(conn, "Connection");
+
+                cmd.Dispose();
+                conn.Dispose();
 
                 throw;
             }
