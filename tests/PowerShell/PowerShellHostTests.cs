@@ -121,7 +121,10 @@ namespace Storage.Tests.PowerShell
             const string wwn = "600A0B800026C8A2000000004E5F1A10";
             Assert.Equal(0, Run("Get-SDCredential -WWN " + wwn, out output));
             Assert.Contains("Password : secret", System.Text.RegularExpressions.Regex.Replace(output, "[ \t]+", " "));
-            Assert.Equal(0, Run("Remove-SDCredential -WWN " + wwn, out output));
+            Assert.Equal(0, Run("Remove-SDCredential -WWN " + wwn + " -WhatIf", out output));
+            Assert.Contains("What if: ", output);
+            Assert.Equal(0, Run("Get-SDCredential -WWN " + wwn, out output));
+            Assert.Equal(0, Run("Remove-SDCredential -WWN " + wwn + " -Force", out output));
             Assert.Equal(1, Run("Get-SDCredential -WWN " + wwn, out output));
         }
     }

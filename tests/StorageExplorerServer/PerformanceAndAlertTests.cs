@@ -77,6 +77,7 @@ namespace Storage.Tests.StorageExplorerServer
             public readonly StringWriter Text = new StringWriter();
             public void WriteVerbose(string text) { Text.WriteLine(text); }
             public void ThrowTerminatingError(ErrorRecord errorRecord) { throw errorRecord.Exception; }
+            public bool ShouldProcess(string target, string action) { return true; }
         }
 
         [Fact]

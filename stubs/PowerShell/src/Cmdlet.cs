@@ -1,4 +1,4 @@
-// Stands in for System.Management.Automation.Cmdlet and ICommandRuntime: a cmdlet's processing steps, its output streams, and Invoke().
+// Stands in for System.Management.Automation.Cmdlet and ICommandRuntime: a cmdlet's processing steps, its output streams, ShouldProcess, and Invoke().
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -16,6 +16,7 @@ namespace System.Management.Automation
         void WriteWarning(string text);
         void WriteVerbose(string text);
         void ThrowTerminatingError(ErrorRecord errorRecord);
+        bool ShouldProcess(string target, string action);
     }
 
     public abstract class Cmdlet
@@ -44,6 +45,9 @@ namespace System.Management.Automation
         public void WriteVerbose(string text) { Runtime.WriteVerbose(text); }
 
         public void ThrowTerminatingError(ErrorRecord errorRecord) { Runtime.ThrowTerminatingError(errorRecord); }
+
+        /// <summary>Whether to perform the action on the target: false under -WhatIf, else the user's answer where confirmation is asked.</summary>
+        public bool ShouldProcess(string target, string action) { return Runtime.ShouldProcess(target, action); }
 
         /// <summary>
         /// Runs the cmdlet outside a pipeline with the parameters set on it, when the result is
@@ -96,5 +100,7 @@ namespace System.Management.Automation
         public void WriteVerbose(string text) { }
 
         public void ThrowTerminatingError(ErrorRecord errorRecord) { throw errorRecord.Exception; }
+
+        public bool ShouldProcess(string target, string action) { return true; }
     }
 }

@@ -105,6 +105,10 @@ namespace PowerShellLibrary.Commands.Credential
         /// </summary>
         private void DeleteCredential(STL.Credential.ICredentialPersister persister, string WWN)
         {
+            if (!Force && !ShouldProcess(WWN, "Remove credential"))
+            {
+                return;
+            }
             try
             {
                 persister.DePersistCredential(WWN);

@@ -105,6 +105,8 @@ namespace Stubs.PowerShell
         private readonly List<string> m_Sets;
         private string m_Set;
         private bool m_Verbose;
+        private bool m_WhatIf;
+        private bool m_Confirm;
 
         public readonly CmdletInfo Info;
         /// <summary>The command that receives this one's output; null: the host prints it.</summary>
@@ -195,6 +197,16 @@ namespace Stubs.PowerShell
                 if (parameter == null && "Verbose".StartsWith(argument.Name, StringComparison.OrdinalIgnoreCase))
                 {
                     m_Verbose = value == Parser.NoValue || (bool)Convert(value, typeof(bool));
+                    continue;
+                }
+                if (parameter == null && Info.Attribute.SupportsShouldProcess && "WhatIf".StartsWith(argument.Name, StringComparison.OrdinalIgnoreCase))
+                {
+                    m_WhatIf = value == Parser.NoValue || (bool)Convert(value, typeof(bool));
+                    continue;
+                }
+                if (parameter == null && Info.Attribute.SupportsShouldProcess && "Confirm".StartsWith(argument.Name, StringComparison.OrdinalIgnoreCase))
+                {
+                    m_Confirm = value == Parser.NoValue || (bool)Convert(value, typeof(bool));
                     continue;
                 }
                 if (parameter == null) Fail("A parameter cannot be found that matches parameter name '{0}'.", argument.Name);
@@ -450,6 +462,26 @@ namespace Stubs.PowerShell
         }
 
         public void ThrowTerminatingError(ErrorRecord errorRecord) { throw new TerminatingError(errorRecord); }
+
+        /// <summary>
+        /// -WhatIf tells the action and refuses it; -Confirm, or a cmdlet of high impact (the
+        /// default confirm preference), asks the user on standard input, where Enter means yes.
+        /// </summary>
+        public bool ShouldProcess(string target, string action)
+        {
+            CheckStopping();
+            string operation = string.Format("Performing the operation \"{0}\" on target \"{1}\".", action, target);
+            if (m_WhatIf)
+            {
+                m_Shell.Output.WriteLine("What if: " + operation);
+                return false;
+            }
+            if (!m_Confirm && Info.Attribute.ConfirmImpact < ConfirmImpact.High) return true;
+            m_Shell.Output.WriteLine("Confirm" + Environment.NewLine + "Are you sure you want to perform this action?" + Environment.NewLine + operation);
+            m_Shell.Output.Write("[Y] Yes  [N] No  (default is \"Y\"): ");
+            string answer = Console.In.ReadLine();
+            return answer != null && (answer.Trim().Length == 0 || answer.Trim().StartsWith("Y", StringComparison.OrdinalIgnoreCase));
+        }
 
         #endregion
     }
