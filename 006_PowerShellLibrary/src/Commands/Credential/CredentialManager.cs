@@ -93,6 +93,7 @@ namespace PowerShellLibrary.Commands.Credential
             cred.IP2 = IPAddress2;
             cred.Port = Port;
             cred.Password = Password;
+            cred.User = User;
 
             Trace.Debug("Created credential");
 

@@ -153,6 +153,7 @@ namespace PowerShellLibrary.Commands.Credential
             credential.IP2 = IPAddress2;
             credential.Port = Port;
             credential.Password = Password;
+            credential.User = User;
             Trace.Debug("Created credential");
 
             // Attempt to create a storage system client
@@ -224,8 +225,6 @@ namespace PowerShellLibrary.Commands.Credential
             String ip1 = model.IP1 == null ? null : model.IP1.ToString();
             String ip2 = model.IP2 == null ? null : model.IP2.ToString();
 
-            // User is copied here, but the credential built in ProcessRecord never receives it, so
-            // only this copy carries the user name.
             IStorageSystemCredential credential = TypeFactory.ComponentFactory.NewCredential();
             credential.IP1 = ip1;
             credential.IP2 = ip2;
