@@ -46,10 +46,10 @@ namespace PowerShellLibrary.Commands.Maintenance
                     m_Log.LogError("Connect", STATUS.FAILURE,
                         string.Format("Cannot connect to the storage array."));
 
-                    // An unreachable array yields no log entry, and only the failure message is
-                    // logged. The placeholder log with Unknown status is never written out.
+                    // An unreachable array yields a placeholder log with Unknown status.
                     maintenanceLog = new MaintenanceLog(cred.IP1);
                     maintenanceLog.Status = StorageTypeLibrary.Type.DiskSystemStatus.Unknown;
+                    WriteObject(maintenanceLog);
                 }
                 else
                 {
