@@ -293,10 +293,17 @@ namespace StorageExplorer
             // original text.
             Trace.WriteLine("HandledException: " + m.Replace(",", "<comma>"));
             // The resource value is passed as the event source. If that source is not registered,
-            // WriteEntry tries to create it. A throw here escapes the caller's catch block.
-            EventLog.WriteEntry(
-                Storage.Terms.Properties.Resources.LOG_EVENT_CLIENT_LOG_NAME,
-                m);
+            // WriteEntry tries to create it. A failure here is traced and the dialog is still shown.
+            try
+            {
+                EventLog.WriteEntry(
+                    Storage.Terms.Properties.Resources.LOG_EVENT_CLIENT_LOG_NAME,
+                    m);
+            }
+            catch (Exception logEx)
+            {
+                Trace.WriteLine("EventLog write failed: " + logEx.Message);
+            }
             MessageBox.Show(
                 m,
                 message,

@@ -482,8 +482,15 @@ namespace StorageExplorer
             // Trace exception text - keep on single line
             System.Diagnostics.Trace.WriteLine("HandledException: " + exceptionText.Replace(",", "<comma>"));
             System.Diagnostics.Trace.WriteLine("Stack Trace: " + e.StackTrace.Replace(",", "<comma>"));
-            // Log the exception in EventViewer
-            System.Diagnostics.EventLog.WriteEntry(Storage.Terms.Properties.Resources.LOG_EVENT_CLIENT_LOG_NAME, exceptionText);
+            // Log the exception in EventViewer; a failure there is traced and the message box is still shown
+            try
+            {
+                System.Diagnostics.EventLog.WriteEntry(Storage.Terms.Properties.Resources.LOG_EVENT_CLIENT_LOG_NAME, exceptionText);
+            }
+            catch (Exception logEx)
+            {
+                System.Diagnostics.Trace.WriteLine("EventLog write failed: " + logEx.Message);
+            }
             // Show MessageBox for error
             MessageBox.Show(exceptionText, message, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
