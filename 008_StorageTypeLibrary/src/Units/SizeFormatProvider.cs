@@ -133,7 +133,7 @@ namespace StorageTypeLibrary.Units
             }
             else
             {
-                return arg.ToString();
+                return arg != null ? arg.ToString() : String.Empty;
             }
         }
     }
