@@ -17,7 +17,7 @@ namespace StorageTypeLibrary.Utility
         {
             // GetValue returns defaultReturn when the value is missing and null when the key is
             // missing. In either case a trailing backslash is appended.
-            String installDir = (String)Registry.GetValue(key, valueName, defaultReturn);
+            String installDir = (String)Registry.GetValue(key, valueName, defaultReturn) ?? defaultReturn;
             return String.Format("{0}\\", installDir);
         }
     }
