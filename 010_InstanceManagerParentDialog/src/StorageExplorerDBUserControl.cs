@@ -293,6 +293,10 @@ namespace InstanceManagerParentDialog {
         }
 
         private void validateSQLCredsComplete_Work(Object sender, RunWorkerCompletedEventArgs e) {
+            if(e.Error != null) {
+                ShowError("Validating Instances", "Instance validation failed", e.Error);
+                return;
+            }
             InstanceFilter instanceFilter = (InstanceFilter)e.Result;
             // The warning depends on the verified count, so it does not appear when servers
             // connect but ServerFilter rejects all of them.
@@ -317,8 +321,9 @@ namespace InstanceManagerParentDialog {
             if(parentPanel.Visible) {
                 _FirstShow = false;
                 // This subscription is made once, on the first time the panel becomes visible. It
-                // is never removed.
+                // is removed when the control is disposed.
                 GetHostDBQuery().ServerInfoUpdate += new HostDBQuery.ServerInformationUpdated(receivedServerUpdateNotification);
+                Disposed += delegate { HostDBQuery.Instance.ServerInfoUpdate -= new HostDBQuery.ServerInformationUpdated(receivedServerUpdateNotification); };
                 // The base class returns null for ValidateButton and AuthenticationControl. A
                 // subclass must override both before the panel is first shown outside the
                 // designer, otherwise these lines throw.
