@@ -442,9 +442,10 @@ namespace StorageExplorer
                         // Treeview can't be created, therefore close the window:
                         SSMS_ClientLogger cLogger = new SSMS_ClientLogger();
                         cLogger.LogError(Strings.OPERATION_TREEVIEW_CREATION, Logger.TraceFile.TraceStatus.ERROR, errorMessage);
-						// The window is closed without prompting to save. The closed window is
-						// still what this method returns.
+						// The window is closed without prompting to save. Null is returned so
+						// that the next run creates the window again.
 						toolWindow.Close(vsSaveChanges.vsSaveChangesNo);           
+						toolWindow = null;
 					}
                 }
                 catch (Exception e)
@@ -452,6 +453,7 @@ namespace StorageExplorer
                     // The user sees a message box and an event log entry first, and the client log
                     // entry is written afterwards.
                     HandleSSMSAddInException(Strings.ERROR_VIEWMENU_CREATION, e);
+                    toolWindow = null;
                     SSMS_ClientLogger cLogger = new SSMS_ClientLogger();
                     cLogger.LogError(Strings.OPERATION_TREEVIEW_CREATION, Logger.TraceFile.TraceStatus.ERROR, string.Format(e.Message));
                 }
