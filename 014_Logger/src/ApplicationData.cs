@@ -387,10 +387,14 @@ namespace Logger
             { 
                 // The Information filter keeps Verbose traffic out of the Windows event log, while
                 // the file still gets everything.
-                listenerEvents = new EventLogTraceListener(this.WindowsLog)
+                var windowsLog = this.WindowsLog;
+                if (windowsLog != null)
                 {
-                    Filter = new EventTypeFilter(SourceLevels.Information)
-                };
+                    listenerEvents = new EventLogTraceListener(windowsLog)
+                    {
+                        Filter = new EventTypeFilter(SourceLevels.Information)
+                    };
+                }
             }
             catch
             {
