@@ -36,9 +36,13 @@ namespace ManagedSYMbol.Utility {
             };
 
             // A log under 10240 KB is raised to 25600 KB. A log already at 10240 KB or more keeps
-            // its size.
-            if (eventLog.MaximumKilobytes < 10240L) {
-                eventLog.MaximumKilobytes = 25600L;
+            // its size; without the rights to raise it, the log keeps its size too.
+            try {
+                if (eventLog.MaximumKilobytes < 10240L) {
+                    eventLog.MaximumKilobytes = 25600L;
+                }
+            } catch (System.Exception e) {
+                System.Diagnostics.Trace.WriteLine("Error Extending the Log: " + e.Message);
             }
         }
 

@@ -22,8 +22,8 @@ namespace Logger.EventLog
         private readonly EventLog eventlog;
 
         /// <summary>
-        /// Construction never throws. On any failure eventlog stays null and messages go to Trace
-        /// only.
+        /// Construction never throws. On a failure to open the log, eventlog stays null and messages
+        /// go to Trace only; a failure to extend the log is only traced.
         /// </summary>
         protected AbstractEventLogger(string logname, string source)
         {
@@ -52,9 +52,16 @@ namespace Logger.EventLog
                 this.eventlog = new EventLog(this.Logname) { Source = this.Source };
 
                 // Filled up log can really screw up reading if overwritten accidentally
-                if (this.eventlog.MaximumKilobytes < 10 * 1024) // 10M
+                try
                 {
-                    this.eventlog.MaximumKilobytes = 25 * 1024; // Extend log to 25M
+                    if (this.eventlog.MaximumKilobytes < 10 * 1024) // 10M
+                    {
+                        this.eventlog.MaximumKilobytes = 25 * 1024; // Extend log to 25M
+                    }
+                }
+                catch (Exception e)
+                {
+                    Trace.WriteLine(string.Format("Error Extending the Log: {0}", e.Message));
                 }
             }
             catch (Exception e)

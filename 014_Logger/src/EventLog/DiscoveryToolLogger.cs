@@ -58,10 +58,17 @@ namespace Logger.EventLog
             m_EventLog = new System.Diagnostics.EventLog(LOGNAME);
             m_EventLog.Source = SOURCE;
             // Logs smaller than 10240 KB are raised to 25600 KB; larger configured sizes are left
-            // alone.
-            if (m_EventLog.MaximumKilobytes < 10240)
+            // alone, and so is the size when the rights to raise it are missing.
+            try
             {
-                m_EventLog.MaximumKilobytes = 25600;
+                if (m_EventLog.MaximumKilobytes < 10240)
+                {
+                    m_EventLog.MaximumKilobytes = 25600;
+                }
+            }
+            catch (Exception e)
+            {
+                Trace.WriteLine("Error Extending the Log: " + e.Message);
             }
         }
 
