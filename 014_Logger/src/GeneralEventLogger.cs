@@ -88,7 +88,7 @@ namespace Logger
         /// </summary>
         public void Error(Exception exc, string formatMessage, params object[] onjs)
         {
-            this.Error(string.Format(AppStrings.LOGEVENT_EXCEPTION, formatMessage, GetNestedInnerExceptionMessages(exc)), onjs);
+            this.Error(string.Format(AppStrings.LOGEVENT_EXCEPTION, string.Format(formatMessage, onjs), GetNestedInnerExceptionMessages(exc)));
             AppendStackTrace(exc);
         }
 
@@ -339,7 +339,7 @@ namespace Logger
                 if (listener.Filter is EventTypeFilter)
                 {
                     var result = ((EventTypeFilter)listener.Filter).EventType;
-                    if (result > maxEventType)
+                    if ((uint)result > (uint)maxEventType)
                     {
                         maxEventType = result;
                     }

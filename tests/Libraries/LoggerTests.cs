@@ -28,5 +28,22 @@ namespace Storage.Tests.Libraries
             Assert.EndsWith("Connect\t" + PoSHTrace.HOSTNAME + "\tSuccess\tfirst", lines[1]);
             Assert.EndsWith("\tFailed\tsecond", lines[2]);
         }
+
+        [Fact]
+        public void LoggerKeepsInformationBesideAWarningListenerAndBracesOfAnException()
+        {
+            var all = new StringWriter();
+            var logger = Logger.GeneralEventLogger.createLogger("test", new System.Diagnostics.TraceListener[]
+            {
+                new System.Diagnostics.TextWriterTraceListener(all) { Filter = new System.Diagnostics.EventTypeFilter(System.Diagnostics.SourceLevels.All) },
+                new System.Diagnostics.TextWriterTraceListener(new StringWriter()) { Filter = new System.Diagnostics.EventTypeFilter(System.Diagnostics.SourceLevels.Warning) },
+            });
+            logger.Info("collected");
+            logger.Error(new Exception("Incorrect syntax near '{'"), "Reading {0}", "E:");
+            logger.Flush();
+            Assert.Contains("collected", all.ToString());
+            Assert.Contains("Reading E:", all.ToString());
+            Assert.Contains("Incorrect syntax near '{'", all.ToString());
+        }
     }
 }
