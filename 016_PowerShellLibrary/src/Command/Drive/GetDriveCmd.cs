@@ -21,8 +21,7 @@ namespace PowerShellLibrary.Command.Drive
     public class GetDriveCmd : ArrayCmdletBase
     {
         /// <summary>
-        /// This list accumulates across ProcessRecord calls, so piped credentials add to the drives
-        /// already collected and each later call writes the earlier drives again.
+        /// This list holds the drives collected in the current ProcessRecord call.
         /// </summary>
         List<DiskDrive> driveList = new List<DiskDrive>();
 
@@ -110,6 +109,7 @@ namespace PowerShellLibrary.Command.Drive
         protected override void ProcessRecord()
         {
             List<DiskDrive> drives;
+            driveList = new List<DiskDrive>();
             try
             {
                 foreach (ArrayCredential cred in Credentials)
