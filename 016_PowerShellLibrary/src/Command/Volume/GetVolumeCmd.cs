@@ -24,8 +24,8 @@ namespace PowerShellLibrary.Command.Volume
     {
         private string volumeName = null;
         /// <summary>
-        /// This is an instance field, so volumes keep adding up if ProcessRecord runs more than
-        /// once on the same cmdlet object.
+        /// This is an instance field, replaced at the start of each ProcessRecord call on the
+        /// same cmdlet object, so lists already written are not changed.
         /// </summary>
         private List<StorageTypeLibrary.Type.Volume> volumeList = new List<StorageTypeLibrary.Type.Volume>();
 
@@ -40,6 +40,7 @@ namespace PowerShellLibrary.Command.Volume
 
         protected override void ProcessRecord()
         {
+            volumeList = new List<StorageTypeLibrary.Type.Volume>();
             try
             {
                 foreach (ArrayCredential arrayCredential in Credentials)
