@@ -27,7 +27,7 @@ namespace PowerShellLibrary.Commands.Credential
         
         /// <summary>
         /// Holds the distinct IPs in the order they were set. The property setters add to it, and
-        /// it drives the connection attempt.
+        /// each record rebuilds it from the two addresses before the connection attempt.
         /// </summary>
         List<string> m_IPList = new List<String>(2);
 
@@ -146,6 +146,14 @@ namespace PowerShellLibrary.Commands.Credential
             bool success = false;
             bool duplex = true;
  
+            m_IPList.Clear();
+            foreach (string ip in new string[] { m_IP1, m_IP2 })
+            {
+                if (ip != null && !m_IPList.Contains(ip))
+                {
+                    m_IPList.Add(ip);
+                }
+            }
             // The port is not passed here, so the connection attempt does not use the Port
             // parameter even though Port is stored in the credential.
             mClient = ManagedSYMbol.GetClient(m_IPList);
