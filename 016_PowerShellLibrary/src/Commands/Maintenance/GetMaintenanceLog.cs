@@ -23,9 +23,10 @@ namespace PowerShellLibrary.Commands.Maintenance
             MaintenanceLog log;
             foreach (ArrayCredential cred in Credentials)
             {
-                // m_ArrayClient is not reset here, so a failed connect can leave the previous
+                // m_ArrayClient is reset here, so a failed connect cannot leave the previous
                 // credential's client in place and misreport this array.
                 log = null;
+                m_ArrayClient = null;
                 try
                 {
                     m_ArrayClient = ManagedSYMbol.GetClient(cred.GetIPList(),cred.Port);
@@ -40,6 +41,7 @@ namespace PowerShellLibrary.Commands.Maintenance
                     m_Log.LogError("Connect", Logger.TraceFile.TraceStatus.Failure, String.Format("Cannot connect to the {0}.",Strings.STORAGE_ARRAY_LOWER));
                     log = new MaintenanceLog(cred.IP1);
                     log.Status = DiskSystemStatus.NotConnected;
+                    this.WriteObject(log);
                 }
                 else
                 {
