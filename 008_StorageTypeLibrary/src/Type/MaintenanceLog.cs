@@ -223,15 +223,14 @@ namespace StorageTypeLibrary.Type
         }
 
         /// <summary>
-        /// Contains uses reference equality here, since MaintenanceLogEntry does not override
-        /// Equals. So an entry with a matching FailureId but a different object is added as a
-        /// duplicate. Re-adding the same object moves it to the end.
+        /// Entries are matched by FailureId, so an entry with a matching FailureId replaces the
+        /// old one, and is moved to the end.
         /// </summary>
         public void AddFailureEntry(MaintenanceLogEntry entry)
         {
-            if (MaintenanceLogEntries.Contains(entry))
+            if (MaintenanceLogEntries.Exists(e => e.FailureId == entry.FailureId))
             {
-                MaintenanceLogEntries.Remove(entry);
+                MaintenanceLogEntries.RemoveAll(e => e.FailureId == entry.FailureId);
             }
             MaintenanceLogEntries.Add(entry);
 
@@ -245,7 +244,7 @@ namespace StorageTypeLibrary.Type
             return MaintenanceLogEntries;
         }
         /// <summary>
-        /// Calling this again adds a second entry for every id, because each one is a new object.
+        /// Calling this again replaces the entry of every id with a new one, not present.
         /// </summary>
         public void PopulateEntries(string AffectedSystem)
         {

@@ -268,12 +268,11 @@ namespace StorageTypeLibrary.Type
         public void AddFailureEntry(MaintenanceLogEntry entry)
         {
             // Manage conflict
-            if (MaintenanceLogEntries.Contains(entry))
-                MaintenanceLogEntries.Remove(entry);
+            if (MaintenanceLogEntries.Exists(e => e.FailureId == entry.FailureId))
+                MaintenanceLogEntries.RemoveAll(e => e.FailureId == entry.FailureId);
                 
-            // MaintenanceLogEntry does not override Equals, so Contains and Remove compare
-            // references. A new entry with an existing FailureId is appended as a second entry,
-            // and GetEntry returns the first one.
+            // Entries are matched by FailureId, so a new entry with an existing FailureId
+            // replaces the old one and GetEntry returns the new one.
             MaintenanceLogEntries.Add(entry);
         }
 
@@ -292,8 +291,8 @@ namespace StorageTypeLibrary.Type
         /// </summary>
         public void PopulateEntries(string AffectedSystem)
         {
-            // Calling this again on the same log adds a second full set of entries, because each
-            // pass creates new objects and the reference check never finds them.
+            // Calling this again on the same log replaces each entry with a new object, because
+            // entries are matched by FailureId.
             foreach(string entry in FailureTypes)
             {
                 // For "9999:SUPPL_STORAGE_SUBSYSTEM_UNREACHABLE" this yields "9999". An item with
