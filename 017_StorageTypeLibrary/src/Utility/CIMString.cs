@@ -29,9 +29,8 @@ namespace StorageTypeLibrary.Utility
         {
             if (cim.IndexOf("=") != -1)
             {
-                // The index is taken on the untrimmed string but used on the trimmed one, so
-                // leading whitespace moves the cut.
-                String cimS = cim.Trim().Substring(cim.IndexOf("=") + 1);
+                // The index is taken on the trimmed string, the same one that is cut.
+                String cimS = cim.Trim().Substring(cim.Trim().IndexOf("=") + 1);
                 cimS = cimS.TrimEnd("\\\";\n}".ToCharArray());
                 // Drops the first two characters after the '='; a result shorter than two
                 // characters throws.
