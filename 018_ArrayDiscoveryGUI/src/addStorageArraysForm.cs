@@ -616,6 +616,8 @@ namespace ArrayDiscoveryGUI
                 var loggingMessage = string.Format("Auto Discovery Failed because {0}", e.Message);
                 logger.LogError("Auto discovery", TraceStatus.GeneralError, loggingMessage);
                 log(loggingMessage);
+                var err = this.discoveryProcessCompleted;
+                this.Invoke(err, new object[] { new List<ArrayInfo>() });
             }
         }
 
