@@ -149,7 +149,7 @@ namespace com.galdalor.apps.scom
 					// m_OneArgument is a shared field and is overwritten on every controller and
 					// every call.
 					m_OneArgument[0] = controllerInfo.getControllerSlotName();
-					string pattern = java.text.MessageFormat.format("Detailed Information Error (component not found)  ", m_OneArgument);
+					string pattern = java.text.MessageFormat.format("Controller label: {0} ", m_OneArgument);
 					insert(pattern, m_Normal, 0, true);
 					string controllerStatusString = getControllerStatusString(controllerInfo);
 					string text = java.text.MessageFormat.format("Status: {0}", new object[]{controllerStatusString});
