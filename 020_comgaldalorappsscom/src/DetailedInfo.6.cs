@@ -399,12 +399,13 @@ namespace com.galdalor.apps.scom
 				if (drive.getPfa() == flag)
 				{
 					drive.getPhysicalLocation().getSlot();
-					// Every entry is keyed by a null tray, so all matching drives collapse into
-					// the first entry and their slot names are joined with ", ".
-					int num = trays.indexOf(null);
+					// Every entry is keyed by the drive's tray, so matching drives in one tray
+					// collapse into a single entry and their slot names are joined with ", ".
+					TrayInfo driveTray = this.m_StorageArrayInfo.getTrayInfoFor(driveInfosInVolGroup[i].getPhysicalLocation().getTrayRef());
+					int num = trays.indexOf(driveTray);
 					if (num == -1)
 					{
-						trays.addElement(null);
+						trays.addElement(driveTray);
 						slotNames.addElement(driveInfosInVolGroup[i].getDriveSlotName());
 						drives.addElement(driveInfosInVolGroup[i]);
 					}
@@ -478,7 +479,7 @@ namespace com.galdalor.apps.scom
 					else
 					{
 						this.m_OneArgument[0] = userAssignedLabel;
-						this.m_StandardList += java.text.MessageFormat.format(", ", this.m_OneArgument);
+						this.m_StandardList += java.text.MessageFormat.format(", {0}", this.m_OneArgument);
 					}
 				}
 			}
@@ -657,7 +658,7 @@ namespace com.galdalor.apps.scom
 						}
 						else
 						{
-							text = text + java.text.MessageFormat.format(", ", new object[]
+							text = text + java.text.MessageFormat.format(", {0}", new object[]
 							{
 								java.lang.Integer.valueOf(channel)
 							});
