@@ -284,7 +284,15 @@ namespace com.galdalor.apps.scom
 				remoteId = m_MirrorProxyInfo.getRemoteSAID();
 				if (remoteId != null)
 				{
-					insert(global::java.text.MessageFormat.format("Unable to contact remote enclosure for RVM connectivity: {0}", new object[] { remoteId }), m_Normal, 0, true);
+					object device = m_ServiceBroker?.getDeviceWithWWN(remoteId);
+					if (device != null)
+					{
+						insert(m_ServiceBroker.getDeviceName(device), m_Normal, 0, true);
+					}
+					else
+					{
+						insert("Cannot contact the array.", m_Normal, 0, true);
+					}
 				}
 				else
 				{
@@ -299,7 +307,15 @@ namespace com.galdalor.apps.scom
 				remoteId = m_MirrorProxyInfo.getRemoteSAID();
 				if (remoteId != null)
 				{
-					insert(global::java.text.MessageFormat.format("Unable to contact remote enclosure for RVM connectivity: {0}", new object[] { remoteId }), m_Normal, 0, true);
+					object device = m_ServiceBroker?.getDeviceWithWWN(remoteId);
+					if (device != null)
+					{
+						insert(m_ServiceBroker.getDeviceName(device), m_Normal, 0, true);
+					}
+					else
+					{
+						insert("Cannot contact the array.", m_Normal, 0, true);
+					}
 				}
 				else
 				{
@@ -369,7 +385,7 @@ namespace com.galdalor.apps.scom
 					// carries miswire type 3, or, for any other failure type, when the port's
 					// channel type value is 0; every other case falls through to the drive-side
 					// text if port details were found.
-					if ((failureType == 111 && sasPort.getMiswireType().getValue() == 3) || (failureType != 111 && portInfo.getChannelType().getValue() == 0))
+					if (portInfo != null && ((failureType == 111 && sasPort.getMiswireType().getValue() == 3) || (failureType != 111 && portInfo.getChannelType().getValue() == 0)))
 					{
 						args[1] = global::java.lang.String.valueOf(portInfo.getChannel());
 						args[2] = portInfo.getPortName();
@@ -391,7 +407,7 @@ namespace com.galdalor.apps.scom
 				case 3:
 					// For an expander, the type of the expander's own parent chooses between a
 					// controller-internal port (2) and an ESM in a tray (3).
-					int expanderParentType = arrayInfo.getSasExpanderFor(parent.getExpander()).getParent().getExpanderParentType().getValue();
+					int expanderParentType = arrayInfo.getSasExpanderFor(parent.getExpander()) != null ? arrayInfo.getSasExpanderFor(parent.getExpander()).getParent().getExpanderParentType().getValue() : -1;
 					if (expanderParentType == 2)
 					{
 						controllerInfo = arrayInfo.getControllerInfoFor(arrayInfo.getSasExpanderFor(parent.getExpander()).getParent().getParentController());
