@@ -487,7 +487,16 @@ namespace com.galdalor.apps.scom
 			// that order, not in the order the volumes arrive.
 			TreeMap volGrpToNames = new TreeMap();
 			StringBuffer volumeLabels = new StringBuffer();
-			VolumeGroupInfo previousVolumeGroup = m_StorageArrayInfo.getVolumeInterfaceFor(volumeRef[0]).getVolumeGroupInfo();
+			VolumeGroupInfo previousVolumeGroup = null;
+			foreach (AbstractVolRef firstRef in volumeRef)
+			{
+				VolumeInterface firstVolume = m_StorageArrayInfo.getVolumeInterfaceFor(firstRef);
+				if (firstVolume != null)
+				{
+					previousVolumeGroup = firstVolume.getVolumeGroupInfo();
+					break;
+				}
+			}
 
 			for (int volNum = 0; volNum < volumeRef.Length; volNum++)
 			{

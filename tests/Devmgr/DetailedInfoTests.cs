@@ -41,7 +41,7 @@ namespace Storage.Tests.Devmgr
             return drive;
         }
 
-        private static FailureTypeEntry Failure(int type, SYMbolRef arm)
+        private static FailureTypeEntry Failure(int type, object arm)
         {
             var entry = new FailureTypeEntry();
             entry.setRecFailureType(new RecoveryFailureType(type));
@@ -50,8 +50,8 @@ namespace Storage.Tests.Devmgr
         }
 
         /// <summary>
-        /// Array1: drive tray 85 with a fan and two drives (slot 5 failed) of degraded group
-        /// Group1, which holds volume Data.
+        /// Array1: drive tray 85 with a fan, controller A, and two drives (slot 5 failed) of degraded
+        /// group Group1, which holds volume Data.
         /// </summary>
         private static ObjectBundle Bundle()
         {
@@ -79,6 +79,10 @@ namespace Storage.Tests.Devmgr
             fan.setStatus(new FanStatus(2));
             fan.setPhysicalLocation(In(Ref<TrayRef>(1), 1));
             bundle.getComponentBundle().setFan(new[] { fan });
+            var controller = new Controller();
+            controller.setControllerRef(Ref<ControllerRef>(7));
+            controller.setPhysicalLocation(In(Ref<TrayRef>(1), 1));
+            bundle.setController(new[] { controller });
             return bundle;
         }
 
@@ -115,17 +119,22 @@ namespace Storage.Tests.Devmgr
         [Fact]
         public void EachFailureGetsItsIdAndText()
         {
+            // The first volume the array names is gone from the bundle; the next one is Data.
+            var notOnPreferredPath = new NotOnPreferredPath();
+            notOnPreferredPath.setPreferredOwner(Ref<ControllerRef>(7));
+            notOnPreferredPath.setVolumes(new[] { Ref<AbstractVolRef>(9), Ref<AbstractVolRef>(3) });
             var list = new FailureTypeList();
             list.setFailureList(new[]
             {
                 Failure(RecoveryFailureType.REC_FAILED_DRIVE, Ref<DriveRef>(4)),
                 Failure(RecoveryFailureType.REC_FAILED_FAN, Ref<ComponentRef>(6)),
                 Failure(RecoveryFailureType.REC_DEGRADED_VOLUME, Ref<VolumeGroupRef>(2)),
+                Failure(RecoveryFailureType.REC_NON_PREFERRED_PATH, notOnPreferredPath),
             });
 
             var described = Describe(list, Bundle());
 
-            Assert.Equal(new[] { 23, 1, 13 }, described.ConvertAll(d => d.id));
+            Assert.Equal(new[] { 23, 1, 13, 10 }, described.ConvertAll(d => d.id));
             Assert.Equal(Lines(
                 "Storage Array - Array1",
                 "Component Reporting Error - Drive ",
@@ -149,6 +158,12 @@ namespace Storage.Tests.Devmgr
                 "Detail - Status: degraded",
                 "Detail - Offline: false",
                 "Component requiring service Failed drive(s): 5"), described[2].text);
+            Assert.Equal(Lines(
+                "Storage Array - Array1",
+                "Preferred controller: A",
+                "Current controller: B",
+                "Affected volume group - Group1",
+                "Volume - Data"), described[3].text);
             Assert.Empty(Describe(new FailureTypeList(), Bundle()));
         }
     }
