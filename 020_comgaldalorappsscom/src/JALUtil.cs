@@ -558,7 +558,8 @@ namespace com.galdalor.apps.scom
     }
 
     /// <summary>
-    /// Builds a resource key as baseName followed by "_" and each option key in order. In the mask,
+    /// Looks up, in SequenceStrings, baseName followed by "_" and each option key in order, and
+    /// returns the first non-empty text, else "". In the mask,
     /// bit (lastKeyIndex - keyIndex) replaces that key with "*", so the first key maps to the
     /// highest bit. For example, keys {"A","B"} with mask 1 give "base_A_*", and with mask 2 give
     /// "base_*_B".
@@ -587,11 +588,12 @@ namespace com.galdalor.apps.scom
         length = 1;
       }
       int lastKeyIndex = optionKeys.Length - 1;
-      // The loop ends as soon as a non-empty key string has been built, and mask 0 always uses
+      // The loop ends as soon as a key resolves to a non-empty string, and mask 0 always uses
       // every option key unchanged.
       for (int maskValue = 0; maskValue < length && empty.Length <= 0; ++maskValue)
       {
         StringBuffer stringBuffer = new StringBuffer(baseName);
+        string key;
         int keyIndex = 0;
         while (keyIndex < optionKeys.Length)
         {
@@ -599,7 +601,15 @@ namespace com.galdalor.apps.scom
           stringBuffer.append((1 << (lastKeyIndex - keyIndex) & maskValue) != 0 ? "*" : optionKeys[keyIndex]);
           ++keyIndex;
         }
-        empty = stringBuffer.toString();
+        key = stringBuffer.toString();
+        try
+        {
+          empty = ResourceBundle.getBundle(SEQUENCE_STRINGS).getString(key);
+        }
+        catch (MissingResourceException)
+        {
+          empty = "";
+        }
       }
       return empty;
     }
@@ -719,13 +729,12 @@ namespace com.galdalor.apps.scom
                                                                "..."
                                                              }
         );
-      // Index 0 is never assigned, so each number's label sits at an index equal to the number
-      // itself.
-      string[] strArray = new string[32];
+      // Each number's label sits at the index one below the number, matching 1-based positions.
+      string[] strArray = new string[31];
       for (int number = 1; number < 32; ++number)
       {
         var fromInteger = Integer.toString(number);
-        strArray[number] = fromInteger;
+        strArray[number - 1] = fromInteger;
       }
       JALUtil.m_Sequences.put("SEQUENCE_NUMBERS", (object) strArray);
     }
