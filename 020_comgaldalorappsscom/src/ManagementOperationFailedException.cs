@@ -26,7 +26,7 @@ namespace com.galdalor.apps.scom
 			82,
 			103
 		}), MethodImpl(MethodImplOptions.NoInlining)]
-		public ManagementOperationFailedException(JALReturnCode jalReturnCode, string detailedMessage)
+		public ManagementOperationFailedException(JALReturnCode jalReturnCode, string detailedMessage) : base(detailedMessage)
 		{
 			this.m_JalReturnCodeString = "";
 			// Stored unchecked, so getJALReturnCode returns null if null was passed in.
