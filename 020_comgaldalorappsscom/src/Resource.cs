@@ -2977,7 +2977,7 @@ namespace com.galdalor.apps.scom
 		public const string VIEW_READ_ONLY = "Read Only";
 		
 		
-		public const string VIEW_READ_WRITE = "Write Only";
+		public const string VIEW_READ_WRITE = "Read Write";
 		
 		
 		public const string VIRTUAL = "Virtual";
