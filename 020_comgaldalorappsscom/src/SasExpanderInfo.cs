@@ -19,6 +19,7 @@ namespace com.galdalor.apps.scom
 	{
 		private const int TRACE_LEVEL = 79;
 		private const int SAS_DEVICE_EXPANDER = 3;
+		private const int ESM_PARENT = 3;
 		private const int DRAWER_PARENT = 4;
 
 		private ControllerInfo m_ParentController;
@@ -119,15 +120,13 @@ namespace com.galdalor.apps.scom
 		}
 
 		/// <summary>
-		/// The ESM is resolved first; the drawer branch is reached only on a later call once the
-		/// ESM is already cached, and only when the parent type value is 4.
+		/// The ESM is resolved when the parent type value is 3, the drawer when it is 4.
 		/// </summary>
 		public virtual void swizzleReferences(ObjectGraph objectGraph)
 		{
-			if (m_ParentEsm == null)
+			if (getParent().getExpanderParentType().getValue() == ESM_PARENT && m_ParentEsm == null)
 			{
-				// The ESM reference is built without checking the parent type, so this runs for
-				// every expander on its first call.
+				// The ESM reference is built only for an expander whose parent is an ESM.
 				ManagementObjectReference esmReference = new ManagementObjectReference(getParent().getParentEsm().getRefToken());
 				m_ParentEsm = (EsmInfo)objectGraph.resolveReference(esmReference);
 				if (m_ParentEsm != null)

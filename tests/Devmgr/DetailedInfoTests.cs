@@ -50,8 +50,8 @@ namespace Storage.Tests.Devmgr
         }
 
         /// <summary>
-        /// Array1: drive tray 85 with a fan, controller A, and two drives (slot 5 failed) of degraded
-        /// group Group1, which holds volume Data.
+        /// Array1: drive tray 85 with a fan, controller A with a SAS expander, and two drives (slot 5
+        /// failed) of degraded group Group1, which holds volume Data.
         /// </summary>
         private static ObjectBundle Bundle()
         {
@@ -83,6 +83,11 @@ namespace Storage.Tests.Devmgr
             controller.setControllerRef(Ref<ControllerRef>(7));
             controller.setPhysicalLocation(In(Ref<TrayRef>(1), 1));
             bundle.setController(new[] { controller });
+            var expander = new SasExpander();
+            expander.setExpanderRef(Ref<ComponentRef>(8));
+            expander.getParent().setExpanderParentType(new SasExpanderParentType(SasExpanderParentType.SAS_EXPANDER_PARENT_CONTROLLER));
+            expander.getParent().setArm(Ref<ControllerRef>(7));
+            bundle.getComponentBundle().setSasExpander(new[] { expander });
             return bundle;
         }
 
