@@ -270,7 +270,9 @@ namespace com.galdalor.apps.scom {
             // tray info goes through m_LocationInfo.
             int slot = this.getPhysicalLocation().getSlot();
             int trayType = trayInfo.getType().getValue();
-            if ((trayType == 10)) {
+            if ((trayType == 10) 
+                        || (trayType == 12) 
+                        || (trayType == 13)) {
                 if (((trayInfo.getNumControllerSlots() >= 0) 
                             && ((slot == 3) 
                             || (slot == 4)))) {
