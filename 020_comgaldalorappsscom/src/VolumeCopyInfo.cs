@@ -285,7 +285,7 @@ namespace com.galdalor.apps.scom
 			if (m_TargetObjectInfo != null)
 			{
 				((ManagementObjectVersion)m_TargetObjectInfo).swizzleReferences(objectGraph);
-				if (((VolumeInterface)m_TargetObjectInfo).isBasicVolume() || ((VolumeInterface)m_SourceObjectInfo).isBasicGhostVolume())
+				if (((VolumeInterface)m_TargetObjectInfo).isBasicVolume() || ((VolumeInterface)m_TargetObjectInfo).isBasicGhostVolume())
 				{
 					((VolumeInterface)m_TargetObjectInfo).setVolumeRole(4);
 				}
@@ -336,11 +336,21 @@ namespace com.galdalor.apps.scom
 			{
 				m_IsNumeric = false;
 			}
-			if (volumeCopyInfo.isNumeric())
+			bool otherIsNumeric = true;
+			int otherNumericValue = 0;
+			try
+			{
+				otherNumericValue = new java.lang.Integer(displayLabel2).intValue();
+			}
+			catch (java.lang.NumberFormatException)
+			{
+				otherIsNumeric = false;
+			}
+			if (otherIsNumeric)
 			{
 				if (m_IsNumeric)
 				{
-					return m_NumericValue - volumeCopyInfo.getNumericValue();
+					return m_NumericValue - otherNumericValue;
 				}
 				return 1;
 			}
