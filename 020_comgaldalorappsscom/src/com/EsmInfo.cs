@@ -68,10 +68,9 @@ namespace com
 							this.m_LocationInfo = locationInfo;
 							m_LocationInfo.swizzleReferences(objectGraph);
 						}
-						// m_DriveChannelPortRef is null whenever m_ChannelPortRef is, so the null
-						// check on m_ChannelPortRef must stay first to keep the isNull call from
-						// throwing.
-						if (m_ChannelPortInfo == null && m_ChannelPortRef != null && !m_DriveChannelPortRef.isNull())
+						// The null check on m_ChannelPortRef must stay first to keep the isNull
+						// call from throwing.
+						if (m_ChannelPortInfo == null && m_ChannelPortRef != null && !m_ChannelPortRef.isNull())
 						{
 							m_ChannelPortInfo = (ChannelPortInfo)objectGraph.resolveReference(m_ChannelPortRef);
 						}
