@@ -49,7 +49,7 @@ namespace com.galdalor.apps.scom
 			}
 			this.insert(global::java.lang.String.valueOf(this.m_OneArgument[0]), this.m_Normal, 0, true);
 			this.insert("Location - ", this.m_Bold, 1, false);
-			if (componentType == 90 || componentType == 86 || componentType == 86 || componentType == 97)
+			if (componentType == 90 || componentType == 86 || componentType == 88 || componentType == 97)
 			{
 				this.insert(this.getTrayStringForRef(lComponentRef, 1), this.m_Normal, 0, true);
 			}
@@ -58,7 +58,7 @@ namespace com.galdalor.apps.scom
 				object[] oneArgument = new object[1];
 				SupportCRUInfo supportCruInfo = (SupportCRUInfo)storageArrayInfo.getObjectInfoFor(lComponentRef, ikvm.@internal.ClassLiteral<SupportCRUInfo>.Value);
 				oneArgument[0] = global::java.lang.Integer.valueOf(this.m_StorageArrayInfo.getTrayInfoFor(supportCruInfo.getPhysicalLocation().getTrayRef()).getTrayId());
-				this.insert(java.text.MessageFormat.format("Controller at slot: ", oneArgument), this.m_Normal, 0, true);
+				this.insert(java.text.MessageFormat.format("Controller at slot: {0}", oneArgument), this.m_Normal, 0, true);
 			}
 			this.insert("Component requiring service ", this.m_Bold, 0, false);
 			this.insert(this.getComponentRequiringService(lComponentRef), this.m_Normal, 0, true);
@@ -229,7 +229,8 @@ namespace com.galdalor.apps.scom
 			{
 				this.insert(global::java.lang.String.valueOf(dependentFeaturesList.@get(q)) + ",", this.m_Normal, 1, true);
 			}
-			this.insert(global::java.lang.String.valueOf(dependentFeaturesList.@get(dependentFeaturesList.size() - 1)), this.m_Normal, 1, true);
+			if (dependentFeaturesList.size() > 0)
+				this.insert(global::java.lang.String.valueOf(dependentFeaturesList.@get(dependentFeaturesList.size() - 1)), this.m_Normal, 1, true);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -385,8 +386,11 @@ namespace com.galdalor.apps.scom
 			else
 				labelString = "Unknown controller location";
 			this.insert("Location label - ", this.m_Bold, 1, false);
-			this.insert(java.text.MessageFormat.format("Tray: {0}", new object[]{global::java.lang.Integer.valueOf(m_StorageArrayInfo.getTrayInfoFor(parentControllerInfo.getPhysicalLocation().getTrayRef()).getTrayId())}), this.m_Bold, 0, true);
+			if (null != (object)parentControllerInfo)
+				this.insert(java.text.MessageFormat.format("Tray: {0}", new object[]{global::java.lang.Integer.valueOf(m_StorageArrayInfo.getTrayInfoFor(parentControllerInfo.getPhysicalLocation().getTrayRef()).getTrayId())}), this.m_Bold, 0, true);
 			this.insert(java.text.MessageFormat.format("Slot: {0}", new object[]{labelString}), this.m_Normal, 0, true);
+			if (null == (object)parentControllerInfo)
+				return;
 			this.insert("Removal allowed: ", this.m_Bold, 1, false);
 			this.insert((!parentControllerInfo.getRtrAttributes().getRtrAttributeData().getReadyToRemove()) ? "No" : "Yes", this.m_Normal, 0, true, true);
 			this.insert("Service LED on: ", this.m_Bold, 1, false);
