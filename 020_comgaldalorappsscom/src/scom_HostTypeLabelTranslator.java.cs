@@ -139,12 +139,12 @@ using System;
 			}
 
 			// The outcome depends only on whether any branch above set text.
-			if (java.lang.String.instancehelper_length(text) > 0)
+			if (java.lang.String.instancehelper_length(text) == 0)
 			{
 				return "Unknkown host type";
 			}
 
-			return label;
+			return text;
 		}
 
 		public static string getTranslatedLabel(byte[] bytes)
