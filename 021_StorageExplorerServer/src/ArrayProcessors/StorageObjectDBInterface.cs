@@ -40,8 +40,12 @@ namespace StorageExplorerServer.ArrayProcessors
             if (!oldValue.Equals(updatedValue))
             {
                 Logger.Debug("A value changed in the {0} table, the field {1} was changed from {2} to {3}.", TableName, field, oldValue, updatedValue);
-                string new_sql = string.Format("UPDATE {0} SET {3}={4} WHERE {1}={2}", TableName, componentIDField, componentId, field, updatedValue);
-                SqlCommon.RunNonQuery(SQLConnection, new_sql, false);
+                string new_sql = string.Format("UPDATE {0} SET {3}=@updatedValue WHERE {1}={2}", TableName, componentIDField, componentId, field);
+                using (SqlCommand cmd = new SqlCommand(new_sql, SQLConnection))
+                {
+                    cmd.Parameters.AddWithValue("@updatedValue", updatedValue);
+                    cmd.ExecuteNonQuery();
+                }
             }
         }
     }
