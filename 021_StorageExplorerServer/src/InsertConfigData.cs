@@ -656,8 +656,9 @@ namespace StorageExplorerServer
 
             bool debug = ParentCmdlet != null && ParentCmdlet.DEBUG_SCRIPT;
 
-            string selectFromHostDb = string.Format(DatabaseStrings.SELECT_DBIDTFR_DBNAME_IN_HOSTDB_BY_DBID, databaseId);
-            DataTable resultTable = SqlCommon.GetDataTable(selectFromHostDb, myConnection);
+            Func<DataTable> selectFromHostDb = () => SqlCommon.GetDataTable(DatabaseStrings.SELECT_DBIDTFR_DBNAME_IN_HOSTDB_BY_DBID, DatabaseStrings.TABLE_HOST_DATABASE, CommandType.Text,
+                new[] { new SqlParameter("@Database_ID", databaseId), new SqlParameter("@Host_Volume_Instance_ID", instanceId) }, myConnection);
+            DataTable resultTable = selectFromHostDb();
             if (resultTable.Rows.Count > 1)
             {
                 throw new Exception(String.Format(Storage.Terms.Properties.Resources.ERROR_DBQRY_RESULT_NEQ_ONE, resultTable.Rows.Count));
@@ -694,7 +695,7 @@ namespace StorageExplorerServer
 
                 SqlCommon.RunNonQuery(myConnection, insertHostDb, debug);
 
-                resultTable = SqlCommon.GetDataTable(selectFromHostDb, myConnection);
+                resultTable = selectFromHostDb();
                 if (resultTable.Rows.Count != 1)
                 {
                     throw new Exception(Storage.Terms.Properties.Resources.ERROR_DBINSRT_HOST);
@@ -933,8 +934,8 @@ namespace StorageExplorerServer
                     DatabaseStrings.TABLE_HOSTVOLUME,
                     SE_DB_CONSTS.HOSTVOL_PARAM_ID.NewParameter(),
                     SE_DB_CONSTS.HOSTVOL_PARAM_MNT_PNT.NewParameter(),
-                    hostmountPoint,
                     hostmountPointFromDB,
+                    hostmountPoint,
                     myConnection);
             }
             else

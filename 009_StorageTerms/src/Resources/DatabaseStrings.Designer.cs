@@ -2069,7 +2069,7 @@ namespace Storage.Terms.Resources {
         }
         
         /// <summary>
-        ///   Looks up the localized string named SELECT_DBIDTFR_DBNAME_IN_HOSTDB_BY_DBID.
+        ///   Written in the .resx for its caller, taking the database and its instance as parameters: SELECT Database_ID_TFR, Database_Name FROM dbo.Host_Database WHERE Database_ID = @Database_ID AND Host_Volume_Instance_ID = @Host_Volume_Instance_ID
         /// </summary>
         public static string SELECT_DBIDTFR_DBNAME_IN_HOSTDB_BY_DBID {
             get {
