@@ -14,8 +14,8 @@ namespace StorageExplorerServer.InstanceManager
       private IDictionary<string, IList<Database>> _DatabaseCache;
 
       /// <summary>
-      /// Results are cached by server name. A failed connection caches an empty or partial list,
-      /// and that cached list is returned on every later call.
+      /// Results are cached by server name. A failed connection returns an empty or partial list
+      /// that is not cached, so a later call lists the databases again.
       /// </summary>
       public IList<Database> getCachedInstanceDatabases(Server instance)
       {
@@ -37,6 +37,7 @@ namespace StorageExplorerServer.InstanceManager
          }
          catch (ConnectionFailureException)
          {
+            return newDatabases;
          }
          // --------------------------
 
@@ -63,7 +64,7 @@ namespace StorageExplorerServer.InstanceManager
       {
          foreach (Database database in getCachedInstanceDatabases(server)) {
             // The name comparison is ordinal and case-sensitive. It returns null if the name is
-            // not found, including when the cached list is empty because of a connection failure.
+            // not found, including when the list is empty because of a connection failure.
             if (database.Name.Equals(databaseName)) {
                return database;
             }
