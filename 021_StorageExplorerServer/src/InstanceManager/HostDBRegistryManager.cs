@@ -46,9 +46,8 @@ namespace StorageExplorerServer.InstanceManager{
             return registryDBEntries;
          else{
          String key = o.ToString();
-         // An empty string splits into one empty element, which becomes an entry with an empty
-         // instance name.
-         String[] instance = key.Split('|');
+         // Empty elements, such as those from an empty string, are skipped and give no entry.
+         String[] instance = key.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
 
          DatabaseRegistryEntry dbRegistryEntry;
          foreach (String e in instance){
