@@ -89,8 +89,8 @@ namespace StorageExplorerServer.InstanceManager
             {
                 Logger.Debug("Found an instance named '{0}' whose edition is '{1}' and serviceName is '{2}'" , serverdatum.VirtualServerName , serverdatum.Edition , serverdatum.ServiceName);
 
-                // Throws if a standalone entry got no SKUNAME row, because Edition is then null.
-                if (serverdatum.Edition.Contains("Express"))
+                // A standalone entry that got no SKUNAME row has a null Edition and is kept.
+                if (serverdatum.Edition != null && serverdatum.Edition.Contains("Express"))
                     continue;
 
                 // This first Server is replaced on the next line before it is used.
