@@ -278,15 +278,20 @@ namespace StorageExplorerServer
         /// </summary>
         /// <param name="command"></param>
         /// <param name="conn"></param>
-        /// <returns>The first row from the table; if the table does not hold exactly one row, a warning is logged.</returns>
+        /// <returns>The first row from the table, or null if there is none; if the table does not hold exactly one row, a warning is logged.</returns>
         public static DataRow GetFirstRow(string command, SqlConnection conn)
         {
             var dt = GetDataTable(command, conn);
-            // Only warns on a count other than one. With zero rows the Rows[0] access below throws
-            // IndexOutOfRangeException, and with several rows the extra ones are dropped.
+            // Only warns on a count other than one. With zero rows null is returned, and with
+            // several rows the extra ones are dropped.
             if (dt.Rows.Count != 1)
             {
                 Logger.Warning("Expected a single row from the query '{0}', got {1} rows", command, dt.Rows.Count);
+            }
+
+            if (dt.Rows.Count == 0)
+            {
+                return null;
             }
 
             return dt.Rows[0];
