@@ -22,6 +22,7 @@ namespace StorageExplorerServer.Types
         {
             get
             {
+                if (_Updater == null) { _Updater = new UpdateData(QueryOn, TableName, RunQueryImpl().GetValueOrDefault()); }
                 return _Updater;
             }
         }
