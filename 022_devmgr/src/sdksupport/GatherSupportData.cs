@@ -165,7 +165,11 @@ namespace devmgr.sdksupport
          // same object reuses them, even against a different array.
          if (this.m_MgmtClassVersion == null || this.m_SALabel == null)
          {
-            this.getMgmtVersionAndSALabel(this.m_PreferredClient);
+            if (!this.getMgmtVersionAndSALabel(this.m_PreferredClient))
+            {
+               this.closeClients();
+               return -1;
+            }
          }
          if (this.isManagementVersionGalenaOrLater())
          {
@@ -175,6 +179,7 @@ namespace devmgr.sdksupport
             // COMPLETE. That overload repeats controller discovery, connection and writer creation
             // on its own. The two overloads cannot bounce back and forth, because
             // m_MgmtClassVersion is now cached and the version test gives the same answer in both.
+            this.closeClients();
             return this.collectSupportBundle(str1, iaarr, sai, global::devmgr.shared.CSBSubset.COMPLETE);
          }
          this.m_Writer.writeMgmtVersion(this.m_MgmtClassVersion);
@@ -247,7 +252,7 @@ namespace devmgr.sdksupport
       private bool isManagementVersionGalenaOrLater()
       {
          string str = this.m_MgmtClassVersion;
-         str.ToLower();
+         str = str.ToLower();
          int dotIndex = str.IndexOf('.');
          int apiIndex = str.IndexOf("api");
          int index = dotIndex + 2;
@@ -258,6 +263,16 @@ namespace devmgr.sdksupport
          string s = str.Substring(index, apiIndex - index);
          int version = global::java.lang.Integer.valueOf(s).intValue();
          return version >= GALENA_MANAGEMENT_CLASS_VERSION;
+      }
+
+      private void closeClients()
+      {
+         int index = 0;
+         while (index < this.m_Clients.Length)
+         {
+            this.m_Clients[index].close();
+            ++index;
+         }
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -296,7 +311,11 @@ namespace devmgr.sdksupport
          }
          if (this.m_MgmtClassVersion == null || this.m_SALabel == null)
          {
-            this.getMgmtVersionAndSALabel(this.m_PreferredClient);
+            if (!this.getMgmtVersionAndSALabel(this.m_PreferredClient))
+            {
+               this.closeClients();
+               return -1;
+            }
          }
          if (!this.isManagementVersionGalenaOrLater())
          {
@@ -306,11 +325,13 @@ namespace devmgr.sdksupport
                // item-table path. That path arrives through the three-argument overload, which
                // passes "" as the password, so m_ArrayPassword is replaced with "" before
                // collection starts.
+               this.closeClients();
                return this.collectSupportBundle(str, iaarr, sai);
             }
             // On an array older than GALENA_MANAGEMENT_CLASS_VERSION, only COMPLETE can be served,
             // because subset contents come from the subset configuration path below. Any other
             // subset type is rejected.
+            this.closeClients();
             throw new global::devmgr.sdksupport.InvalidParamException();
          }
          else
@@ -402,16 +423,18 @@ namespace devmgr.sdksupport
                if (!(throwable is global::java.lang.Exception))
                   throw;
                throwable.printStackTrace();
+               this.closeClients();
                // The writer is closed even on failure so that whatever was gathered before the
                // exception is still written out. The caller then gets -1.
                this.m_Writer.clientClosed();
                return -1;
             }
+            this.closeClients();
             this.updateProgress(99, "Writing file");
             this.m_Writer.clientClosed();
             this.updateProgress(100, "Support data collection done...");
             // The subset path reports success as 0, while the legacy path returns 1. Both report
-            // writer-creation failure as -1.
+            // -1 when the writer cannot be created or the version and label cannot be read.
             return 0;
          }
       }
