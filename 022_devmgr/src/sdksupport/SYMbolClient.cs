@@ -232,6 +232,10 @@ public class SYMbolClient : java.lang.Object
 			i1++;
             try
             {
+                if (m_RawClient == null)
+                {
+                    throw new RPCError("CONNECTION_LOST");
+                }
                 // The lock keeps setting the per-procedure timeout and making the call together,
                 // so concurrent callers of this method cannot swap timeouts between them.
                 lock (m_LockRefresh)
