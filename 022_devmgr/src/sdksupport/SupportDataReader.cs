@@ -163,7 +163,7 @@ namespace devmgr.sdksupport{
         private void gzDecompress(string str1)
         {
             byte[] buffer = new byte[1024];
-            this.m_DecompressedFile = str1.Substring(0, str1.LastIndexOf(".gz", System.StringComparison.Ordinal) + 1);
+            this.m_DecompressedFile = System.IO.Path.GetTempFileName();
             FileOutputStream fileOutputStream = new FileOutputStream(this.m_DecompressedFile);
             GZIPInputStream gzipInputStream = new GZIPInputStream((InputStream) new FileInputStream(str1));
             while (true)
