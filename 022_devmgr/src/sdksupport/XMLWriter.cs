@@ -230,6 +230,8 @@ namespace devmgr.sdksupport{
             int num = 0;
             // Checks that every entry of a appears in b with an equal value. For example, {id=1}
             // matches {id=1, x=2}, but {id=1, x=2} never matches {id=1}.
+            if (a == null || a.isEmpty())
+                return true;
             if (a.size() > b.size())
                 return num != 0;
             Iterator iterator = a.keySet().iterator();
