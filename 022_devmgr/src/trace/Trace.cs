@@ -1160,6 +1160,7 @@ namespace devmgr.trace
 			else
 			{
 				m_GlobalTracing = false;
+				m_CacheTracing = false;
 				getComponent("devmgr").setLevel(Level.OFF);
 			}
 
@@ -1207,6 +1208,7 @@ namespace devmgr.trace
 		public static void disableAll()
 		{
 			m_GlobalTracing = false;
+			m_CacheTracing = false;
 		}
 
 		/// <summary>
