@@ -46,6 +46,7 @@ namespace devmgr.versioned.jrpc
             XDRMessageIOV    request;
             XDRMessageIOV    reply;
             RPCClientListener rpccl;
+            RPCClientListener[] listeners;
 
           // Holding the client lock for the whole exchange keeps to one call in flight per client.
           // It also keeps the auth generator from changing mid-call.
@@ -65,7 +66,8 @@ namespace devmgr.versioned.jrpc
             // call.
             lock (m_ClientListeners)
             {
-                cnt = m_ClientListeners.Count;
+                listeners = m_ClientListeners.ToArray();
+                cnt = listeners.Length;
             }
                 
             // The arguments are encoded a second time only when someone is listening. rawArgOut is
@@ -80,7 +82,7 @@ namespace devmgr.versioned.jrpc
             {
                 lock (m_ClientListeners)
                 {
-                    rpccl = m_ClientListeners[index];
+                    rpccl = listeners[index];
                 }
                 // Listeners run on the calling thread while the client lock is held, outside the
                 // list lock.
