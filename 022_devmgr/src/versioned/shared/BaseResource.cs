@@ -156,9 +156,13 @@ namespace devmgr.versioned.shared
 
 		public static bool isForcingLocale(Locale l)
 		{
-			// Compares by identity, so an equal but distinct Locale instance gives false. The flag
-			// check keeps the map from being read after unlock() has set it to null.
-			return m_IsForcingLocale == true && m_LocaleLockMap.get(Thread.currentThread()) == l;
+			// Compares by identity, so an equal but distinct Locale instance gives false. Under the
+			// lock, the flag check keeps the map from being read after unlock() has set it to null.
+			Class localeLockObject = typeof(BaseResource);
+			lock (localeLockObject)
+			{
+				return m_IsForcingLocale == true && m_LocaleLockMap.get(Thread.currentThread()) == l;
+			}
 		}
 
 		/// <summary>
@@ -224,18 +228,22 @@ namespace devmgr.versioned.shared
 		protected internal static Locale getLocale()
 		{
 			Locale result;
-			if (m_IsForcingLocale == true)
+			Class localeLockObject = typeof(BaseResource);
+			lock (localeLockObject)
 			{
-				Locale locale = (Locale)m_LocaleLockMap.get(Thread.currentThread());
-				if (locale == null)
+				if (m_IsForcingLocale == true)
 				{
-					locale = Locale.getDefault();
+					Locale locale = (Locale)m_LocaleLockMap.get(Thread.currentThread());
+					if (locale == null)
+					{
+						locale = Locale.getDefault();
+					}
+					result = locale;
 				}
-				result = locale;
-			}
-			else
-			{
-				result = Locale.getDefault();
+				else
+				{
+					result = Locale.getDefault();
+				}
 			}
 			return result;
 		}
@@ -431,7 +439,11 @@ namespace devmgr.versioned.shared
 
 		public static bool isForcingLocale()
 		{
-			return m_IsForcingLocale == true && m_LocaleLockMap.containsKey(Thread.currentThread());
+			Class localeLockObject = typeof(BaseResource);
+			lock (localeLockObject)
+			{
+				return m_IsForcingLocale == true && m_LocaleLockMap.containsKey(Thread.currentThread());
+			}
 		}
 
 		[Obsolete]
