@@ -50,7 +50,7 @@ namespace Logger
             }
         }
 
-        public TraceEventType CurrrentTraceLevel { get; set; }
+        public TraceEventType CurrentTraceLevel { get; set; }
 
         private string LogName { get; set; }
 
@@ -86,9 +86,9 @@ namespace Logger
         /// Message and inner-exception text are written first, then the stack traces, so the
         /// summary line comes before the detail.
         /// </summary>
-        public void Error(Exception exc, string formatMessage, params object[] onjs)
+        public void Error(Exception exc, string formatMessage, params object[] args)
         {
-            this.Error(string.Format(AppStrings.LOGEVENT_EXCEPTION, string.Format(formatMessage, onjs), GetNestedInnerExceptionMessages(exc)));
+            this.Error(string.Format(AppStrings.LOGEVENT_EXCEPTION, string.Format(formatMessage, args), GetNestedInnerExceptionMessages(exc)));
             AppendStackTrace(exc);
         }
 
@@ -117,11 +117,11 @@ namespace Logger
             }
         }
 
-        public void Warning(string formatMessage, params object[] onjs)
+        public void Warning(string formatMessage, params object[] args)
         {
             if ((this.TraceTypeMask & (int)TraceEventType.Warning) != 0)
             {
-                this.Tracer.TraceEvent(TraceEventType.Warning, TRACE_ID, this.FinalizeStringForLog(string.Format(formatMessage, onjs)));
+                this.Tracer.TraceEvent(TraceEventType.Warning, TRACE_ID, this.FinalizeStringForLog(string.Format(formatMessage, args)));
             }
         }
 
@@ -155,7 +155,7 @@ namespace Logger
             //NULL OP
         }
 
-        public void Debug(string formatMessage, params object[] onjs)
+        public void Debug(string formatMessage, params object[] args)
         {
             //NULL OP
         }
@@ -178,11 +178,11 @@ namespace Logger
             }
         }
 
-        public void Verbose(string formatMessage, params object[] onjs)
+        public void Verbose(string formatMessage, params object[] args)
         {
             if ((this.TraceTypeMask & (int)TraceEventType.Verbose) != 0)
             {
-                this.Tracer.TraceEvent(TraceEventType.Verbose, TRACE_ID, this.FinalizeStringForLog(string.Format(formatMessage, onjs)));
+                this.Tracer.TraceEvent(TraceEventType.Verbose, TRACE_ID, this.FinalizeStringForLog(string.Format(formatMessage, args)));
             }
         }
 
@@ -215,11 +215,11 @@ namespace Logger
             }
         }
 
-        public void Info(string formatMessage, params object[] onjs)
+        public void Info(string formatMessage, params object[] args)
         {
             if ((this.TraceTypeMask & (int)TraceEventType.Information) != 0)
             {
-                this.Tracer.TraceEvent(TraceEventType.Information, TRACE_ID, this.FinalizeStringForLog(string.Format(formatMessage, onjs)));
+                this.Tracer.TraceEvent(TraceEventType.Information, TRACE_ID, this.FinalizeStringForLog(string.Format(formatMessage, args)));
             }
         }
 
@@ -253,9 +253,9 @@ namespace Logger
             this.Tracer.TraceEvent(TraceEventType.Error, TRACE_ID, this.FinalizeStringForLog(errorMessage));
         }
 
-        public void Error(string formatMessage, params object[] onjs)
+        public void Error(string formatMessage, params object[] args)
         {
-            this.Tracer.TraceEvent(TraceEventType.Error, TRACE_ID, this.FinalizeStringForLog(string.Format(formatMessage, onjs)));
+            this.Tracer.TraceEvent(TraceEventType.Error, TRACE_ID, this.FinalizeStringForLog(string.Format(formatMessage, args)));
         }
 
         public void Error(Func<string> formatMethod)
@@ -291,11 +291,11 @@ namespace Logger
             }
         }
 
-        public void Trace(TraceEventType traceLevel, string formatMessage, params object[] onjs)
+        public void Trace(TraceEventType traceLevel, string formatMessage, params object[] args)
         {
             if ((this.TraceTypeMask & (int)traceLevel) != 0)
             {
-                this.Tracer.TraceEvent(traceLevel, TRACE_ID, this.FinalizeStringForLog(string.Format(formatMessage, onjs)));
+                this.Tracer.TraceEvent(traceLevel, TRACE_ID, this.FinalizeStringForLog(string.Format(formatMessage, args)));
             }
         }
 

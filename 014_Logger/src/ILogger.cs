@@ -13,7 +13,7 @@ namespace Logger
         /// Information 8, Verbose 16), so a threshold taken from this property compares in that
         /// reverse order.
         /// </summary>
-        TraceEventType CurrrentTraceLevel { get; set; }
+        TraceEventType CurrentTraceLevel { get; set; }
 
         #region Debug Interface Methods
         
@@ -27,10 +27,10 @@ namespace Logger
         /// Debugs the specified format message.
         /// </summary>
         /// <param name="formatMessage">The format message.</param>
-        /// <param name="onjs">The onjs.</param>
+        /// <param name="args">The format arguments.</param>
         void Debug(
             string formatMessage,
-            params object[] onjs);
+            params object[] args);
 
         /// <summary>
         /// Debugs the specified format method.
@@ -61,10 +61,10 @@ namespace Logger
         /// Verboses the specified format message.
         /// </summary>
         /// <param name="formatMessage">The format message.</param>
-        /// <param name="onjs">The onjs.</param>
+        /// <param name="args">The format arguments.</param>
         void Verbose(
             string formatMessage,
-            params object[] onjs);
+            params object[] args);
 
         /// <summary>
         /// Verboses the specified format method.
@@ -95,10 +95,10 @@ namespace Logger
         /// Informations the specified format message.
         /// </summary>
         /// <param name="formatMessage">The format message.</param>
-        /// <param name="onjs">The onjs.</param>
+        /// <param name="args">The format arguments.</param>
         void Info(
             string formatMessage,
-            params object[] onjs);
+            params object[] args);
 
         /// <summary>
         /// Informations the specified format method.
@@ -128,10 +128,10 @@ namespace Logger
         /// Errors the specified format message.
         /// </summary>
         /// <param name="formatMessage">The format message.</param>
-        /// <param name="onjs">The onjs.</param>
+        /// <param name="args">The format arguments.</param>
         void Error(
             string formatMessage,
-            params object[] onjs);
+            params object[] args);
 
         /// <summary>
         /// Errors the specified format method.
@@ -153,8 +153,8 @@ namespace Logger
         /// </summary>
         /// <param name="exc">The exc.</param>
         /// <param name="formatMessage">The format message.</param>
-        /// <param name="onjs">The onjs.</param>
-        void Error(Exception exc, string formatMessage, params object[] onjs);
+        /// <param name="args">The format arguments.</param>
+        void Error(Exception exc, string formatMessage, params object[] args);
 
         #endregion
 
@@ -170,10 +170,10 @@ namespace Logger
         /// Warnings the specified format message.
         /// </summary>
         /// <param name="formatMessage">The format message.</param>
-        /// <param name="onjs">The onjs.</param>
+        /// <param name="args">The format arguments.</param>
         void Warning(
             string formatMessage,
-            params object[] onjs);
+            params object[] args);
 
         /// <summary>
         /// Warnings the specified format method.
