@@ -133,7 +133,7 @@ namespace ManagedSYMbol.Client
         {
             // Authentication signs with this address, so it is set before Connect, which may
             // replace it with the one actually reached.
-            initalConnectIPAddr = ip; //connect first to the input we were give (see bug 109425)
+            initialConnectIPAddr = ip; //connect first to the input we were given
             Connect();
         }
 
@@ -460,7 +460,7 @@ namespace ManagedSYMbol.Client
                         sapiClient = ConnectToController(ipAddress, authenticate);
                         // Authentication later signs with the address that actually answered, not
                         // the one first requested.
-                        initalConnectIPAddr = ipAddress; //used for authentication
+                        initialConnectIPAddr = ipAddress; //used for authentication
                         break;
                     }
                     catch (Exception e)
@@ -506,7 +506,7 @@ namespace ManagedSYMbol.Client
                     // AddAuthentication reads SYMClient, so it points at this connection while
                     // authenticating; Connect assigns it for good afterwards.
                     _SYMClient = retClient;
-                    initalConnectIPAddr = ipAddress;
+                    initialConnectIPAddr = ipAddress;
                     try
                     {
                         AddAuthentication(); //this is because the flash cache doesn't seem to like the multiple
@@ -642,7 +642,7 @@ namespace ManagedSYMbol.Client
 			// controller.
 			SAData saData = SYMClient.getSAData();
             SYMbolAuthGenerator authGenerator
-                = new SYMbolAuthGenerator(JavaInetAddress.getByAddress(initalConnectIPAddr.GetAddressBytes()), saData.getSaId());            
+                = new SYMbolAuthGenerator(JavaInetAddress.getByAddress(initialConnectIPAddr.GetAddressBytes()), saData.getSaId());            
             // The generation comes from the cached bundle, fetching it if it was cleared.
             long cfg = Bundle.getConfigGeneration();
 			Trace.Verbose("Adding Authentication, ConfigGenNum={0}", cfg);
@@ -659,7 +659,7 @@ namespace ManagedSYMbol.Client
 
         private IList<IResetStatisticsListener> _ResetStatListeners;
         private IStorageSystem _StorageSystem;
-        private IPAddress initalConnectIPAddr;
+        private IPAddress initialConnectIPAddr;
 
     }
 }

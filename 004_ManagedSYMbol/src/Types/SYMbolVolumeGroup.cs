@@ -319,7 +319,7 @@ namespace ManagedSYMbol.Types
         {
             get
             {
-	            // fix for bug1173: Using N (number) of disks mirrored against each other
+	            // Using N (number) of disks mirrored against each other
                 // RAID 1 with more than 2 drives is a RAID 10
                 if (_RAIDLevel.RAIDType == RAIDLevel.RAIDLevelType.RAID_1 && DiskDrives.Count > 2)
                 {
