@@ -616,8 +616,7 @@ namespace ArrayDiscoveryGUI
                 var loggingMessage = string.Format("Auto Discovery Failed because {0}", e.Message);
                 logger.LogError("Auto discovery", TraceStatus.GeneralError, loggingMessage);
                 log(loggingMessage);
-                var err = this.discoveryProcessCompleted;
-                this.Invoke(err, new object[] { new List<ArrayInfo>() });
+                this.Invoke(this.discoveryProcessCompleted, new object[] { new List<ArrayInfo>() });
             }
         }
 

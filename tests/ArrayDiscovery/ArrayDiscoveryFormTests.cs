@@ -39,7 +39,7 @@ namespace Storage.Tests.ArrayDiscovery
             free.Start();
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            WebService = new Stubs.WebService.StandIn(port, 2463);
+            WebService = new Stubs.WebService.StandIn(port, devmgr.versioned.symbol.SYMbolAPIConstants.__Fields.PORT);
             _url = "http://localhost:" + port + Stubs.WebService.StandIn.Route;
             Directory.CreateDirectory(Path.Combine(CredentialFolder, "webserver"));
             File.WriteAllText(Path.Combine(CredentialFolder, "webserver", "wsconfig.xml"), "<config><port>" + port + "</port></config>");

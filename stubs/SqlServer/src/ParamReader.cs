@@ -72,8 +72,7 @@ namespace Stubs.SqlServer
                         var positive = _in.ReadByte() == 1;
                         var bits = new int[4];
                         for (var i = 0; i < (length - 1) / 4; i++) bits[i] = _in.ReadInt32();
-                        var value = new decimal(bits[0], bits[1], bits[2], !positive, scale);
-                        return value;
+                        return new decimal(bits[0], bits[1], bits[2], !positive, scale);
                     }, scale);
                 case 0x2A: return DateTime2(param, _in.ReadByte());
                 case 0x28: return Fixed(param, ColumnKind.DateTime, length => Date());

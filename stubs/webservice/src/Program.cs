@@ -13,7 +13,7 @@ namespace Stubs.WebService
             var values = args.Where(a => a.Contains("=")).ToDictionary(a => a.Substring(0, a.IndexOf('=')), a => a.Substring(a.IndexOf('=') + 1), StringComparer.OrdinalIgnoreCase);
             string value;
             int port = values.TryGetValue("Port", out value) ? int.Parse(value) : 8080;
-            int arrayPort = values.TryGetValue("ArrayPort", out value) ? int.Parse(value) : 2463;
+            int arrayPort = values.TryGetValue("ArrayPort", out value) ? int.Parse(value) : devmgr.versioned.symbol.SYMbolAPIConstants.__Fields.PORT;
             using (new StandIn(port, arrayPort))
             {
                 Console.WriteLine("Serving http://localhost:{0}{1}", port, StandIn.Route);
