@@ -201,24 +201,24 @@ namespace AlertConfigurationUI
             RunSafeCodeForEvent(() => ((IDatabaseConfigurationModel)this.Model).UpdateStorageObject((OptimalArrayObject)cb.Tag, cb.Checked));
         }
 
-        void UpdateCheckBox(CheckBox checkBox, bool checkd)
+        void UpdateCheckBox(CheckBox checkBox, bool isChecked)
         {
             // Assigning only on change avoids raising CheckedChanged, which would write the same
             // value back into the model.
-            if (checkBox.Checked != checkd)
+            if (checkBox.Checked != isChecked)
             {
-                checkBox.Checked = checkd;
+                checkBox.Checked = isChecked;
             }
         }
 
-        void UpdateStorageObjectCheckBoxSilently(OptimalArrayObject arrayObj, bool checkd)
+        void UpdateStorageObjectCheckBoxSilently(OptimalArrayObject arrayObj, bool isChecked)
         {
             CheckBox cb = StorageObjectCheckboxes[arrayObj];
             // The handler is detached around the assignment so that setting the box from code does
             // not call UpdateStorageObject again; callers update the model themselves where
             // needed.
             cb.CheckedChanged -= storageObjectCheckBoxChange;
-            cb.Checked = checkd;
+            cb.Checked = isChecked;
             cb.CheckedChanged += storageObjectCheckBoxChange;
         }
 

@@ -17,12 +17,12 @@ namespace com.galdalor.apps.scom
         private AsyncMirrorGroupInfo m_AsyncMirrorGroupInfo;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public AsyncMirrorGroupIncompleteMemberInfo(AsyncMirrorGroupIncompleteMember ayncMirrorGroupIncompleteMemeber)
-            : base(ayncMirrorGroupIncompleteMemeber)
+        public AsyncMirrorGroupIncompleteMemberInfo(AsyncMirrorGroupIncompleteMember asyncMirrorGroupIncompleteMember)
+            : base(asyncMirrorGroupIncompleteMember)
         {
             // The identity comes from the member ref, not the group ref, so each incomplete member
             // gets its own reference in the graph.
-            this.m_Ref = new ManagementObjectReference(ayncMirrorGroupIncompleteMemeber.getMemberRef().getRefToken());
+            this.m_Ref = new ManagementObjectReference(asyncMirrorGroupIncompleteMember.getMemberRef().getRefToken());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

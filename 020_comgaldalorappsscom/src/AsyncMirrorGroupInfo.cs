@@ -26,9 +26,9 @@ namespace com.galdalor.apps.scom
         /// Called by the incomplete member during its own swizzle; duplicates are not filtered.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual void addAsynchMirrorGroupIncompleteMemberInfo(AsyncMirrorGroupIncompleteMemberInfo asynchMirrorGroupIncompeleteMemeber)
+        public virtual void addAsynchMirrorGroupIncompleteMemberInfo(AsyncMirrorGroupIncompleteMemberInfo asyncMirrorGroupIncompleteMember)
         {
-            this.m_IncompleteMemeberInfos.Add(asynchMirrorGroupIncompeleteMemeber);
+            this.m_IncompleteMemeberInfos.Add(asyncMirrorGroupIncompleteMember);
         }
 
         public virtual ManagementObjectReference getReference()

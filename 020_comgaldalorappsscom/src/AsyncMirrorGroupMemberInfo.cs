@@ -20,10 +20,10 @@ namespace com.galdalor.apps.scom
         private ConcatVolumeInfo m_RepositoryVolumeInfo;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public AsyncMirrorGroupMemberInfo(AsyncMirrorGroupMember ayncMirrorGroupMemeber)
-            : base(ayncMirrorGroupMemeber)
+        public AsyncMirrorGroupMemberInfo(AsyncMirrorGroupMember asyncMirrorGroupMember)
+            : base(asyncMirrorGroupMember)
         {
-            this.m_Ref = new ManagementObjectReference(ayncMirrorGroupMemeber.getMemberRef().getRefToken());
+            this.m_Ref = new ManagementObjectReference(asyncMirrorGroupMember.getMemberRef().getRefToken());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

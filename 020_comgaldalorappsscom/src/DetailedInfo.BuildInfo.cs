@@ -177,7 +177,7 @@ namespace com.galdalor.apps.scom
 				this.getRemoteNoFabricInfo(failureTypeEntry.getRemoteVolNoFabric());
 				break;
 			case 57:
-				this.getRemoteVolWWWChangeFailedInfo(failureTypeEntry.getRemoteVolWWNChangeFailed());
+				this.getRemoteVolWWNChangeFailedInfo(failureTypeEntry.getRemoteVolWWNChangeFailed());
 				break;
 			case 58:
 				this.buildComponentInfo(failureTypeEntry.getFanStatUnknown(), value);
@@ -485,7 +485,7 @@ namespace com.galdalor.apps.scom
 				}
 				else if (value == 387)
 				{
-					this.buildMultipeMismatchedKeyIdsDriveInfo();
+					this.buildMultipleMismatchedKeyIdsDriveInfo();
 				}
 				else if (value == 388)
 				{
@@ -680,7 +680,7 @@ namespace com.galdalor.apps.scom
 				}
 				else if (value == 441)
 				{
-					this.buildImcompatableNVSRAMFile(failureTypeEntry.getNativeSATAIncompatibleNVSRAM());
+					this.buildIncompatibleNVSRAMFile(failureTypeEntry.getNativeSATAIncompatibleNVSRAM());
 				}
 				else if (value == 443)
 				{

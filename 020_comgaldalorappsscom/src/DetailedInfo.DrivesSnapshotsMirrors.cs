@@ -371,10 +371,10 @@ namespace com.galdalor.apps.scom
 		}
 		
 		
-		public virtual void  buildSnapshotInfo(SnapshotRef snapshorRef)
+		public virtual void  buildSnapshotInfo(SnapshotRef snapshotRef)
 		{
 			string baseGroupLabel = null;
-			SnapshotVolumeInfo snapshotInfo = m_StorageArrayInfo.getSnapshotVolumeInfoFor(snapshorRef);
+			SnapshotVolumeInfo snapshotInfo = m_StorageArrayInfo.getSnapshotVolumeInfoFor(snapshotRef);
 			object baseVolume = snapshotInfo.getBaseVolumeInfo();
 			if (baseVolume != null && ((VolumeInterface) baseVolume).getVolumeType() == 0)
 			{
@@ -515,7 +515,7 @@ namespace com.galdalor.apps.scom
 		}
 		
 		
-		private void  getRemoteVolWWWChangeFailedInfo(RemoteVolWWNChangeFailed failure)
+		private void  getRemoteVolWWNChangeFailedInfo(RemoteVolWWNChangeFailed failure)
 		{
 			RemoteVolumeInfo remoteInfo = m_StorageArrayInfo.getRemoteVolumeInfoFor(failure.getRemoteVolume());
 			buildRemoteVolErrorInfo(remoteInfo);

@@ -162,7 +162,7 @@ namespace com.galdalor.apps.scom
 			144, 100, 254, 69, 213, 115, 115, 115, 179, 115,
 			175, 115, 118, 147, 145, 115, 149
 		})]
-		private void buildImcompatableNVSRAMFile(ControllerRef controllerRef)
+		private void buildIncompatibleNVSRAMFile(ControllerRef controllerRef)
 		{
 			ControllerInfo controllerInfoFor = m_StorageArrayInfo.getControllerInfoFor(controllerRef);
 			if (null == controllerInfoFor)

@@ -360,7 +360,7 @@ namespace com.galdalor.apps.scom
 			118, 115, 115, 245, 18, 233, 116
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void buildMultipeMismatchedKeyIdsDriveInfo()
+		private void buildMultipleMismatchedKeyIdsDriveInfo()
 		{
 			DriveInfo[] driveInfos = m_StorageArrayInfo.getDriveInfos();
 			for (int i = 0; i < driveInfos.Length; i++)

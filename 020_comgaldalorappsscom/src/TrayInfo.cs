@@ -258,13 +258,13 @@ namespace com.galdalor.apps.scom
 		// positions. The serial number, reference and location are not compared, so [A, B] and [B,
 		// A] technologies are unequal.
 		[LineNumberTable(new byte[] { 161, 119, 139, 130, 103, 103, 135, 145, 130, 155, 130, 145, 130, 145, 130, 137, 194, 170, 149, 226, 59, 230, 73 })]
-		public override bool equals(object objecToCompare)
+		public override bool equals(object objectToCompare)
 		{
-			if (!(objecToCompare is TrayInfo))
+			if (!(objectToCompare is TrayInfo))
 			{
 				return false;
 			}
-			TrayInfo info5 = (TrayInfo)objecToCompare;
+			TrayInfo info5 = (TrayInfo)objectToCompare;
 			devmgr.versioned.symbol.PhysicalDriveType[] driveTechnologies = getDriveTechnologies();
 			devmgr.versioned.symbol.PhysicalDriveType[] array = info5.getDriveTechnologies();
 			if (getTrayId() != info5.getTrayId())

@@ -1154,10 +1154,10 @@ namespace StorageExplorerServer
                             }
                             
                             var volumeStats = volume.Statistics;
-                            var adjustedVolumeStatistis =
+                            var adjustedVolumeStatistics =
                                 GetAdjustedVolumeStats(myConnection, volume);
                             var calculatedVolumeStats =
-                                CalculateVolumeStatistics(adjustedVolumeStatistis, volume);
+                                CalculateVolumeStatistics(adjustedVolumeStatistics, volume);
 
                             var volumePerfStats = volume.PerformanceStatistics;
 

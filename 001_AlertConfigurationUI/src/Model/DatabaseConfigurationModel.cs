@@ -232,7 +232,7 @@ namespace AlertConfigurationUI.Model
                 {
                     // Matches on DatabaseID only. Find returns null when this database has no
                     // configuration yet.
-                    _AlertConfiguration = AlertManager.get().StandardAlertManager.AlertConfigurations.Find(alertConfigg => alertConfigg.AlertConfigurationItem.DatabaseID == this.DatabaseID);
+                    _AlertConfiguration = AlertManager.get().StandardAlertManager.AlertConfigurations.Find(config => config.AlertConfigurationItem.DatabaseID == this.DatabaseID);
 
                     if (_AlertConfiguration != null)
                     {

@@ -20,14 +20,14 @@ namespace ManagedSYMbol.Types
         
         private string _GUID = null;
 
-        public SYMbolConcatVolumeMember(global::devmgr.versioned.symbol.ConcatVolumeMember concatVolMmber, SYMbolClient client)
+        public SYMbolConcatVolumeMember(global::devmgr.versioned.symbol.ConcatVolumeMember concatVolMember, SYMbolClient client)
             : base(client)
         {
-            this._GUID = SYMbolUtility.RefToString(concatVolMmber.getMemberRef().getRefToken());
+            this._GUID = SYMbolUtility.RefToString(concatVolMember.getMemberRef().getRefToken());
             // Only the references are stored at construction, so parent objects need not exist yet
             // when members are built.
-            this._baseVolumeRef = new SYMbolReference(concatVolMmber.getStorageVolumeRef().getRefToken());
-            this._baseConcatVolumeRef = new SYMbolReference(concatVolMmber.getConcatVolRef().getRefToken());
+            this._baseVolumeRef = new SYMbolReference(concatVolMember.getStorageVolumeRef().getRefToken());
+            this._baseConcatVolumeRef = new SYMbolReference(concatVolMember.getConcatVolRef().getRefToken());
         }
 
         public SYMbolConcatVolume BaseConcatVolume {

@@ -57,26 +57,26 @@ namespace ManagedSYMbol.Types
         /// <param name="samplingDuration">Sample duration</param>
         private void Activate(uint samplingDuration)
         {
-            byte[] rbutDataCache1 = GeneralUtilities.HexStringToBytes(Controller.GUID);
-            devmgr.versioned.symbol.ControllerRef arglist2_0;
-            arglist2_0 = new devmgr.versioned.symbol.ControllerRef();
-            arglist2_0.setRefToken(rbutDataCache1);
-            devmgr.versioned.symbol.ObjectReferenceType arglist2_1;
-            arglist2_1 = new devmgr.versioned.symbol.ObjectReferenceType();
+            byte[] controllerRefToken = GeneralUtilities.HexStringToBytes(Controller.GUID);
+            devmgr.versioned.symbol.ControllerRef controllerRef;
+            controllerRef = new devmgr.versioned.symbol.ControllerRef();
+            controllerRef.setRefToken(controllerRefToken);
+            devmgr.versioned.symbol.ObjectReferenceType refType;
+            refType = new devmgr.versioned.symbol.ObjectReferenceType();
             // The value 1 is the reference type for the ControllerRef set just below; it must
             // match the kind of reference supplied.
-            arglist2_1.setValue(1);
-            devmgr.versioned.symbol.ObjectReference arglist2;
-            arglist2 = new devmgr.versioned.symbol.ObjectReference();
-            arglist2.setRefType(arglist2_1);
-            arglist2.setControllerRef(arglist2_0);
+            refType.setValue(1);
+            devmgr.versioned.symbol.ObjectReference objectRef;
+            objectRef = new devmgr.versioned.symbol.ObjectReference();
+            objectRef.setRefType(refType);
+            objectRef.setControllerRef(controllerRef);
 
             DiscreteTimeSeriesDescriptor desc = new DiscreteTimeSeriesDescriptor();
-            StatStreamType arglist1_1; //stream type
-            arglist1_1 = new devmgr.versioned.symbol.StatStreamType();
-            arglist1_1.setValue((int)StatTimeSeriesType.HOST_CPU_UTILIZATION_STAT_TIME_SERIES);
-            desc.setStreamType(arglist1_1);
-            desc.setObjectRef(arglist2); //storage device
+            StatStreamType streamType;
+            streamType = new devmgr.versioned.symbol.StatStreamType();
+            streamType.setValue((int)StatTimeSeriesType.HOST_CPU_UTILIZATION_STAT_TIME_SERIES);
+            desc.setStreamType(streamType);
+            desc.setObjectRef(objectRef); //storage device
             // The stream is asked to last twice the sampling time, so it is still alive when the
             // bundle is read after the sleep, e.g. 10 s asks for 20.
             desc.setDuration((short)samplingDuration * 2);

@@ -121,16 +121,16 @@ namespace ManagedSYMbol.Types
             objRef.setTypedReference(typedref);
 
             // Asks only for the drive control-plane counter group of this one drive.
-            var countert = new devmgr.versioned.symbol.CounterGroupType();
-            countert.setValue((int) devmgr.versioned.symbol.CounterGroupTypeEnum.drvCtrlPlane);
+            var groupType = new devmgr.versioned.symbol.CounterGroupType();
+            groupType.setValue((int) devmgr.versioned.symbol.CounterGroupTypeEnum.drvCtrlPlane);
 
-            var counterd = new devmgr.versioned.symbol.CumulativeStatisticsDescriptor();
-            counterd.setGroupType(countert);
-            counterd.setObjectRef(objRef);
+            var descriptor = new devmgr.versioned.symbol.CumulativeStatisticsDescriptor();
+            descriptor.setGroupType(groupType);
+            descriptor.setObjectRef(objRef);
 
             Logger.Debug("Calling getCumulativeStatisticsBundle on a Drive");
 
-            var statsbundleReturned = Client.CallStorageSystem(symClient => symClient.getCumulativeStatisticsBundle(counterd));
+            var statsbundleReturned = Client.CallStorageSystem(symClient => symClient.getCumulativeStatisticsBundle(descriptor));
 
             // Checks the return code before the bundle is read, so an appliance error throws
             // instead of returning an empty bundle.
@@ -141,11 +141,11 @@ namespace ManagedSYMbol.Types
         /// <exception cref="ObjectNotFoundException">No statistics for the specified drive could be found.</exception>
         private void Fill()
         {
-            var bun = callControllerForStatisticData();
+            var bundle = callControllerForStatisticData();
             // Observation time comes from the bundle itself, while base time comes from the
             // counter groups.
-            _ObservationTime = bun.getObservationTime().UnixSecondsToDateTime();
-            become(bun.getCounterGroup());
+            _ObservationTime = bundle.getObservationTime().UnixSecondsToDateTime();
+            become(bundle.getCounterGroup());
         }
     #region Properties
         /// <exception cref="ObjectNotFoundException">If no statistics for the specific drive GUID can found in the array.</exception>

@@ -15,9 +15,9 @@ namespace ManagedSYMbol.Types
     /// </summary>
     public class SYMbolPowerSupply : TrayComponent, IPowerSupply
     {
-        public SYMbolPowerSupply(PowerSupply powSpply, SYMbolClient client): base(client, powSpply.getPhysicalLocation())
+        public SYMbolPowerSupply(PowerSupply powerSupply, SYMbolClient client): base(client, powerSupply.getPhysicalLocation())
         {
-            Status = new PowerSupplyStatus(powSpply.getStatus());
+            Status = new PowerSupplyStatus(powerSupply.getStatus());
         }
 
         public IPowerSupplyStatus Status { get; private set; }

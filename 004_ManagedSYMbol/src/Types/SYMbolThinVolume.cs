@@ -20,7 +20,7 @@ namespace ManagedSYMbol.Types
         /// Thin volumes report a fixed segment size of 131072 bytes, which is 128 KiB, rather than
         /// one read from the array.
         /// </summary>
-        private const ulong DERFAULT_SEGMENT_SIZE = 131072;
+        private const ulong DEFAULT_SEGMENT_SIZE = 131072;
 
         public SYMbolThinVolume(ThinVolume thinVol, SYMbolClient client) : base(client)
         {
@@ -38,7 +38,7 @@ namespace ManagedSYMbol.Types
             _MaximumVirtualCapacity = new Size((ulong)thinVol.getMaxVirtualCapacity());
             _WWN = new WWN(thinVol.getWorldWideName());
             // Cache flush modifier is converted to a TimeSpan by the shared volume helper.
-            _WriteCacheFlushTime = SYMbolVolume.CacheFlustTimeToTime(thinVol.getVolumeCache().getCacheFlushModifier());
+            _WriteCacheFlushTime = SYMbolVolume.CacheFlushTimeToTime(thinVol.getVolumeCache().getCacheFlushModifier());
             _Status = new ThinVolumeStatus(thinVol.getStatus(), this);
             
             // The repository reference identifies the concat volume that backs this thin volume;
@@ -98,7 +98,7 @@ namespace ManagedSYMbol.Types
             }
         }
         public override bool ReadCacheEnabled { get { return _ReadCacheEnabled; } }
-        public override Size SegmentSize { get { return new Size(DERFAULT_SEGMENT_SIZE); } }
+        public override Size SegmentSize { get { return new Size(DEFAULT_SEGMENT_SIZE); } }
         public override IVolumeStatistics Statistics
         {
             get {

@@ -16,7 +16,7 @@ namespace ManagedSYMbol.Types
         /// SYMbol, this function converts the volume flush modifier into 
         /// a TimeSpan object.
         /// </summary>
-        internal static TimeSpan CacheFlustTimeToTime(devmgr.versioned.symbol.CacheFlushModifier flushMod)
+        internal static TimeSpan CacheFlushTimeToTime(devmgr.versioned.symbol.CacheFlushModifier flushMod)
         {
             // Each modifier code maps to a fixed flush interval. The codes are not in time order:
             // code 13 (1.2 s) falls between 4 (1 s) and 5 (1.5 s), and 14 (1 hour) comes after 12
@@ -54,7 +54,7 @@ namespace ManagedSYMbol.Types
         private SYMbolReference m_ParentVolRef;
         private WWN _WWN;
         private int _VolumeHandle;
-        private Size _SEGEMENT_SIZE;
+        private Size _SegmentSize;
         private bool _OFFLINE;
         private long _SECTOR_OFFSET;
         private SYMbolVolumeStatistics _VolumeStats;
@@ -77,12 +77,12 @@ namespace ManagedSYMbol.Types
             _GUID = SYMbolUtility.RefToString(((devmgr.versioned.symbol.SYMbolRef)vol.getVolumeRef()).getRefToken());
             _WWN = new WWN(vol.getWorldWideName());
             _VolumeHandle = vol.getVolumeHandle();
-            _SEGEMENT_SIZE = new Size((ulong) vol.getSegmentSize());
+            _SegmentSize = new Size((ulong) vol.getSegmentSize());
             _OFFLINE = vol.getOffline();
             _SECTOR_OFFSET = vol.getSectorOffset();
             m_ParentVolRef = new SYMbolReference(((devmgr.versioned.symbol.SYMbolRef)vol.getVolumeGroupRef()).getRefToken());
             _WriteCacheEnabled = vol.getCache().getWriteCacheEnable();
-            _WriteCacheFlushTime = CacheFlustTimeToTime(vol.getCache().getCacheFlushModifier());
+            _WriteCacheFlushTime = CacheFlushTimeToTime(vol.getCache().getCacheFlushModifier());
             _ReadCacheEnabled = vol.getCache().getReadCacheEnable();            
             // The status reads OFFLINE from this object, so _OFFLINE must already be assigned at
             // this point. Moving this line above the assignment would leave the status always
@@ -157,7 +157,7 @@ namespace ManagedSYMbol.Types
         {
             get
             {
-                return _SEGEMENT_SIZE;
+                return _SegmentSize;
             }
         }
 
@@ -261,7 +261,7 @@ namespace ManagedSYMbol.Types
         /// </summary>
         public override Size SegmentSize
         {
-            get { return _SEGEMENT_SIZE; }
+            get { return _SegmentSize; }
         }
 
         /// <summary>

@@ -90,16 +90,16 @@ namespace StorageTypeLibrary.Units
             return defaultFormat(format, arg, formatProvider);
         }
 
-        private static string subtractPrecision(decimal d, string currentPrecison)
+        private static string subtractPrecision(decimal d, string currentPrecision)
         {
             int precisionNum = 0;
             try
             {
-                precisionNum = int.Parse(currentPrecison);
+                precisionNum = int.Parse(currentPrecision);
             }
             catch (FormatException)
             {
-                return currentPrecison;
+                return currentPrecision;
             }
             // Precision 3 on 512.5 leaves 0 decimals, and on 1.5 leaves 2. Results below zero
             // become 0.

@@ -9,7 +9,7 @@ namespace StorageTypeLibrary.Units
     /// </summary>
     public class SoftwareVersion
     {
-        private String todo_changeFromStringToInts;
+        private String _VersionString;
 
         /// <summary>
         /// The four numbers are arranged by a resource format string.
@@ -20,12 +20,12 @@ namespace StorageTypeLibrary.Units
 
         public SoftwareVersion(String versionString)
         {
-            todo_changeFromStringToInts = versionString;
+            _VersionString = versionString;
         }
 
         public override string ToString()
         {
-            return todo_changeFromStringToInts;
+            return _VersionString;
         }
     }
 }

@@ -16,9 +16,9 @@ namespace StorageExplorer.Common.Controls.Classes
 
         private string DBIdentifier { get; set; }
 
-        public VolumeClientModel(IVolume volGrp, string volWWn) : base(volGrp)
+        public VolumeClientModel(IVolume volume, string volumeWWN) : base(volume)
         {
-            DBIdentifier = volWWn;
+            DBIdentifier = volumeWWN;
         }
     }
 }

@@ -119,7 +119,7 @@ namespace PowerShellLibrary.Commands.Credential
             }
 
             // Despite its name, this call only builds a credential. Nothing is saved to disk here.
-            STL.Credential.IStorageSystemCredential persistedCred = PersistCrendential(client.StorageSystem);
+            STL.Credential.IStorageSystemCredential persistedCred = PersistCredential(client.StorageSystem);
 
             TryCloseClient(client);
 
@@ -141,7 +141,7 @@ namespace PowerShellLibrary.Commands.Credential
         /// <summary>
         /// Build a credential from the details of the storage system
         /// </summary>
-        private STL.Credential.IStorageSystemCredential PersistCrendential(STL.Type.IStorageSystem storageSystem)
+        private STL.Credential.IStorageSystemCredential PersistCredential(STL.Type.IStorageSystem storageSystem)
         {
             // Missing addresses on the system stay null and are not turned into empty strings.
             string ip1 = storageSystem.IP1 != null ? storageSystem.IP1.ToString() : null;

@@ -183,7 +183,7 @@ namespace PowerShellLibrary.Commands.Credential
             }
             
             // Persist the credential if the switch is specified
-            IStorageSystemCredential persistedCredential = PersistCrendential(client.StorageSystem);
+            IStorageSystemCredential persistedCredential = PersistCredential(client.StorageSystem);
 
             // Write the new credential out
             WriteObject(persistedCredential);
@@ -219,7 +219,7 @@ namespace PowerShellLibrary.Commands.Credential
         /// from the raw parameter values. It writes the credential to disk only when -Persist is
         /// given.
         /// </summary>
-        private IStorageSystemCredential PersistCrendential(StorageTypeLibrary.Type.IStorageSystem model)
+        private IStorageSystemCredential PersistCredential(StorageTypeLibrary.Type.IStorageSystem model)
         {
             // Attempt to persist the credential if necessary
             String ip1 = model.IP1 == null ? null : model.IP1.ToString();

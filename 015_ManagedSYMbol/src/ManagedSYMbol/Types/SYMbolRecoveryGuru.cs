@@ -24,9 +24,9 @@ namespace ManagedSYMbol.Types
             // The label bytes are decoded as big-endian UTF-16 and used both as the log's name and
             // in every logged message.
             byte[] saLabel = bundle.getSa().getSaData().getStorageArrayLabel().getValue();
-            string tmsa = SYMbolUtility.ConvertToString(saLabel);
+            string arrayLabel = SYMbolUtility.ConvertToString(saLabel);
 
-            MaintenanceLog log1 = new MaintenanceLog(tmsa);
+            MaintenanceLog maintenanceLog = new MaintenanceLog(arrayLabel);
 
             FailureTypeEntry[] failures = list.getFailureList();
 
@@ -42,7 +42,7 @@ namespace ManagedSYMbol.Types
                                         
                     string description = fd.getDetailedInfoString();
 
-                    MaintenanceLogEntry entry = log1.GetEntry(fd.getFailureId());
+                    MaintenanceLogEntry entry = maintenanceLog.GetEntry(fd.getFailureId());
 
                     entry.FailurePresent = true;
                     // When GetEntry returns an entry that already has text, the new description is
@@ -55,10 +55,10 @@ namespace ManagedSYMbol.Types
                     else
                         entry.FailureDescription = description;
 
-                    log1.AddFailureEntry(entry);
+                    maintenanceLog.AddFailureEntry(entry);
 
-                    log.LogInformation("Query", TraceStatus.Trace, string.Format("Storage System: {0} - Error code: {1} - Description: {2}", tmsa, entry.FailureId, entry.FailureDescription));
-                    trace.LogInformation("Query", TraceStatus.Trace, string.Format("Storage System: {0} - Error code: {1} - Description: {2}", tmsa, entry.FailureId, entry.FailureDescription));
+                    log.LogInformation("Query", TraceStatus.Trace, string.Format("Storage System: {0} - Error code: {1} - Description: {2}", arrayLabel, entry.FailureId, entry.FailureDescription));
+                    trace.LogInformation("Query", TraceStatus.Trace, string.Format("Storage System: {0} - Error code: {1} - Description: {2}", arrayLabel, entry.FailureId, entry.FailureDescription));
                 }
 	            catch (System.Exception e)
 	            {
@@ -69,13 +69,13 @@ namespace ManagedSYMbol.Types
                     }
                     else if (-1 != fd.getFailureId())
                     {
-                        MaintenanceLogEntry entry = log1.GetEntry(fd.getFailureId());
+                        MaintenanceLogEntry entry = maintenanceLog.GetEntry(fd.getFailureId());
                         entry.FailureDescription = "Unable to obtain failure descriptor";
                         entry.FailurePresent = true;
 
-                        log1.AddFailureEntry(entry);
+                        maintenanceLog.AddFailureEntry(entry);
 
-                        log.LogInformation("Query", TraceStatus.Error, string.Format("Failed to get error description. - Storage System: {0} - Error code: {1} - Description: {2}", tmsa, entry.FailureId, entry.FailureDescription));
+                        log.LogInformation("Query", TraceStatus.Error, string.Format("Failed to get error description. - Storage System: {0} - Error code: {1} - Description: {2}", arrayLabel, entry.FailureId, entry.FailureDescription));
                     }
                     else
                     {
@@ -88,7 +88,7 @@ namespace ManagedSYMbol.Types
                 
             }
 
-            return log1;
+            return maintenanceLog;
         }
     }
 }

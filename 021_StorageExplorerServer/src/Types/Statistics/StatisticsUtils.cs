@@ -186,17 +186,17 @@ namespace StorageExplorerServer.Types.Statistics
             // Only the first controller's model is used, lowercased before matching. This throws
             // if the system lists no controllers. The first matching entry in MODEL_MAX_IOPS wins,
             // so entry order matters.
-            string controllerMoodel = volume.StorageSystem.Controllers[0].ModelName.ToLower();
+            string controllerModel = volume.StorageSystem.Controllers[0].ModelName.ToLower();
             foreach (ModelMaxIops modelMax in ServerConstants.MODEL_MAX_IOPS)
             {
-                if (modelMax.Matches(controllerMoodel))
+                if (modelMax.Matches(controllerModel))
                 {
                     controllerIops = modelMax.MaxIops;
                     break;
                 }
             }
 
-            Logger.Debug(string.Format(StorageExplorerServer.Resources.PublicStrings.VERBOSE_CALC_IOPS_FOR_MODEL_NAME, controllerIops, controllerMoodel));
+            Logger.Debug(string.Format(StorageExplorerServer.Resources.PublicStrings.VERBOSE_CALC_IOPS_FOR_MODEL_NAME, controllerIops, controllerModel));
             return controllerIops;
         }
 
