@@ -33,10 +33,10 @@ namespace com.galdalor.apps.scom
 			if (JALUtil.isParentType(22, this))
 			{
 			}
-			// Position 1 is reported as "Right" and every other position as "Left".
-			// getLocationInfo is null until swizzleReferences has run.
+			// Position 1 (LOCATION_LEFT_ICC) is reported as "Left" and every other position as
+			// "Right". getLocationInfo is null until swizzleReferences has run.
 			int pos = getLocationInfo().getLocationPosition();
-			return (pos != 1) ? "Left" : "Right";
+			return (pos != 1) ? "Right" : "Left";
 		}
 
 		public const int LOCATION_RIGHT_ICC = 2;

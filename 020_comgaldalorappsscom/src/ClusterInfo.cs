@@ -55,9 +55,7 @@ namespace com
 					})]
 					public virtual LunMappingInfo[] getMappings(StorageArrayInfo saInfo)
 					{
-						// The mapping table is a fresh array of 255 null slots, not one read from
-						// saInfo, so reading a slot's topology element here throws.
-						LunMappingInfo[] value = new LunMappingInfo[255];
+						LunMappingInfo[] value = saInfo.getLunMappingInfos();
 						if (m_Mappings == null)
 						{
 							// Two passes: the first counts the matches to size the cached array
@@ -142,9 +140,8 @@ namespace com
 					[LineNumberTable(new byte[] { 160, 122, 139, 138, 205, 191, 11, 226, 55, 230, 77 })]
 					public virtual bool hasUTMMapping(StorageArrayInfo saInfo)
 					{
-						// Like getMappings, this walks a new 255-slot array, and the first element
-						// access throws on a null slot.
-						LunMappingInfo[] value = new LunMappingInfo[255];
+						// Like getMappings, this walks the array's mappings.
+						LunMappingInfo[] value = saInfo.getLunMappingInfos();
 						int num = 0;
 						while (true)
 						{

@@ -207,7 +207,7 @@ namespace com.galdalor.apps.scom
 			int parentType = portInfo.getPortParent().getType().getValue();
 			if (parentType == 1)
 			{
-				EsmInfo esmInfo = null;
+				EsmInfo esmInfo = m_StorageArrayInfo.getEsmInfoFor(portInfo.getPortParent().getEsmRef());
 				args[0] = global::java.lang.Integer.valueOf(esmInfo.getLocationInfo().getTrayInfo().getTrayId());
 				args[1] = esmInfo.getPositionName();
 				args[2] = portInfo.getPortName();

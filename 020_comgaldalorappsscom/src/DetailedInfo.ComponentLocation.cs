@@ -41,7 +41,7 @@ namespace com.galdalor.apps.scom
 				// expected to match the first call.
 				supportCruInfo = m_StorageArrayInfo.getSupportCRUInfoFor(componentRef);
 				args[0] = supportCruInfo.getPositionName();
-				insert(global::java.text.MessageFormat.format("Support CRU Info: ", args), m_Normal, 1, true);
+				insert(global::java.text.MessageFormat.format("Support CRU Info: {0} ", args), m_Normal, 1, true);
 				status = supportCruInfo.getStatusString();
 				statusLine = global::java.text.MessageFormat.format("Status: {0}", new object[] { status });
 				insert(statusLine, m_Normal, 0, true);
@@ -52,7 +52,7 @@ namespace com.galdalor.apps.scom
 				args = new object[1];
 				batteryInfo = m_StorageArrayInfo.getBatteryInfoFor(componentRef);
 				args[0] = batteryInfo.getPositionName();
-				insert(global::java.text.MessageFormat.format("Battery location: ", args), m_Normal, 1, true);
+				insert(global::java.text.MessageFormat.format("Battery location: {0} ", args), m_Normal, 1, true);
 				status = batteryInfo.getStatusString();
 				statusLine = global::java.text.MessageFormat.format("Status: {0}", new object[] { status });
 				insert(statusLine, m_Normal, 0, true);
@@ -63,7 +63,7 @@ namespace com.galdalor.apps.scom
 				args = new object[1];
 				PowerSupplyInfo psp = m_StorageArrayInfo.getPowerSupplyInfoFor(componentRef);
 				args[0] = psp.getPositionName();
-				insert(global::java.text.MessageFormat.format("Power supply location: ", args), m_Normal, 1, true);
+				insert(global::java.text.MessageFormat.format("Power supply location: {0} ", args), m_Normal, 1, true);
 				status = psp.getStatusString();
 				statusLine = global::java.text.MessageFormat.format("Status: {0}", new object[] { status });
 				insert(statusLine, m_Normal, 0, true);
@@ -74,7 +74,7 @@ namespace com.galdalor.apps.scom
 				args = new object[1];
 				ThermalSensorInfo thermalSensorInfo = m_StorageArrayInfo.getThermalSensorInfoFor(componentRef);
 				args[0] = thermalSensorInfo.getPositionName();
-				insert(global::java.text.MessageFormat.format("Thermal sensor location:", args), m_Normal, 1, true);
+				insert(global::java.text.MessageFormat.format("Thermal sensor location: {0} ", args), m_Normal, 1, true);
 				status = thermalSensorInfo.getStatusString();
 				insert("Status: ", m_Bold, 1, false);
 				insert(status, m_Normal, 1, true);
@@ -96,7 +96,7 @@ namespace com.galdalor.apps.scom
 				args = new object[1];
 				UpsInfo upsInfo = m_StorageArrayInfo.getUpsInfoFor(componentRef);
 				args[0] = upsInfo.getPositionName();
-				insert(global::java.text.MessageFormat.format("UPS location: ", args), m_Normal, 1, true);
+				insert(global::java.text.MessageFormat.format("UPS location: {0} ", args), m_Normal, 1, true);
 				status = upsInfo.getStatusString();
 				insert("Status: ", m_Bold, 1, false);
 				insert(status, m_Normal, 1, true);
@@ -109,7 +109,7 @@ namespace com.galdalor.apps.scom
 				// For this kind the position comes from the top located parent rather than from
 				// the component itself, so it names the enclosing unit.
 				args[0] = JALUtil.getTopParentWithLocation(gbicInfo).getPositionName();
-				insert(global::java.text.MessageFormat.format("UPS location: ", args), m_Normal, 1, true);
+				insert(global::java.text.MessageFormat.format("GBIC location: {0} ", args), m_Normal, 1, true);
 				status = gbicInfo.getStatusString();
 				statusLine = global::java.text.MessageFormat.format("Status: {0}", new object[] { status });
 				insert(statusLine, m_Normal, 0, true);
@@ -120,7 +120,7 @@ namespace com.galdalor.apps.scom
 				args = new object[1];
 				SfpInfo sfpInfo = m_StorageArrayInfo.getSfpInfoFor(componentRef);
 				args[0] = sfpInfo.getPositionName();
-				insert(global::java.text.MessageFormat.format("SFP location: ", args), m_Normal, 1, true);
+				insert(global::java.text.MessageFormat.format("SFP location: {0} ", args), m_Normal, 1, true);
 				status = sfpInfo.getStatusString();
 				statusLine = global::java.text.MessageFormat.format("Status: {0}", new object[] { status });
 				insert(statusLine, m_Normal, 0, true);
@@ -321,7 +321,7 @@ namespace com.galdalor.apps.scom
 				// The slot value is converted to a string before formatting, so MessageFormat does
 				// not apply number grouping to it.
 				m_OneArgument[0] = global::java.lang.String.valueOf(hbp.getHostBoardControllerSlot());
-				global::System.String controllerLocation = global::java.text.MessageFormat.format("Controller A or B", m_OneArgument);
+				global::System.String controllerLocation = global::java.text.MessageFormat.format("Controller {0}", m_OneArgument);
 				insert("Location - ", m_Bold, 1, false);
 				insert(controllerLocation, m_Normal, 0, true);
 				insert("Host IO interface type: ", m_Bold, 1, false);

@@ -422,7 +422,7 @@ namespace com.galdalor.apps.scom
 			insert("Component Reporting Problem", m_Bold, NO_INDENT, NO_NEWLINE);
 			string positionSlot = powerSupplyInfo.getPositionName();
 			object[] arguments = new object[]{positionSlot};
-			insert(java.text.MessageFormat.format("Power supply location: ", arguments), m_Normal, NO_INDENT, ADD_NEWLINE);
+			insert(java.text.MessageFormat.format("Power supply location: {0} ", arguments), m_Normal, NO_INDENT, ADD_NEWLINE);
 
 			insert("Status: ", m_Bold, INDENT_ONE, NO_NEWLINE);
 			// Type 376 prints the fixed word "invalid" instead of the supply's own status string.

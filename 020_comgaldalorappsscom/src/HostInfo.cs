@@ -104,7 +104,7 @@ namespace com.galdalor.apps.scom
 		public virtual LunMappingInfo[] getMappings(StorageArrayInfo saInfo)
 		{
 			int num = 0;
-			LunMappingInfo[] array = new LunMappingInfo[255];
+			LunMappingInfo[] array = saInfo.getLunMappingInfos();
 			bool flag = this.m_Mappings == null;
 			if (flag)
 			{
@@ -151,7 +151,7 @@ namespace com.galdalor.apps.scom
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool hasUTMMapping(StorageArrayInfo saInfo)
 		{
-			LunMappingInfo[] array = new LunMappingInfo[255];
+			LunMappingInfo[] array = saInfo.getLunMappingInfos();
 			for (int i = 0; i < array.Length; i++)
 			{
 				bool flag = array[i].getAccessVolumeInfo() != null && array[i].getTopologyElement() != null && array[i].getTopologyElement().getReference().equals(this.getReference());

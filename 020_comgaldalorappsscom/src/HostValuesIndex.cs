@@ -44,8 +44,7 @@ using System;
 		{
 			m_HostSpecificValues = hostValues;
 			m_OSIndex = arrayIndex;
-			// An empty host port type means there is no label. In both branches the name stays
-			// null, so toString gives null for entries built this way.
+			// An empty host port type means there is no label, and the name stays null.
 			if (m_HostSpecificValues.getHostPortType().getValue().Length == 0)
 			{
 				m_Label = null;
@@ -54,7 +53,7 @@ using System;
 			else
 			{
 				m_Label = m_HostSpecificValues.getHostPortType();
-				m_Name = null;
+				m_Name = HostTypeLabelTranslator.getTranslatedLabel(m_Label.getValue());
 			}
 		}
 

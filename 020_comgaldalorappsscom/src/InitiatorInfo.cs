@@ -27,7 +27,7 @@ using System.Runtime.Serialization;
 		{
 			if (m_Mappings == null)
 			{
-				var lunMappingInfoArray = new com.galdalor.apps.scom.LunMappingInfo[255];
+				var lunMappingInfoArray = storageArrayInfo.getLunMappingInfos();
 				com.galdalor.apps.scom.LunMappingInfo[] array;
 				int num2;
 				// Without a resolved host, only mappings that name this initiator directly are

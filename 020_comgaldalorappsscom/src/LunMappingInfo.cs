@@ -55,7 +55,7 @@ namespace com.galdalor.apps.scom
 		/// </summary>
 		public static LunMappingInfo[] getDefaultMappings(StorageArrayInfo arrayInfo)
 		{
-			LunMappingInfo[] array = new LunMappingInfo[255];
+			LunMappingInfo[] array = arrayInfo.getLunMappingInfos();
 			int num = 0;
 			// First pass counts the matches so the result array can be sized exactly; the second
 			// pass copies them in order.

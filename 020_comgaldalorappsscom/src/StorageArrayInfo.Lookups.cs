@@ -447,6 +447,10 @@ namespace com.galdalor.apps.scom{
             return m_SnapshotVolumeInfo;
         }
 
+        public virtual LunMappingInfo[] getLunMappingInfos() {
+            return m_LunMappingInfo;
+        }
+
         public virtual ThinVolumeInfo[] getThinVolumeInfos() {
             return m_ThinVolumeInfo;
         }

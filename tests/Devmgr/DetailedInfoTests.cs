@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using com.galdalor.apps.scom;
 using devmgr.versioned.jrpc;
@@ -170,6 +171,106 @@ namespace Storage.Tests.Devmgr
                 "Affected volume group - Group1",
                 "Volume - Data"), described[3].text);
             Assert.Empty(Describe(new FailureTypeList(), Bundle()));
+        }
+
+        /// <summary>
+        /// A battery at the left of controller A, a host board in its slot 1 and a GBIC, each
+        /// reporting an unknown status; a drive-enclosure ESM port cabled to itself.
+        /// </summary>
+        [Fact]
+        public void ComponentsAreLabelledWithTheirPositions()
+        {
+            var bundle = Bundle();
+            var battery = new Battery();
+            battery.setBatteryRef(Ref<ComponentRef>(30));
+            battery.setPhysicalLocation(In(Ref<TrayRef>(1), 1));
+            battery.getPhysicalLocation().getLocationParent().setRefType(new ObjectReferenceType(ObjectReferenceType.OBJ_REF_TYPE_CONTROLLER));
+            battery.getPhysicalLocation().getLocationParent().setArm(Ref<ControllerRef>(7));
+            var hostBoard = new HostBoard();
+            hostBoard.setHostBoardRef(Ref<ComponentRef>(31));
+            hostBoard.setParentController(Ref<ControllerRef>(7));
+            hostBoard.setHostBoardControllerSlot(1);
+            var gbic = new Gbic();
+            gbic.setGbicRef(Ref<ComponentRef>(32));
+            gbic.setPhysicalLocation(In(Ref<TrayRef>(1), 2));
+            bundle.getComponentBundle().setBattery(new[] { battery });
+            bundle.getComponentBundle().setHostBoard(new[] { hostBoard });
+            bundle.getComponentBundle().setGbic(new[] { gbic });
+            var esm = new Esm();
+            esm.setEsmRef(Ref<ComponentRef>(33));
+            esm.setPhysicalLocation(In(Ref<TrayRef>(1), 1));
+            bundle.getComponentBundle().setEsm(new[] { esm });
+            var esmParent = new ChannelPortParent();
+            esmParent.setType(new ChannelPortParentType(ChannelPortParentType.CHANNEL_PORT_PARENT_ESM));
+            esmParent.setArm(Ref<ComponentRef>(33));
+            var esmPort = new ChannelPort();
+            esmPort.setPortRef(Ref<ChannelPortRef>(34));
+            esmPort.setPortNumber(1);
+            esmPort.setPortParent(esmParent);
+            esmPort.setPhysicalLocation(In(Ref<TrayRef>(1), 1));
+            bundle.getSa().setChannelPortLocations(new[] { esmPort });
+            var pair = new ChannelPortPair();
+            pair.setPort1(Ref<ChannelPortRef>(34));
+            pair.setPort2(Ref<ChannelPortRef>(34));
+            var miswire = new FibreTrunkMiswire();
+            miswire.setConnectedPorts(new[] { pair });
+            miswire.setRequiredPorts(new[] { pair });
+            var list = new FailureTypeList();
+            list.setFailureList(new[] { 30, 31, 32 }.Select(id => Failure(58, Ref<ComponentRef>((byte)id))).Concat(new[] { Failure(RecoveryFailureType.REC_FIBRE_TRUNK_MISWIRE, miswire) }).ToArray());
+            var described = Describe(list, bundle);
+
+            Assert.Contains("Component Reporting Error - Battery location: Left " + Environment.NewLine, described[0].text);
+            Assert.Contains("Location - Controller 1" + Environment.NewLine, described[1].text);
+            Assert.Contains("Component Reporting Error - GBIC location: Unknown " + Environment.NewLine, described[2].text);
+            Assert.Contains("port ESM Port: 85 " + Environment.NewLine + "connected to: ", described[3].text);
+        }
+
+        private static LUNMapping Mapping(byte id, SYMbolRef client)
+        {
+            var mapping = new LUNMapping();
+            mapping.setLunMappingRef(Ref<LUNMappingRef>(id));
+            mapping.setMapRef(client);
+            mapping.setVolumeRef(Ref<AbstractVolRef>(3));
+            return mapping;
+        }
+
+        /// <summary>
+        /// Host Srv1 of cluster Cl1, with initiator I1; Data is mapped to Srv1 and to the default
+        /// group.
+        /// </summary>
+        [Fact]
+        public void HostClusterAndInitiatorReadTheArraysMappingsAndHostTypesHaveNames()
+        {
+            var bundle = Bundle();
+            var cluster = new Cluster();
+            cluster.setClusterRef(Ref<ClusterRef>(20));
+            cluster.setLabel(Label("Cl1"));
+            var host = new Host();
+            host.setHostRef(Ref<HostRef>(21));
+            host.setClusterRef(Ref<ClusterRef>(20));
+            host.setLabel(Label("Srv1"));
+            var initiator = new Initiator();
+            initiator.setInitiatorRef(Ref<ScsiNodeRef>(22));
+            initiator.setHostRef(Ref<HostRef>(21));
+            bundle.getStoragePoolBundle().setCluster(new[] { cluster });
+            bundle.getStoragePoolBundle().setHost(new[] { host });
+            bundle.getStoragePoolBundle().setInitiator(new[] { initiator });
+            bundle.getStoragePoolBundle().setLunMapping(new[] { Mapping(23, Ref<HostRef>(21)), Mapping(24, new HostRef()) });
+            var info = new StorageArrayInfo(bundle);
+
+            Func<LunMappingInfo[], byte[]> ids = mappings => Array.ConvertAll(mappings, m => m.getLunMappingRef().getRefToken()[3]);
+            HostInfo hostInfo = info.getHostInfos()[0];
+            Assert.Equal(new byte[] { 23 }, ids(hostInfo.getMappings(info)));
+            Assert.False(hostInfo.hasUTMMapping(info));
+            Assert.Empty(info.getClusterInfos()[0].getMappings(info));
+            Assert.False(info.getClusterInfos()[0].hasUTMMapping(info));
+            Assert.Equal(new byte[] { 24 }, ids(LunMappingInfo.getDefaultMappings(info)));
+            Assert.False(LunMappingInfo.hasDefaultGroupUTMMapping(info));
+            Assert.Equal(new byte[] { 23 }, ids(((InitiatorInfo)hostInfo.getChildren()[0]).getMappings(info)));
+
+            var aix = new HostSpecificValues();
+            aix.setHostPortType(new UserAssignedLabel(HostTypeLabelTranslator.getBytes("AIX")));
+            Assert.Equal("HOST_TYPE_LABEL_AIX", new HostValuesIndex(aix, 0).toString());
         }
     }
 }

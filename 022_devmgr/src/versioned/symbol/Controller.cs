@@ -725,9 +725,9 @@ namespace devmgr.versioned.symbol
     /// </summary>
     public class ChannelPortParentType : XDREnum
     {
-        public const int CHANNEL_PORT_PARENT_CONTROLLER = 1;
+        public const int CHANNEL_PORT_PARENT_CONTROLLER = 3;
         public const int CHANNEL_PORT_PARENT_MINIHUB = 2;
-        public const int CHANNEL_PORT_PARENT_ESM = 3;
+        public const int CHANNEL_PORT_PARENT_ESM = 1;
 
         public ChannelPortParentType()
         {
@@ -766,9 +766,11 @@ namespace devmgr.versioned.symbol
         protected override Type armType(int value) { return ARMS.TryGetValue(value, out Type type) ? type : null; }
         public virtual ChannelPortParentType getType() { return type; }
         public virtual void setType(ChannelPortParentType value) { type = value; }
-        public virtual ControllerRef getControllerRef() { return armFor<ControllerRef>(ChannelPortParentType.CHANNEL_PORT_PARENT_CONTROLLER); }
-        public virtual ComponentRef getMinihubRef() { return armFor<ComponentRef>(ChannelPortParentType.CHANNEL_PORT_PARENT_MINIHUB); }
-        public virtual ComponentRef getEsmRef() { return armFor<ComponentRef>(ChannelPortParentType.CHANNEL_PORT_PARENT_ESM); }
+        // A ref of a kind the type does not select is empty (a null ref), as ChannelPortParentInfo
+        // reads all three.
+        public virtual ControllerRef getControllerRef() { return armFor<ControllerRef>(ChannelPortParentType.CHANNEL_PORT_PARENT_CONTROLLER) ?? new ControllerRef(); }
+        public virtual ComponentRef getMinihubRef() { return armFor<ComponentRef>(ChannelPortParentType.CHANNEL_PORT_PARENT_MINIHUB) ?? new ComponentRef(); }
+        public virtual ComponentRef getEsmRef() { return armFor<ComponentRef>(ChannelPortParentType.CHANNEL_PORT_PARENT_ESM) ?? new ComponentRef(); }
     }
 
     /// <summary>
