@@ -464,12 +464,12 @@ namespace com.galdalor.apps.scom
 				devmgr.trace.Trace.println(79, "SYMbolClient - Management Class Mismatch");
 				throw new ManagementOperationFailedException(new JALReturnCode(1003), this.m_SaData, this.m_ManagementClassName);
 			}
-			this.acquireReservation();
 			// Each dispatch walks its own copy of the paths, so removing tried addresses never
 			// shrinks the shared list.
 			java.util.Vector paths = (java.util.Vector) this.m_InetAddressList.clone();
 			while (true)
 			{
+				this.acquireReservation();
 				try
 				{
 					// An idle connection is reused before any new path is opened. Taking one does
@@ -689,8 +689,8 @@ namespace com.galdalor.apps.scom
 				}
 				finally
 				{
-					// This runs on every pass of the loop, including the passes that end in
-					// continue or that fall through to retry another path.
+					// Each pass of the loop gives back the reservation it took, including the
+					// passes that end in continue or that fall through to retry another path.
 					this.releaseReservation();
 				}
 				// This is reached only after an IOException or RPCError was caught. The failed
