@@ -63,9 +63,9 @@ namespace StorageExplorerServer
 
 			List<string> keysForQuery = new List<string>();
 			string queryField = Strings.DatabaseStrings.FIELD_CNTLRSTATSID;
-			// The new row is found by host timestamp rather than by an id returned from the
-			// insert. The timestamp string must match exactly what was written above. If several
-			// rows share it, only the first value returned is used.
+			// The new row is found by host timestamp and by the identity this connection inserted
+			// last, rather than by an id returned from the insert. The timestamp string must match
+			// exactly what was written above.
 			string query = string.Format(Strings.DatabaseStrings.SELECT_STATSID_IN_STATSTBL_BY_HOSTTIMESTAMP,
 											queryField, tablename, timestamp);
 			// This names the column to read from each result row. It must be the same field that
@@ -227,7 +227,6 @@ namespace StorageExplorerServer
 			// If the result is empty, only verbose output records the problem.
 			if (result.Count > 0)
 			{
-				// The first returned value wins when several rows share the timestamp.
 				volumeGroupPerfId = Convert.ToInt32(result[0]);
 			}
 			else

@@ -10,6 +10,8 @@ using Microsoft.SqlServer.Management.Common;
 using Microsoft.SqlServer.Management.Smo;
 using Storage.Tests.Arrays;
 using StorageExplorerServer;
+using StorageExplorerServer.Types;
+using StorageExplorerServer.Types.Statistics;
 using StorageTypeLibrary.Type;
 using StorageTypeLibrary.Units;
 using Xunit;
@@ -120,6 +122,25 @@ namespace Storage.Tests.StorageExplorerServer
             collect();
             Assert.True(readOps(0) < readOps(1));
             Assert.Equal(readOps(0), readOpsDelta());
+        }
+
+        [Fact]
+        public void ControllerReadTimeCountsEveryReadAndEachStoredSampleGetsItsOwnId()
+        {
+            var raw = new ServerTypes.StatsRawData(true) { readops = 4, readtimetotal = (ulong)TimeSpan.FromMilliseconds(8).Ticks, readhitops = 1, readhittimetotal = (ulong)TimeSpan.FromMilliseconds(1).Ticks };
+            Assert.Equal(2f, new CalculatedControllerStatistics(TimeSpan.FromSeconds(60), raw).ReadResponseTime);
+
+            var perf = new SDPerfScript { SQLInstanceName = _fixture.Instance, CommandRuntime = new TextRuntime() };
+            using (var connection = _fixture.Server.Connect("StorageExplorer"))
+            {
+                connection.Open();
+                var insert = new InsertPerformanceData(connection, perf);
+                foreach (var wwn in new[] { "600A0B800026C8A2000000000000C001", "600A0B800026C8A2000000000000C002" })
+                {
+                    int id = insert.ProcessControllerStatistics(DateTime.Now, DateTime.Now, new ServerTypes.StatsData(), wwn);
+                    Assert.Equal(wwn, _fixture.Scalar("StorageExplorer", "SELECT World_Wide_Name FROM Controller_Stats WHERE Controller_Stats_ID = " + id));
+                }
+            }
         }
 
         [Fact]

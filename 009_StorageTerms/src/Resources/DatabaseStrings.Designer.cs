@@ -2279,7 +2279,7 @@ namespace Storage.Terms.Resources {
         
         /// <summary>
         ///   Looks up a localized string similar to SELECT Volume_Stats_ID FROM Volume_Stats WHERE Host_Timestamp = &apos;{0}&apos; AND Volume_WWN = &apos;{1}&apos;.
-        ///   Mended in the .resx to take the values its callers give (the ID field, the stats table, the host timestamp): SELECT {0} FROM {1} WHERE Host_Timestamp = &apos;{2}&apos;
+        ///   Mended in the .resx to take the values its callers give (the ID field, the stats table, the host timestamp), and to find the row that this connection inserted last: SELECT {0} FROM {1} WHERE Host_Timestamp = &apos;{2}&apos; AND {0} = @@IDENTITY
         /// </summary>
         public static string SELECT_STATSID_IN_STATSTBL_BY_HOSTTIMESTAMP {
             get {

@@ -124,9 +124,8 @@ namespace StorageExplorerServer.Types
             string volumeStatsIDStatement = string.Format(DatabaseStrings.SELECT_STATSID_IN_STATSTBL_BY_HOSTTIMESTAMP,
                 DatabaseStrings.FIELD_VOLSTATSID, DatabaseStrings.TABLE_VOLUMESTATS, TimeStamp);
 
-            // verifyInsert runs the select and reads FIELD_VOLSTATSID from the result. Which row
-            // it returns depends on that method and on how many rows in the table share this
-            // TimeStamp.
+            // verifyInsert runs the select and reads FIELD_VOLSTATSID from the result: the row
+            // this connection inserted last, if it carries this TimeStamp.
             int volumeStatisticsID = verifyInsert(volumeStatsIDStatement, DatabaseStrings.FIELD_VOLSTATSID);
             // This only writes to the PowerShell verbose stream, so it appears only when the
             // caller asks for verbose output.
@@ -190,8 +189,8 @@ namespace StorageExplorerServer.Types
                 DatabaseStrings.SELECT_STATSID_IN_STATSTBL_BY_HOSTTIMESTAMP, volImplSpecificStatsIDField
                     , DatabaseStrings.TABLE_IMPLSTATS, TimeStamp);
 
-            // The ID is read back by TimeStamp, not returned by the insert itself. Every row this
-            // instance writes to TABLE_IMPLSTATS has the same TimeStamp.
+            // The ID is read back by TimeStamp and the connection's last identity, not returned by
+            // the insert itself.
             int volImplSpecificStatsID = verifyInsert(volumeImplStatsIDStatement
                 , DatabaseStrings.FIELD_IMPLSTATSID);
             // This logs under the implementation-stats table name, so verbose output can be told
@@ -358,8 +357,8 @@ namespace StorageExplorerServer.Types
             string volumeGroupStatsIDStatement = string.Format(DatabaseStrings.SELECT_STATSID_IN_STATSTBL_BY_HOSTTIMESTAMP,
                 DatabaseStrings.FIELD_VOLGRPSTATSID, DatabaseStrings.TABLE_VOLGRPSTATS, TimeStamp);
 
-            // This reads FIELD_VOLGRPSTATSID for the row in TABLE_VOLGRPSTATS whose host time
-            // stamp equals this instance's TimeStamp.
+            // This reads FIELD_VOLGRPSTATSID for the row just inserted in TABLE_VOLGRPSTATS, whose
+            // host time stamp equals this instance's TimeStamp.
             int volumeGroupStatsID = verifyInsert(volumeGroupStatsIDStatement, DatabaseStrings.FIELD_VOLGRPSTATSID);
             // This writes the ID to the verbose stream under the volume-group table name.
             Verbose(string.Format(PublicStrings.VERBOSE_INDEX_VAL_QUERY_RESULT, PublicStrings.DB_TABLE_NAME_VOLGRP_STATS

@@ -94,9 +94,8 @@ namespace StorageExplorerServer.Types.Statistics
         {
             get
             {
-                // Counters are taken as 100 ns ticks. The read time comes from the cache-hit read
-                // total, so the read response time averages only hit time over all reads.
-                return new TimeSpan((long)ControllerStatistics.readhittimetotal);
+                // Counters are taken as 100 ns ticks.
+                return new TimeSpan((long)ControllerStatistics.readtimetotal);
             }
         }
 
