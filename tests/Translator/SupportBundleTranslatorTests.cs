@@ -76,5 +76,23 @@ namespace Storage.Tests.Translator
             Assert.Equal(17, noVersion.Item1);
             Assert.Contains("Error 17: The support bundle old.xml has no management version", noVersion.Item2);
         }
+
+        [Fact]
+        public void AChildOfTheBundleGoesUnderTheOneRootThatTakesItsParentsAttributes()
+        {
+            string path = Path.Combine(_folder, "bundle.xml");
+            var writer = new XMLWriter(path);
+            var version = new java.util.HashMap();
+            version.put("Version", "1");
+            writer.writeElement(null, null, "SUPPORT_BUNDLE", version);
+            var array = new java.util.HashMap();
+            array.put("Array", "A1");
+            writer.writeElement("SUPPORT_BUNDLE", array, "Controller", new java.util.HashMap());
+            writer.commit();
+
+            var root = System.Xml.Linq.XDocument.Load(path).Root;
+            Assert.Equal("Controller", root.Elements().Single().Name.LocalName);
+            Assert.Equal(new[] { "1", "A1" }, new[] { root.Attribute("Version").Value, root.Attribute("Array").Value });
+        }
     }
 }

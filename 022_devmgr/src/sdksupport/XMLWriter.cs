@@ -51,9 +51,10 @@ namespace devmgr.sdksupport{
                     Element element1 = this.m_Document.createElement(str2);
                     this.addAttributesToElement(element1, m2, false);
                     Element element2 = this.getElement(str1, m1);
-                    // The root is created here on demand when it is missing.
+                    // The root is created here on demand when it is missing; an existing root
+                    // takes the attributes instead, as a document has a single root element.
                     if (element2 == null)
-                        element2 = this.createRoot(str1, m1);
+                        element2 = this.m_Document.getDocumentElement() == null ? this.createRoot(str1, m1) : this.addAttributesToElement(this.m_Document.getDocumentElement(), m1, false);
                     ((Node) element2).appendChild((Node) element1);
                 }
             }
