@@ -126,6 +126,13 @@ namespace Storage.Tests.PowerShell
             Assert.Equal(0, Run("Get-SDCredential -WWN " + wwn, out output));
             Assert.Equal(0, Run("Remove-SDCredential -WWN " + wwn + " -Force", out output));
             Assert.Equal(1, Run("Get-SDCredential -WWN " + wwn, out output));
+
+            // A file that holds anything but a credential is refused before its object is made.
+            string foreign = Path.GetTempFileName();
+            using (var file = File.Create(foreign)) new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(file, new System.Collections.ArrayList());
+            var refused = Assert.Throws<global::ManagedSYMbol.Utility.ArrayCredentialPersistenceException>(() => global::ManagedSYMbol.Utility.ArrayCredentialPersistence.RetrieveArrayCredential(foreign));
+            File.Delete(foreign);
+            Assert.IsType<System.Runtime.Serialization.SerializationException>(refused.InnerException);
         }
     }
 }

@@ -6,7 +6,7 @@ namespace ManagedSYMbol.Client
 {
     /// <summary>
     /// Binds every serialized type to this assembly, whatever assembly name or version the stream
-    /// recorded.
+    /// recorded; a type this assembly does not hold is refused.
     /// </summary>
     public sealed class AllowAllAssemblyVersionsDeserializationBinder : SerializationBinder
     {
@@ -17,6 +17,10 @@ namespace ManagedSYMbol.Client
             // The following line of code returns the type. 
             assemblyName = strExecutingAssemblyName;
             typeToDeserialize = Type.GetType(string.Format("{0}, {1}", typeName, assemblyName));
+            if (typeToDeserialize == null)
+            {
+                throw new SerializationException(string.Format("Type {0} is not one of {1}", typeName, assemblyName));
+            }
             return typeToDeserialize;
         }
     }
